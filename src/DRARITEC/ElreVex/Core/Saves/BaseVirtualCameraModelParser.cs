@@ -1,0 +1,27 @@
+using DRARITEC.DataUtils;
+using DRARITEC.EntitySystem.Models;
+using DRARITEC.ElreVex.Models;
+
+namespace DRARITEC.ElreVex.Core.Saves
+{
+    /// <summary>
+    /// Abstract model, so there is no GetObjectInstance override here; the concrete camera types
+    /// have to be created elsewhere.
+    /// </summary>
+    public class BaseVirtualCameraModelParser : InheritanceParser<BaseVirtualCameraModel, EntityFullModel>
+    {
+        public override void ToJson(BaseVirtualCameraModel obj, SerializationContext context)
+        {
+            context.Write(nameof(obj.IsDefaultPlayerCamera), obj.IsDefaultPlayerCamera);
+            context.WriteComma();
+            // The comma above separates IsDefaultPlayerCamera from the first base field.
+            AppendBase(obj, context);
+        }
+
+        public override void FillFromJson(BaseVirtualCameraModel obj, DeserializationContext context)
+        {
+            obj.IsDefaultPlayerCamera = context.ReadBool(nameof(obj.IsDefaultPlayerCamera));
+            FillBaseFromJson(obj, context);
+        }
+    }
+}

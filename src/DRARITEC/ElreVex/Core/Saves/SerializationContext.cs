@@ -1,0 +1,261 @@
+using System;
+using System.Text;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace DRARITEC.ElreVex.Core.Saves
+{
+    public class SerializationContext
+    {        
+        public SerializationContext(StringBuilder stringBuilder)
+        {
+            StringBuilder = stringBuilder;
+        }
+        
+        private StringBuilder StringBuilder { get; set; }
+
+        public void WriteComma()
+        {
+            StringBuilder.Append(',');
+        }
+
+        /// <summary>
+        /// Numbers go through the current culture. A comma decimal separator in a float would break
+        /// the JSON and the reader.
+        /// </summary>
+        public void Write(string key, int value)
+        {
+            StringBuilder.Append('\"');
+            StringBuilder.Append(key);
+            StringBuilder.Append('\"');
+            StringBuilder.Append(':');
+            StringBuilder.Append(value);
+        }
+
+        public void Write(string key, bool value)
+        {
+            StringBuilder.Append('\"');
+            StringBuilder.Append(key);
+            StringBuilder.Append('\"');
+            StringBuilder.Append(':');
+            if (value) StringBuilder.Append("true");
+            else StringBuilder.Append("false");
+        }
+
+        public void Write(string key, float value)
+        {
+            StringBuilder.Append('\"');
+            StringBuilder.Append(key);
+            StringBuilder.Append('\"');
+            StringBuilder.Append(':');
+            StringBuilder.Append(value);
+        }
+
+        /// <summary>
+        /// The value is not escaped. A quote or backslash inside it corrupts the output, and the
+        /// reader stops a string at the first quote.
+        /// </summary>
+        public void Write(string key, string value)
+        {
+            StringBuilder.Append('\"');
+            StringBuilder.Append(key);
+            StringBuilder.Append('\"');
+            StringBuilder.Append(':');
+            StringBuilder.Append('\"');
+            StringBuilder.Append(value);
+            StringBuilder.Append('\"');
+        }
+        
+        public void Write(string key, Vector3 value)
+        {
+            StringBuilder.Append('\"');
+            StringBuilder.Append(key);
+            StringBuilder.Append('\"');
+            StringBuilder.Append(':');
+                StringBuilder.Append('{');
+                StringBuilder.Append("\"x\":");
+                StringBuilder.Append(value.x);
+                StringBuilder.Append(",\"y\":");
+                StringBuilder.Append(value.y);
+                StringBuilder.Append(",\"z\":");
+                StringBuilder.Append(value.z);
+                StringBuilder.Append('}');
+        }
+
+        public void Write(string key, Quaternion value)
+        {
+            StringBuilder.Append('\"');
+            StringBuilder.Append(key);
+            StringBuilder.Append('\"');
+            StringBuilder.Append(':');
+                StringBuilder.Append('{');
+                StringBuilder.Append("\"x\":");
+                StringBuilder.Append(value.x);
+                StringBuilder.Append(",\"y\":");
+                StringBuilder.Append(value.y);
+                StringBuilder.Append(",\"z\":");
+                StringBuilder.Append(value.z);
+                StringBuilder.Append(",\"w\":");
+                StringBuilder.Append(value.w);
+                StringBuilder.Append('}');
+        }
+
+        /// <summary>
+        /// Primitives are checked before the generic object path. Enums are written as their int
+        /// value, for example a SceneId of 3 becomes "CurrentLocation":3.
+        /// </summary>
+        public void Write<K>(string key, K obj)
+        {
+            if (obj is Enum)
+            {
+                Write(key, Convert.ToInt32(obj));
+            }
+            else if (obj is int)
+            {
+                Write(key, Convert.ToInt32(obj));
+            }
+            else if (obj is bool)
+            {
+                Write(key, Convert.ToBoolean(obj));
+            }
+            else if (obj is float)
+            {
+                Write(key, (float)Convert.ToDouble(obj));
+            }
+            else if (obj is string)
+            {
+                Write(key, Convert.ToString(obj));
+            }
+            else if (obj is Vector3)
+            {
+                Write(key, (Vector3)(object)obj);
+            }
+            else if (obj is Quaternion)
+            {
+                Write(key, (Quaternion)(object)obj);
+            }
+            else
+            {
+                StringBuilder.Append('\"');
+                StringBuilder.Append(key);
+                StringBuilder.Append('\"');
+                StringBuilder.Append(':');
+                // A null field is written as the null literal, which ReadObject matches before it
+                // looks for a brace.
+                if (obj == null)
+                {
+                    StringBuilder.Append("null");
+                }
+                else
+                {
+                    StringBuilder.Append('{');
+                    var parser = ParsersFactory.GetParser(obj.GetType());
+                    // The ClassId must come first inside the braces, because
+                    // ReadObjectTypeFromJson only checks the position right after the opening
+                    // brace.
+                    if (parser is IInheritanceParser)
+                    {
+                        Write("ClassId", obj.GetType().AssemblyQualifiedName);
+                        WriteComma();
+                    }
+                    parser.ToJson(obj, this);
+                    StringBuilder.Append('}');
+                }
+            }
+        }
+
+        /// <summary>
+        /// Without these overloads, lists would fall into Write&lt;K&gt; and be looked up as
+        /// registered object types.
+        /// </summary>
+        public void Write<K>(string key, List<K> obj)
+        {
+            WriteCollection(key, obj);
+        }
+
+        public void Write<K>(string key, K[] obj)
+        {
+            WriteCollection(key, obj);
+        }
+        
+        public string GetJson()
+        {
+            return StringBuilder.ToString();
+        }
+
+        /// <summary>
+        /// An empty key writes a bare array, which is used for a root list. The caller writes the
+        /// commas between fields, and this method writes the commas between elements.
+        /// </summary>
+        void WriteCollection<K>(string key, IList<K> items)
+        {
+            if (!string.IsNullOrEmpty(key))
+            {
+                StringBuilder.Append('\"');
+                StringBuilder.Append(key);
+                StringBuilder.Append('\"');
+                StringBuilder.Append(':');
+            }
+
+            StringBuilder.Append('[');
+            for (var i = 0; i < items.Count; i++)
+            {
+                var obj = items[i];
+
+                if (obj is Enum)
+                {
+                    StringBuilder.Append(Convert.ToInt32(obj));
+                }
+                else if (obj is int)
+                {
+                    StringBuilder.Append(Convert.ToInt32(obj));
+                }
+                else if (obj is bool)
+                {
+                    StringBuilder.Append(Convert.ToBoolean(obj) ? "true" : "false");
+                }
+                else if (obj is float)
+                {
+                    StringBuilder.Append((float)Convert.ToDouble(obj));
+                }
+                else if (obj is string)
+                {
+                    StringBuilder.Append('\"');
+                    StringBuilder.Append(Convert.ToString(obj));
+                    StringBuilder.Append('\"');
+                }
+                else if (obj is Vector3)
+                {
+                    // Vector3 and Quaternion elements go through ToString, which gives text such
+                    // as (1.0, 2.0, 3.0). That is not the {"x":..} shape that ReadList expects.
+                    StringBuilder.Append((Vector3)(object)obj);
+                }
+                else if (obj is Quaternion)
+                {
+                    StringBuilder.Append((Quaternion)(object)obj);
+                }
+                else
+                {
+                    // Elements are written as objects with no null branch, so a null element
+                    // throws here.
+                    StringBuilder.Append('{');
+                    var parser = ParsersFactory.GetParser(obj.GetType());
+                    if (parser is IInheritanceParser)
+                    {
+                        Write("ClassId", obj.GetType().AssemblyQualifiedName);
+                        WriteComma();
+                    }
+                    parser.ToJson(obj, this);
+                    StringBuilder.Append('}');
+                }
+
+                if (i < items.Count - 1)
+                {
+                    StringBuilder.Append(',');
+                }
+            }
+
+            StringBuilder.Append(']');
+        }
+    }
+}

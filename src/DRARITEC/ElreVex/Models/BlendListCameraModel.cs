@@ -1,0 +1,7 @@
+namespace DRARITEC.ElreVex.Models
+{
+    [System.Serializable]
+    public class BlendListCameraModel : BaseVirtualCameraModel
+    {
+    }
+}

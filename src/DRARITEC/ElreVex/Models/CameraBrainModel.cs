@@ -1,0 +1,9 @@
+using DRARITEC.EntitySystem.Models;
+
+namespace DRARITEC.ElreVex.Models
+{
+    [System.Serializable]
+    public class CameraBrainModel : EntityFullModel
+    {
+    }
+}

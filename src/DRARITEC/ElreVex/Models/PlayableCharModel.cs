@@ -1,0 +1,8 @@
+namespace DRARITEC.ElreVex.Models
+{
+    [System.Serializable]
+    public class PlayableCharModel : CharModel
+    {
+        public bool IsActive;
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DRARITEC.NodeQuestSystem.Extensions;
+
+namespace DRARITEC.NodeQuestSystem.Data.Statistics
+{
+	[Serializable]
+	public class SendStatisticsData : QuestData
+	{
+		public List<string> EventKeys;
+		public bool SendOnce = true;
+
+		/// <summary>
+		/// The SendOnce assignment repeats what MemberwiseClone already copied; ToList gives the
+		/// clone its own key list.
+		/// </summary>
+		public override QuestData Clone()
+		{
+			var clone = (SendStatisticsData)base.Clone();
+
+			clone.SendOnce = SendOnce;
+			clone.EventKeys = EventKeys.ToList();
+			
+			return clone;
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using DRARITEC.ScenesSystem;
+
+namespace DRARITEC.NodeQuestSystem
+{
+    public interface ILocationLoadedChecker
+    {
+        bool IsLocationLoaded();
+    }
+}

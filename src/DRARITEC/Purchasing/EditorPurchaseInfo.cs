@@ -1,0 +1,11 @@
+using System;
+
+namespace DRARITEC.Purchasing
+{
+    [Serializable]
+    public class EditorPurchaseInfo
+    {
+        public string Id;
+        public ProductType ProductType;
+    }
+}

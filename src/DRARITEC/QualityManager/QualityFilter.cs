@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+
+namespace DRARITEC.QualityManager
+{
+    [CreateAssetMenu(fileName = "QualityFilter", menuName = "QualityManager/New QualityFilter")]
+    [Serializable]
+    public class QualityFilter : ScriptableObject
+    {
+        public int DefaultQuality;
+        public List<QualityPair> QualityFilters = new List<QualityPair>();
+    }
+}

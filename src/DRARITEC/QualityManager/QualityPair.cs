@@ -1,0 +1,11 @@
+using System;
+
+namespace DRARITEC.QualityManager
+{
+    [Serializable]
+    public class QualityPair
+    {
+        public DeviceQualityLevelFilter Filter;
+        public int Quality = -1;
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace DRARITEC.QualityManager
+{
+    [Serializable]
+    public class IOSQualityLevelFilter
+    {
+    }
+}

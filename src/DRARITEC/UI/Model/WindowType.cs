@@ -1,0 +1,8 @@
+namespace DRARITEC.UI.Model
+{
+    public enum WindowType
+    {
+        Window,
+        Popup
+    }
+}

@@ -1,0 +1,10 @@
+namespace DRARITEC.Unity
+{
+    public interface IControlableFX
+    {
+        public bool IsPlaying { get; }
+        public void Play();
+
+        public void Stop(bool clear = false);
+    }
+}

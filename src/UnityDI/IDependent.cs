@@ -1,0 +1,10 @@
+namespace UnityDI
+{
+    public interface IDependent
+    {
+        /// <summary>
+        /// Called after dependencies have been injected into the implementer.
+        /// </summary>
+        void OnInjected();
+    }
+}

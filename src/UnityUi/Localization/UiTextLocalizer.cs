@@ -1,0 +1,42 @@
+using UnityEngine;
+using UnityUi.Localization;
+using UnityEngine.UI;
+
+namespace UnityUi.Localization
+{
+    public class UiTextLocalizer : MonoBehaviour
+    {
+        [SerializeField]
+        private bool _append;
+
+        [SerializeField]
+        private string _localizedKey;
+
+        public string Key
+        {
+            get { return _localizedKey; }
+        }
+
+        private void Start()
+        {
+            ChangeText();
+            Localization.ChangeTextLanguage += ChangeText;
+        }
+
+        private void ChangeText()
+        {
+            var text = this.GetComponent<Text>();
+            // With _append the translation goes after the current text, separated by a space;
+            // otherwise it replaces the text. The key is trimmed so stray whitespace in it does
+            // not break the lookup.
+            text.text = _append
+                ? (text.text + " " + Localization.Get(this._localizedKey.Trim()))
+                : (text.text = Localization.Get(this._localizedKey.Trim()));//search for trailing whitespace
+        }
+
+        private void OnDestroy()
+        {
+            Localization.ChangeTextLanguage -= ChangeText;
+        }
+    }
+}
