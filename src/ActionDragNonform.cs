@@ -1,6 +1,6 @@
 using System;
 using DarkTonic.MasterAudio;
-using DRARITEC.EntitySystem;
+using DRARITEC.ElreVex;
 using UnityEngine;
 
 [System.Serializable]

@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Detox.ScriptEditor;
-using DRARITEC.EntitySystem;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using Detox;
-using DRARITEC;
 
 /// <summary>
 /// Graph placed on the object that owns the trigger. When something enters the owner's trigger and

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Detox.ScriptEditor;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using Detox;
-using DRARITEC;
 
 /// <summary>
 /// Graph that starts a delay on its enable event and then replaces the shared camera-trigger list

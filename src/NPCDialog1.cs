@@ -1,4 +1,5 @@
 using System;
+using DRARITEC.EntitySystem;
 using UnityEngine;
 using Random = UnityEngine.Random;
 

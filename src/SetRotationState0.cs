@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using DRARITEC.EntitySystem;
 
 /// <summary>
 /// Graph run for one entity state. On state start it turns Slave from its current world rotation to

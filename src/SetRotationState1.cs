@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using DRARITEC.EntitySystem;
 
 	
 	[System.Serializable]

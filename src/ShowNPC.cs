@@ -1,6 +1,4 @@
 using UnityEngine;
-using InputWrapper = uScript.Lib.InputWrapper;
-using uScript;
 
 /// <summary>
 /// Graph for one character. Enabling the graph runs RendererEnable with group 1, then turns on the

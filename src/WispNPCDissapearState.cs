@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 
 using System;
+using DRARITEC.EntitySystem;
 
 /// <summary>
 /// Graph for the vanishing sequence. On enable, the Start trigger and particles run at once while

@@ -29,10 +29,10 @@ namespace DRARITEC.ElreVex
             var playerSave = PlayerPrefsKeys.PlayerPrefs.GetString(PlayerPrefKey.GameSaves);
             File.WriteAllText(path + "/PLAYER_SAVE_" + dateStr + ".txt", playerSave, Encoding.UTF8);
             //settings
-            var playerSettings = ZPlayerPrefs.GetString(PlayerPrefKey.GameSettings);
+            var playerSettings = PlayerPrefsKeys.ZPlayerPrefs.GetString(PlayerPrefKey.GameSettings);
             File.WriteAllText(path + "/GAME_SETTINGS_" + dateStr + ".txt", playerSettings, Encoding.UTF8);
             //energy
-            var playerEnergy = ZPlayerPrefs.GetString(PlayerPrefKey.CharactersEnergy);
+            var playerEnergy = PlayerPrefsKeys.ZPlayerPrefs.GetString(PlayerPrefKey.CharactersEnergy);
             File.WriteAllText(path + "/ENERGY_" + dateStr + ".txt", playerEnergy, Encoding.UTF8);
         }
 

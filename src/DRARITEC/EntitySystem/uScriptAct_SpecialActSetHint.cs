@@ -1,4 +1,3 @@
-using DRARITEC.ElreVex.Components_And_Modules;
 using DRARITEC.ElreVex.Controllers;
 using UnityEngine;
 

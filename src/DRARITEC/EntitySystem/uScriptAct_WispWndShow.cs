@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using DRARITEC.ElreVex.UI;
 using DRARITEC.UI;
 using UnityDI;

@@ -230,15 +230,15 @@ namespace DRARITEC.ExtendedNotifications
         {
             DateTime pushTime = DateTime.Now.AddDays(1).Date.AddHours(10);
             double delaySec = (pushTime - DateTime.Now).TotalSeconds;            
-            SetNotification((long) delaySec, Localization.Get(AppNameKey), Localization.Get(NextDayReminderKey), (int) NotificationId.ContinueToPlay, NightFilter.Soft);
+            SetNotification((long) delaySec, Localization.Get(AppNameKey), Localization.Get(NextDayReminderKey), (int) NotificationId.NextDay, NightFilter.Soft);
 
             pushTime = DateTime.Now.AddDays(3).Date.AddHours(10);
             delaySec = (pushTime - DateTime.Now).TotalSeconds;
-            SetNotification((long)delaySec, Localization.Get(AppNameKey), Localization.Get(ThreeDaysReminderKey), (int)NotificationId.ReturnPayerAfter3Days, NightFilter.Soft);
+            SetNotification((long)delaySec, Localization.Get(AppNameKey), Localization.Get(ThreeDaysReminderKey), (int)NotificationId.ThreeDays, NightFilter.Soft);
 
             pushTime = DateTime.Now.AddDays(7).Date.AddHours(10);
             delaySec = (pushTime - DateTime.Now).TotalSeconds;
-            SetNotification((long)delaySec, Localization.Get(AppNameKey), Localization.Get(SevenDaysReminderKey), (int)NotificationId.ReturnPayerAfter7Days, NightFilter.Soft);
+            SetNotification((long)delaySec, Localization.Get(AppNameKey), Localization.Get(SevenDaysReminderKey), (int)NotificationId.SevenDays, NightFilter.Soft);
         }
 
         /// <summary>

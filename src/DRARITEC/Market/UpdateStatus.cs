@@ -1,14 +1,8 @@
 using UnityEngine;
-using UnityEngine.Networking;
 using UnityDI;
-using Cysharp.Threading.Tasks;
 using DRARITEC.ElreVex.PlayerPrefsKeys;
-using DRARITEC.Market.Data;
-using DRARITEC.Generic.Log;
-using DRARITEC.PersistentSingleton;
 using DRARITEC.ScenesSystem;
 using UniRx;
-using Debug = DRARITEC.Generic.Log.Debug;
 
 namespace DRARITEC.Market
 {

@@ -1,4 +1,3 @@
-using DRARITEC.ScenesSystem;
 
 namespace DRARITEC.NodeQuestSystem
 {

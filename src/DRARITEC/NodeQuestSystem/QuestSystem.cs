@@ -240,7 +240,7 @@ namespace DRARITEC.NodeQuestSystem
             // This copies the saved list, so later changes through QuestPairs do not alter the
             // caller's list.
             _questPairs = new List<QuestData>(questStates);
-            var initializers = new List<UniRx.IObservable<Quest>>();
+            var initializers = new List<IObservable<Quest>>();
 
             // Canvases with QuestId None are skipped. A saved quest is built only if it is not
             // Finished, and an unsaved one only if a QuestModel exists for its id.
@@ -263,7 +263,7 @@ namespace DRARITEC.NodeQuestSystem
             // Concat runs the initializers one after another, and the completion callback fires
             // only after the last one finishes. With no initializers it completes at once, so
             // onCompleted is still called.
-            UniRx.IObservable<Quest> sequence = initializers.Concat();
+            IObservable<Quest> sequence = initializers.Concat();
             sequence.DoOnCompleted(() =>
             {
                 _questsIniting = false;
@@ -272,7 +272,7 @@ namespace DRARITEC.NodeQuestSystem
             }).Subscribe();
         }
 
-        private UniRx.IObservable<Quest> InitQuestAsync(QuestSystemCanvasType questCanvas)
+        private IObservable<Quest> InitQuestAsync(QuestSystemCanvasType questCanvas)
         {
             return Observable.Create<Quest>(observer =>
             {
@@ -331,7 +331,7 @@ namespace DRARITEC.NodeQuestSystem
                             continue;
                         }
 
-                        var questNode = action.BaseNode as BaseQuestNode;
+                        var questNode = node as BaseQuestNode;
                         if (questNode != null)
                             questNode.QuestId = questCanvas.QuestId;
 
@@ -414,7 +414,7 @@ namespace DRARITEC.NodeQuestSystem
             _questsStarting = true;
             List<QuestData> notFinishedQuests = questStates
                 .Where(x => x.QuestState != QuestState.Finished && x.IsRunnable).ToList();
-            var initializers = new List<UniRx.IObservable<Quest>>();
+            var initializers = new List<IObservable<Quest>>();
 
             foreach (QuestData questData in notFinishedQuests)
             {
@@ -426,7 +426,7 @@ namespace DRARITEC.NodeQuestSystem
                     initializers.Add(InitQuestAsync(canvas));
             }
 
-            UniRx.IObservable<Quest> sequence = initializers.Concat();
+            IObservable<Quest> sequence = initializers.Concat();
             // Quests are started only after every missing one has been built, and on the main
             // thread. Until then _questsStarting keeps LateUpdate idle.
             sequence.ObserveOnMainThread().DoOnCompleted(() =>

@@ -25,12 +25,12 @@ namespace DRARITEC.Purchasing
 
         public void Ping(Action<bool> callback)
         {
-            IAPManager.Instance.StartCoroutine(PerformPing(callback));
+            ((IAPManager)IAPManager.Instance).StartCoroutine(PerformPing(callback));
         }
 
         public void ValidatePurchase(IProduct product, Action<bool> callback)
         {
-            IAPManager.Instance.StartCoroutine(PerformValidation(product, callback));
+            ((IAPManager)IAPManager.Instance).StartCoroutine(PerformValidation(product, callback));
         }
 
         private IEnumerator PerformPing(Action<bool> callback)

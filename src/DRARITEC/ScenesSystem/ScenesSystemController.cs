@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using DefaultNamespace;
-using DRARITEC.Loading;
-using DRARITEC.Loading.Resources;
 using DRARITEC.UI.Model;
 using UniRx;
 using UnityEngine;

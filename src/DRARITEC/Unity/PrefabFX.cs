@@ -215,7 +215,7 @@ namespace DRARITEC.Unity
 								
 								if (_poolManager != null && _poolManager.IsObjectRegistered(gameObject))
 								{
-									_poolManager.Push(gameObject, broadcast: true);
+									_poolManager.Push(gameObject);
 									// Cleared so that a later finish never pushes the same object
 									// twice; FinishedPlaying fires with or without a pool.
 									_poolManager = null;

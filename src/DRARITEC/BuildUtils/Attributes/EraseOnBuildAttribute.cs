@@ -9,7 +9,7 @@ namespace DRARITEC.BuildUtils.Attributes
 	public class EraseOnBuildAttribute : Attribute
 	{
 		public object Variable;
-		public EraseOnBuildAttribute(object variable)
+		public EraseOnBuildAttribute(object variable = null)
 		{
 			Variable = variable;
 		}

@@ -2,14 +2,11 @@ using System;
 using System.Collections.Generic;
 using DRARITEC.Market;
 using DRARITEC.NodeQuestSystem.QuestActions;
-using DRARITEC.NodeQuestSystem.QuestActions.Data.Actions;
-using DRARITEC.NodeQuestSystem.QuestsController;
 using DRARITEC.ScenesSystem;
 using DRARITEC.UI;
 using UnityDI;
 using UnityEngine;
 using DRARITEC.Generic.Routines;
-using IQuestActionInterpreter = DRARITEC.NodeQuestSystem.QuestActions.IQuestActionInterpreter;
 
 namespace DRARITEC.ElreVex.BundleSystem
 {

@@ -37,11 +37,15 @@ namespace DRARITEC.ElreVex.BundleSystem
                 return result;
             }
 
-            AssetBundle bundle = BundleController.LoadFromCache(bundleModel, true);
+            // A built-in bundle comes from the build (streaming assets) unless it is already loaded.
+            AssetBundle bundle = bundleModel.BuildIn
+                ? AssetBundle.GetAllLoadedAssetBundles().FirstOrDefault(x => x.name == bundleModel.BundleName)
+                  ?? AssetBundle.LoadFromFile(Application.streamingAssetsPath + "/" + bundleModel.BundleName)
+                : BundleController.LoadFromCache(bundleModel, true);
 
             // Only bundles that contain scenes are tracked, and each at most once, so
             // CleanSceneBundles can unload them later.
-            if (bundle.GetAllScenePaths().Length > 0 && !_sceneBundles.Contains(bundle))
+            if (bundle != null && bundle.GetAllScenePaths().Length > 0 && !_sceneBundles.Contains(bundle))
             {
                 _sceneBundles.Add(bundle);
             }
@@ -49,12 +53,12 @@ namespace DRARITEC.ElreVex.BundleSystem
             return bundle;
         }
 
-        public UniRx.IObservable<AssetBundle> LoadFromCacheOrDownloadAsync(string url, BundleModel bundleModel, Action<float> onProgressChanged)
+        public IObservable<AssetBundle> LoadFromCacheOrDownloadAsync(string url, BundleModel bundleModel, Action<float> onProgressChanged)
         {
             return BundleController.LoadFromCacheOrDownloadAsync(url, bundleModel, onProgressChanged);
         }
 
-        public UniRx.IObservable<AssetBundle> LoadFromCacheOrDownloadAsync(string url, IList<BundleModel> bundleModel, Action<float> onProgressChanged)
+        public IObservable<AssetBundle> LoadFromCacheOrDownloadAsync(string url, IList<BundleModel> bundleModel, Action<float> onProgressChanged)
         {
             return BundleController.LoadFromCacheOrDownloadAsync(url, bundleModel, onProgressChanged);
         }

@@ -1,12 +1,6 @@
 using DRARITEC.Config;
-using DRARITEC.ContextCore;
 using DRARITEC.ElreVex.Controllers;
-using DRARITEC.ElreVex.Editors.Inputs;
-using DRARITEC.ElreVex.Utility.Data;
-using DRARITEC.ElreVex.Events;
-using DRARITEC.MotionSystem.Tips;
 using UnityDI.SceneObjectBinding;
-using UnityDI.ModularInheritance;
 using UnityEngine;
 namespace DRARITEC.ElreVex.CameraTools {
     public class FollowTargetAutoOffset : SceneObject {

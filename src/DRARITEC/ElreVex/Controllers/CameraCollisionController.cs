@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Cinemachine;
 using UnityDI.SceneObjectBinding;
-using UnityDI.ModularInheritance;
 using UnityEngine;
 namespace DRARITEC.ElreVex.Controllers {
     [RequireComponent(typeof(Collider))]

@@ -1,7 +1,6 @@
 using System.Globalization;
 using Cinemachine;
 using DRARITEC.ElreVex.Controllers;
-using DRARITEC.ContextCore;
 using UnityEngine;
 namespace DRARITEC.ElreVex.Controllers {
     [RequireComponent(typeof(VirtualCameraController))]

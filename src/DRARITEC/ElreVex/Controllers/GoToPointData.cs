@@ -6,7 +6,6 @@ using DRARITEC.ElreVex.Views;
 using DRARITEC.Unity;
 using DRARITEC.Unity.Extensions;
 using UniRx;
-using UnityDI.Attributes;
 using UnityDI.SceneObjectBinding;
 using UnityEngine;
 using UnityEngine.AI;

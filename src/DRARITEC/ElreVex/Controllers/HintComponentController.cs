@@ -8,7 +8,6 @@ using DRARITEC.ElreVex.UI;
 using DRARITEC.ElreVex.Views;
 using DRARITEC.Unity;
 using UniRx;
-using UnityDI.Attributes;
 using UnityDI.SceneObjectBinding;
 using UnityEngine;
 

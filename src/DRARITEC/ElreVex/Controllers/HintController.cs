@@ -2,7 +2,6 @@ using DRARITEC.EntitySystem;
 using DRARITEC.ElreVex.Models;
 using DRARITEC.ElreVex.Views;
 using UniRx;
-using UnityDI.Attributes;
 using UnityDI.SceneObjectBinding;
 using UnityEngine;
 

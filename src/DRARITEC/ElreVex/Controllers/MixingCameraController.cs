@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Cinemachine;
-using Cinemachine.Utility;
 using DRARITEC.EntitySystem;
 using DRARITEC.EntitySystem.Controllers;
 using DRARITEC.EntitySystem.Models;
@@ -10,7 +9,6 @@ using DRARITEC.ElreVex.Models;
 using DRARITEC.ElreVex.Models.Cameras;
 using DRARITEC.Unity.Extensions;
 using UnityEngine;
-using UnityEngine.Animations;
 
 namespace DRARITEC.ElreVex.Controllers
 {

@@ -1,4 +1,5 @@
 using System.Linq;
+using DRARITEC.EntitySystem;
 using DRARITEC.EntitySystem.Controllers;
 using DRARITEC.EntitySystem.Models;
 using DRARITEC.ElreVex.Core;

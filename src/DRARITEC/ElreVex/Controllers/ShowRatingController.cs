@@ -49,7 +49,7 @@ namespace DRARITEC.ElreVex.Controllers
 
             // A stored value of 0, or no value, means the window has not been shown yet; any other
             // value skips the wait entirely.
-            _hasNeedToShow = ZPlayerPrefs.GetInt(PlayerPrefsKeys.PlayerPrefKey.ShowRating, 0, true) == 0;
+            _hasNeedToShow = PlayerPrefsKeys.ZPlayerPrefs.GetInt(PlayerPrefsKeys.PlayerPrefKey.ShowRating, 0, true) == 0;
 
             if (_hasNeedToShow)
             {
@@ -99,7 +99,7 @@ namespace DRARITEC.ElreVex.Controllers
 
             // The flag is stored before showing, so a crash or exit during the prompt still counts
             // as shown.
-            ZPlayerPrefs.SetInt(PlayerPrefsKeys.PlayerPrefKey.ShowRating, 1);
+            PlayerPrefsKeys.ZPlayerPrefs.SetInt(PlayerPrefsKeys.PlayerPrefKey.ShowRating, 1);
 
             UserRatingMain.Instance.TryToShow();
 

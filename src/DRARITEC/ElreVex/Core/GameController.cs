@@ -245,7 +245,7 @@ namespace DRARITEC.ElreVex.Core
             }
         }
 
-        private UniRx.IObservable<SceneId> InstancingProccess(SceneId location, EntityIDs character, Vector3 localPos, Quaternion localRot)
+        private IObservable<SceneId> InstancingProccess(SceneId location, EntityIDs character, Vector3 localPos, Quaternion localRot)
         {
             // Concat subscribes to OnLocationLoaded only after InstanceScene completes, so
             // entities load into an initialised scene. The quest, HUD and character steps run only
@@ -275,7 +275,7 @@ namespace DRARITEC.ElreVex.Core
                 });
         }
         
-        private UniRx.IObservable<SceneId> InstanceScene(SceneId location)
+        private IObservable<SceneId> InstanceScene(SceneId location)
         {
             return Observable.Create<SceneId>(observer => {
                 // The SceneInited handler is attached before ChangeScene is called, so an init
@@ -293,7 +293,7 @@ namespace DRARITEC.ElreVex.Core
             });
         }
 
-        private UniRx.IObservable<SceneId> OnLocationLoaded(SceneId location)
+        private IObservable<SceneId> OnLocationLoaded(SceneId location)
         {
             return Observable.Create<SceneId>(observer => {
                 // The handler is attached before the loading calls for the same reason. Static
@@ -311,7 +311,7 @@ namespace DRARITEC.ElreVex.Core
             });
         }
 
-        private UniRx.IObservable<SceneId> SettingCharacter(SceneId location, EntityIDs character, Vector3 localPos, Quaternion localRot)
+        private IObservable<SceneId> SettingCharacter(SceneId location, EntityIDs character, Vector3 localPos, Quaternion localRot)
         {
             return Observable.Create<SceneId>(observer => {
                 // The character is placed synchronously, so the observable emits the location and
@@ -381,7 +381,7 @@ namespace DRARITEC.ElreVex.Core
             // The fader is lifted one second after the HUD opens.
             yield return new WaitForSeconds(1);
             UiController.VisibilityRules = true;
-            UiController.HideFader();
+            UiController.HideFader(null);
         }
         
         private IEnumerator WaitAndEnableResolutionOptimizer()

@@ -6,11 +6,8 @@ using DRARITEC.Purchasing;
 using UnityDI;
 using UnityDI.SceneObjectBinding;
 using UnityEngine;
-using DRARITEC.ElreVex.Save;
-using DRARITEC.ElreVex.SaveLoad;
 using DRARITEC.ElreVex.UI.Offer;
 using DRARITEC.UI;
-using UnityEngine.Assertions;
 using UnityUi.Localization;
 using DRARITEC.ElreVex.Stats;
 using DRARITEC.ElreVex.UI.ChanceOffer;
@@ -308,9 +305,9 @@ namespace DRARITEC.ElreVex.Purchasing
             IapStatsCollector.SendStatEvent(StatGroups.Iap, StatCategories.None, StatKeys.None, StatVals.None);
 
             IapStatsCollector.SetStatCategory(StatCategories.Buy_other);
-            // The stat value is only ios_rus when the text language is exactly "Russian"; every
-            // other language reports ios_eng.
-            IapStatsCollector.SetStatVal(UnityUi.Localization.Localization.TextLanguage == "Russian" ? StatVals.ios_rus : StatVals.ios_eng);
+            // The stat value is only Russian when the text language is exactly "Russian"; every
+            // other language reports English.
+            IapStatsCollector.SetStatVal(UnityUi.Localization.Localization.TextLanguage == "Russian" ? StatVals.Russian : StatVals.English);
             IapStatsCollector.SendStatEvent(StatGroups.Iap, StatCategories.None, StatKeys.None, StatVals.None);
 
             if (ChanceOfferController.IsFirstTimeShow && purchaseInfo.IsDiscount) {

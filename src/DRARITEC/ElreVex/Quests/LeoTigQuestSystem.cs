@@ -1,4 +1,3 @@
-using DRARITEC.ElreVex.Save;
 using UnityDI;
 using UnityDI.SceneObjectBinding;
 using UnityEngine;

@@ -5,7 +5,6 @@ using DarkTonic.MasterAudio;
 using DRARITEC.EntitySystem.Controllers;
 using DRARITEC.ElreVex.BundleSystem;
 using DRARITEC.ScenesSystem;
-using DRARITEC.Utils;
 using UnityDI;
 using UnityEngine;
 using UnityUi.Localization;

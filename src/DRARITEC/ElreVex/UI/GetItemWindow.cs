@@ -4,11 +4,9 @@ using DRARITEC.ElreVex.AnimationEvents;
 using DRARITEC.UI;
 using HedgehogTeam.EasyTouch;
 using UnityEngine;
-using Utils.Singletons;
 using Object = UnityEngine.Object;
 using Random = UnityEngine.Random;
 using Gesture = HedgehogTeam.EasyTouch.Gesture;
-using HutongGames.PlayMaker;
 using UniRx;
 
 namespace DRARITEC.ElreVex.UI

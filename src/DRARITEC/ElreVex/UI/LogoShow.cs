@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using DarkTonic.MasterAudio;
 using DG.Tweening;
 using DRARITEC.UI;
-using DRARITEC.UI.AdditionalComponents;
-using DRARITEC.UI.Components;
 using UniRx;
 using UnityDI;
 using UnityDI.SceneObjectBinding;

@@ -1,7 +1,6 @@
 using DarkTonic.MasterAudio;
 using DRARITEC.ElreVex.BundleSystem;
 using DRARITEC.ElreVex.Core.Energy;
-using DRARITEC.ElreVex.Extensions;
 using DRARITEC.EntitySystem;
 using DRARITEC.UI;
 using UnityEngine;

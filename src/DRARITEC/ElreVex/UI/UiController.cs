@@ -1,4 +1,3 @@
-using DRARITEC.Game.ChangeCharacter;
 using DRARITEC.ElreVex.BundleSystem;
 using DRARITEC.UI;
 using System;

@@ -45,9 +45,8 @@ namespace DRARITEC.ElreVex.UI
             // Matching is done on the string form of WindowId, so two ids with the same name
             // resolve to the first one.
             var windowId = UiController.UiModel.UiModels.FirstOrDefault(x => x.WindowId.ToString() == windowIdString).WindowId;
-            // Forced, non-modal open, so the chosen window appears even when normal rules would
-            // refuse it.
-            _openedWindow = UiController.OpenWindow(windowId, modal: false, forced: true);
+            // A new instance opens even when the chosen window is already open.
+            _openedWindow = UiController.OpenWindow(windowId);
         }
 
         protected override void OnCloseAction()

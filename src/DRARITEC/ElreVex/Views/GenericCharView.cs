@@ -1,6 +1,5 @@
 using DG.Tweening;
 using DRARITEC.ElreVex.Controllers;
-using DRARITEC.StateMachine;
 using UnityEngine;
 using UnityEngine.AI;
 

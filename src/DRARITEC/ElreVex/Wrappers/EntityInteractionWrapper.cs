@@ -4,7 +4,6 @@ using DRARITEC.EntitySystem;
 using DRARITEC.EntitySystem.Controllers;
 using DRARITEC.EntitySystem.Models;
 using DRARITEC.ElreVex.Controllers;
-using DRARITEC.ElreVex.Helpers;
 using DRARITEC.ElreVex.UI;
 using DRARITEC.NodeQuestSystem.Data.Conditions;
 using DRARITEC.NodeQuestSystem.Extensions;

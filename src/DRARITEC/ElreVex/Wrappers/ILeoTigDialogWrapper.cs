@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DRARITEC.ElreVex.MissionSystem.MissionActions;
 using DRARITEC.ElreVex.Models;
 using DRARITEC.NodeQuestSystem.QuestActions;
 using DRARITEC.NodeQuestSystem.QuestActions.Actions;

@@ -7,7 +7,6 @@ using DRARITEC.EntitySystem.Controllers;
 using DRARITEC.ElreVex.Controllers;
 using DRARITEC.ElreVex.Core.Saves;
 using DRARITEC.ElreVex.Models;
-using DRARITEC.ElreVex.Settings;
 using DRARITEC.NodeQuestSystem;
 using DRARITEC.NodeQuestSystem.Data;
 using DRARITEC.NodeQuestSystem.QuestActions.Actions;

@@ -4,8 +4,6 @@ using System.Linq;
 using DRARITEC.EntitySystem.Components;
 using DRARITEC.EntitySystem.Models;
 using DRARITEC.EntitySystem.States;
-using DRARITEC.Systems.LocationSystem.Controllers;
-using DRARITEC.Systems.LocationSystem.Interfaces;
 using DRARITEC.Unity;
 using Newtonsoft.Json;
 using UniRx;

@@ -16,5 +16,10 @@ namespace DRARITEC.EntitySystem.Extensions
             // Absolute file-system path under Assets, not a Resources path.
             return Application.dataPath + $"/Scripts/EntitySystem/States/{name}";
         }
+
+        public static EntityDataModel GetDataModelById(this EntityIDs entityId)
+        {
+            return EntitySystemTools.GetDataModelById(entityId);
+        }
     }
 }

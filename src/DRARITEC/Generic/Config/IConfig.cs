@@ -4,14 +4,10 @@ using UnityEngine.UI;
 using System;
 using System.IO;
 using System.Resources;
-using Cysharp.Threading.Tasks;
 using DRARITEC.ElreVex.UI;
-using DRARITEC.Generic.Log;
 using DRARITEC.Market;
-using DRARITEC.PersistentSingleton;
 using Newtonsoft.Json;
 using UnityDI;
-using Debug = DRARITEC.Generic.Log.Debug;
 
 namespace DRARITEC.Generic.Config
 {

@@ -1,6 +1,5 @@
 using System;
 using DRARITEC.NodeQuestSystem.Data.Conditions;
-using NodeEditorFramework.Utilities;
 using UnityEngine;
 using NodeEditorFramework.Utilities.OverlayGUI;
 

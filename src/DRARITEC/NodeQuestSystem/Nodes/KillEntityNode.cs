@@ -6,7 +6,6 @@ using DRARITEC.NodeQuestSystem.Canvas;
 using DRARITEC.NodeQuestSystem.Extensions;
 using DRARITEC.NodeQuestSystem.Nodes;
 using DRARITEC.NodeQuestSystem.QuestActions.EntitySystem;
-using DRARITEC.NodeQuestSystem.Quests;
 using DRARITEC.NodeQuestSystem.Data.EntitySystem;
 using DRARITEC.Unity;
 using NodeEditorFramework;

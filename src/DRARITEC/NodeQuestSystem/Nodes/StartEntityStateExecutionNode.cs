@@ -1,6 +1,5 @@
 using DRARITEC.EntitySystem;
 using DRARITEC.EntitySystem.Extensions;
-using DRARITEC.Extensions;
 using DRARITEC.NodeQuestSystem.Canvas;
 using DRARITEC.NodeQuestSystem.Data.EntitySystem;
 using DRARITEC.NodeQuestSystem.Extensions;

@@ -210,7 +210,7 @@ namespace DRARITEC.ElreVex.Core.CurrentCharacter
 		public void Save(Action onComplete = null)
 		{
 			string serializedController = Serialize();
-			ZPlayerPrefs.SetString(SaveLoadKey, serializedController);
+			PlayerPrefsKeys.ZPlayerPrefs.SetString(SaveLoadKey, serializedController);
 			ZPlayerPrefs.Save();
 			if (onComplete != null)
 				onComplete();
@@ -221,7 +221,7 @@ namespace DRARITEC.ElreVex.Core.CurrentCharacter
 		/// </summary>
 		public void Load(Action onComplete = null)
 		{
-			string serializedController = ZPlayerPrefs.GetString(SaveLoadKey);
+			string serializedController = PlayerPrefsKeys.ZPlayerPrefs.GetString(SaveLoadKey);
 			if (string.IsNullOrEmpty(serializedController))
 			{
 				Debug.LogWarning($"[{nameof(CurrentCharacterController)}]: Serialized CharModel is empty!");

@@ -2,12 +2,9 @@ using DRARITEC.EntitySystem;
 using DRARITEC.EntitySystem.Controllers;
 using UnityDI;
 using UnityEngine;
-using DRARITEC.Generic.Log;
-using DRARITEC.ElreVex.Configs.CharacterIdController;
 using DRARITEC.ElreVex.Controllers;
 using DRARITEC.ElreVex.Core.Entities;
 using DRARITEC.UI;
-using Debug = DRARITEC.Generic.Log.Debug;
 
 namespace DRARITEC.ElreVex.Core.CurrentCharacter
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using DRARITEC.EntitySystem;
 using DRARITEC.EntitySystem.Components;
 using DRARITEC.EntitySystem.Controllers;
-using DRARITEC.ElreVex.EntitySystem.Controllers;
 using DRARITEC.ElreVex.PlayerPrefsKeys;
 using DRARITEC.ScenesSystem;
 using DRARITEC.TimeManagement;
@@ -188,7 +187,7 @@ namespace DRARITEC.ElreVex.Core.Energy
             StopCounting();
             // The first selection has no previous character. Otherwise the character that was
             // switched away from goes back to restoring.
-            if (CurrentCharacterController.PreviousCharacterId != EntityIDs.Undefiend)
+            if (CurrentCharacterController.PreviousCharacterId != EntityIDs.None)
             {
                 SetEnergyState(PreviousCharacterEnergyData, EnergyState.Restoring);
             }
@@ -529,7 +528,7 @@ namespace DRARITEC.ElreVex.Core.Energy
         {
               string data = Serialize();
               Debug.Log("[EnergyController]: Save");
-              ZPlayerPrefs.SetString(SaveLoadKey, data);
+              PlayerPrefsKeys.ZPlayerPrefs.SetString(SaveLoadKey, data);
               ZPlayerPrefs.Save();
 
               onComplete?.Invoke();
@@ -538,7 +537,7 @@ namespace DRARITEC.ElreVex.Core.Energy
         public void Load(Action onComplete = null)
         {
             Debug.LogWarning("[EnergyController]: Load");
-            var data = ZPlayerPrefs.GetString(SaveLoadKey);
+            var data = PlayerPrefsKeys.ZPlayerPrefs.GetString(SaveLoadKey);
             // An empty save leaves the keeper in memory unchanged.
             if (string.IsNullOrEmpty(data))
             {

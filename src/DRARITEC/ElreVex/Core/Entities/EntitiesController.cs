@@ -11,7 +11,6 @@ using DRARITEC.ElreVex.Core.Saves;
 using DRARITEC.NodeQuestSystem;
 using DRARITEC.ScenesSystem;
 using DRARITEC.Unity.Extensions;
-using DRARITEC.Unity.Helpers;
 using HedgehogTeam.EasyTouch;
 using UniRx;
 using UnityDI;
@@ -119,6 +118,27 @@ namespace DRARITEC.ElreVex.Core.Entities
         {
             return EntityCacheController.GetEntities().Where(x => x.DataModel.EntityId == entityId).ToList();
         }
+
+        public override EntityFullModel GetEntityFromSave(EntityIDs entityId)
+        {
+            return GetEntitiesFromSave(entityId).FirstOrDefault();
+        }
+
+        public override EntityFullModel GetEntityFromSave(string guid)
+        {
+            return GetSavedEntities().FirstOrDefault(x => x.EntitiyGuid == guid);
+        }
+
+        public override List<EntityFullModel> GetEntitiesFromSave(EntityIDs entityId)
+        {
+            return GetSavedEntities().Where(x => x.DataModel.EntityId == entityId).ToList();
+        }
+
+        private IEnumerable<EntityFullModel> GetSavedEntities()
+        {
+            var locations = GameSaveController.NoSaves ? null : GameSaveController.LastSave.LocationsState;
+            return locations == null ? Enumerable.Empty<EntityFullModel>() : locations.SelectMany(x => x.EntitiesOnLocation);
+        }
         
         /// <summary>
         /// Walks the hierarchy depth first from the given entity, or from the location root when
@@ -158,7 +178,7 @@ namespace DRARITEC.ElreVex.Core.Entities
             if (playableChar == null)
             {
                 Debug.Log("Char isn't spawned. Character " + playableCharacter + " will be spawned");
-                playableChar = (PlayableCharController)SpawnNewEntity(playableCharacter, LocationController.LocationEntitiesRoot.BaseModel.DataModel.EntityId, localPosition, localRotation);
+                playableChar = (PlayableCharController)SpawnNewEntity(playableCharacter, LocationController.LocationEntitiesRoot.BaseModel.DataModel.EntityId, localPosition, localRotation, Vector3.one);
             }
             else
             {

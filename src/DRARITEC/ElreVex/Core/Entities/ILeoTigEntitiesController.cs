@@ -9,14 +9,10 @@ using DRARITEC.NodeQuestSystem;
 using DRARITEC.ScenesSystem;
 using UnityDI;
 using UnityEngine;
-using DRARITEC.Generic.Log;
 using DRARITEC.Generic.Routines;
 using DRARITEC.ElreVex.Cameras;
-using DRARITEC.ElreVex.Configs.EntityDataManagment;
-using DRARITEC.ElreVex.Controllers.Cameras;
 using DRARITEC.ElreVex.PlayerPrefsKeys;
 using DRARITEC.ElreVex.UI;
-using IUpgradable = DRARITEC.EntitySystem.IUpgradable;
 
 namespace DRARITEC.ElreVex.Core.Entities
 {

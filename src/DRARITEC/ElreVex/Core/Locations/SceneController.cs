@@ -1,5 +1,4 @@
 using DRARITEC.EntitySystem.Controllers;
-using DRARITEC.EntitySystem.Managers;
 using DRARITEC.ScenesSystem;
 using UniRx;
 using UnityDI;

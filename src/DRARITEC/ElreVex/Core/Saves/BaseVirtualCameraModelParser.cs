@@ -1,12 +1,11 @@
-using DRARITEC.DataUtils;
 using DRARITEC.EntitySystem.Models;
 using DRARITEC.ElreVex.Models;
 
 namespace DRARITEC.ElreVex.Core.Saves
 {
     /// <summary>
-    /// Abstract model, so there is no GetObjectInstance override here; the concrete camera types
-    /// have to be created elsewhere.
+    /// Abstract model, so GetObjectInstance makes nothing; the concrete camera types are created by
+    /// their own parsers.
     /// </summary>
     public class BaseVirtualCameraModelParser : InheritanceParser<BaseVirtualCameraModel, EntityFullModel>
     {
@@ -23,5 +22,7 @@ namespace DRARITEC.ElreVex.Core.Saves
             obj.IsDefaultPlayerCamera = context.ReadBool(nameof(obj.IsDefaultPlayerCamera));
             FillBaseFromJson(obj, context);
         }
+
+        public override BaseVirtualCameraModel GetObjectInstance() => null;
     }
 }

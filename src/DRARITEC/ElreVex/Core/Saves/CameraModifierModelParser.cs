@@ -1,4 +1,3 @@
-using DRARITEC.DataUtils;
 using DRARITEC.EntitySystem.Models;
 using DRARITEC.ElreVex.Models;
 

@@ -1,4 +1,3 @@
-using DRARITEC.DataUtils;
 using DRARITEC.NodeQuestSystem.Data;
 
 namespace DRARITEC.ElreVex.Core.Saves

@@ -1,4 +1,3 @@
-using DRARITEC.DataUtils;
 
 namespace DRARITEC.ElreVex.Core.Saves
 {

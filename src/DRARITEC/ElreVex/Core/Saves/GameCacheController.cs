@@ -13,17 +13,6 @@ using UnityEngine;
 
 namespace DRARITEC.ElreVex.Core.Saves
 {
-    public interface IGameCacheController
-    {
-        List<PlaylistLocationPair> PlaylistLocationPairs { get; set; }
-        List<DialogLocationPair> DialogLocationPairs { get; set; }
-        List<QuestData> Quests { get; set; }
-        PlayerInventory Inventory { get; set; }
-
-
-        void RestoreFromSave(GameState save);
-    }
-
     /// <summary>
     /// Keeps the live copy of game state between saves, with entities keyed by location and then by
     /// entity guid.

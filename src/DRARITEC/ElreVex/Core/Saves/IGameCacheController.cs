@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using DRARITEC.EntitySystem.Controllers;
 using DRARITEC.ElreVex.Core.Locations;
-using DRARITEC.ElreVex.Core.Quests;
 using DRARITEC.ElreVex.Models;
 using DRARITEC.ElreVex.MusicChange;
 using DRARITEC.NodeQuestSystem;
 using DRARITEC.NodeQuestSystem.Quests.Model;
-using DRARITEC.Pets;
 
 namespace DRARITEC.ElreVex.Core.Saves
 {

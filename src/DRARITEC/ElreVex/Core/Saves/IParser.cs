@@ -1,24 +1,17 @@
 using DRARITEC.EntitySystem.Models;
 using DRARITEC.EntitySystem.States;
-using DRARITEC.ElreVex.Configs.CharacterIdController;
-using DRARITEC.ElreVex.Configs.EntityDataManagment;
 using DRARITEC.ElreVex.Core.Entities;
 using UnityDI;
 using DRARITEC.NodeQuestSystem;
 using DRARITEC.ElreVex.Core.Energy;
 using UnityEngine;
 using UnityEngine.Scripting;
-using DRARITEC.Generic.Log;
 using DRARITEC.ElreVex.Core.Locations;
 using DRARITEC.ScenesSystem;
-using DRARITEC.ElreVex.Core.Quests;
 using static DRARITEC.ElreVex.Core.Saves.GameState;
-using DRARITEC.ElreVex.Core.Saves.Parsers;
 using DRARITEC.ElreVex.Models;
 using DRARITEC.ElreVex.MusicChange;
 using DRARITEC.NodeQuestSystem.Quests.Model;
-using DRARITEC.Pets;
-using Debug = DRARITEC.Generic.Log.Debug;
 
 namespace DRARITEC.ElreVex.Core.Saves
 {

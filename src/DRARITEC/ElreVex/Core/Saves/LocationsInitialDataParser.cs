@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DRARITEC.DataUtils;
 using DRARITEC.ElreVex.Core.Locations;
 
 namespace DRARITEC.ElreVex.Core.Saves

@@ -36,7 +36,7 @@ namespace DRARITEC.ElreVex.Core.Saves
 
             // Player state
             RegisterParser<PlayerState, PlayerStateParser>();
-            RegisterParser<QuestData, QuestDataParser>();
+            RegisterParser<NodeQuestSystem.Quests.Model.QuestData, QuestDataParser>();
             RegisterParser<DialogLocationPair, DialogLocationPairParser>();
             RegisterParser<DialogData, DialogDataParser>();
 

@@ -1,4 +1,3 @@
-using DRARITEC.DataUtils;
 using DRARITEC.ElreVex.MusicChange;
 
 namespace DRARITEC.ElreVex.Core.Saves

@@ -66,14 +66,14 @@ namespace DRARITEC.ElreVex.Core.Settings
         public void Save(Action onComplete = null)
         {
             var serialized = Serialize();
-            ZPlayerPrefs.SetString(SaveLoadKey, serialized);
+            PlayerPrefsKeys.ZPlayerPrefs.SetString(SaveLoadKey, serialized);
             ZPlayerPrefs.Save();
             onComplete?.Invoke();
         }
 
         public void Load(Action onComplete = null)
         {
-            string serialized = ZPlayerPrefs.GetString(SaveLoadKey);
+            string serialized = PlayerPrefsKeys.ZPlayerPrefs.GetString(SaveLoadKey);
             if (string.IsNullOrEmpty(serialized))
             {
                 Debug.LogWarning("Serialized GameSettings is empty!");

@@ -160,7 +160,7 @@ namespace DRARITEC.ElreVex.UI.ChanceOffer {
         public void Save(Action onComplete = null) {
             string json = Serialize();
 
-            ZPlayerPrefs.SetString(SaveLoadKey, json);
+            PlayerPrefsKeys.ZPlayerPrefs.SetString(SaveLoadKey, json);
             ZPlayerPrefs.Save();
 
             if (onComplete != null) {
@@ -169,7 +169,7 @@ namespace DRARITEC.ElreVex.UI.ChanceOffer {
         }
 
         public void Load(Action onComplete = null) {
-            var jsonString = ZPlayerPrefs.GetString(SaveLoadKey);
+            var jsonString = PlayerPrefsKeys.ZPlayerPrefs.GetString(SaveLoadKey);
             // A missing save creates fresh data with IsStartShowing false and writes it at once,
             // so later loads find a record.
             if (string.IsNullOrEmpty(jsonString)) {

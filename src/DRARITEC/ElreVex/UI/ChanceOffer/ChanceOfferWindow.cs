@@ -2,7 +2,6 @@ using DRARITEC.EntitySystem;
 using DRARITEC.ElreVex.AnimationEvents;
 using DRARITEC.ElreVex.Purchasing;
 using DRARITEC.ElreVex.Stats;
-using DRARITEC.ElreVex.UI.ScreenSaver;
 using DRARITEC.Purchasing;
 using DRARITEC.UI;
 using UnityDI;

@@ -1,10 +1,8 @@
 using DRARITEC.EntitySystem.Controllers;
-using DRARITEC.ElreVex.Codes;
 using DRARITEC.ElreVex.Controllers;
 using DRARITEC.ElreVex.Core;
 using DRARITEC.ElreVex.Core.Energy;
 using DRARITEC.ElreVex.Core.Saves;
-using DRARITEC.ElreVex.Enumerators;
 using DRARITEC.ElreVex.UI.ChanceOffer;
 using DRARITEC.ElreVex.UI.Dialog;
 using DRARITEC.NodeQuestSystem;

@@ -97,7 +97,7 @@ namespace DRARITEC.ElreVex.UI.Offer
 
             _confirmButton.onClick.AddListener(OnConfirmButtonClick);
 
-            var product = InAppPurchaseController.GetProduct(_character);
+            var product = InAppPurchaseController.GetProduct(_character, false);
 
             if (product != null)
             {
@@ -171,7 +171,7 @@ namespace DRARITEC.ElreVex.UI.Offer
                 return;
             }
 
-            InAppPurchaseController.Purchase(_character);
+            InAppPurchaseController.Purchase(_character, false);
         }
 
         private void OnAgeConfirmed(bool isConfirmed)
@@ -183,7 +183,7 @@ namespace DRARITEC.ElreVex.UI.Offer
 
             if (isConfirmed)
             {
-                InAppPurchaseController.Purchase(_character);
+                InAppPurchaseController.Purchase(_character, false);
             }
         }
 

@@ -41,7 +41,7 @@ namespace DRARITEC.ElreVex.UI.Offer
 
             if (_entity == EntityIDs.Leo)
             {
-                ZPlayerPrefs.SetInt(PlayerPrefKey.PurchaseLeo, 1);
+                PlayerPrefsKeys.ZPlayerPrefs.SetInt(PlayerPrefKey.PurchaseLeo, 1);
             }
         }
 

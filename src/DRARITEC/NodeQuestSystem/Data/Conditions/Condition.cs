@@ -1,4 +1,3 @@
-using DRARITEC.NodeQuestSystem.QuestActions.Comparators.Conditions;
 using System;
 using UnityEngine;
 

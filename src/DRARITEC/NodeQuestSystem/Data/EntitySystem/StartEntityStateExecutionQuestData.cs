@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DRARITEC.EntitySystem;
 using DRARITEC.NodeQuestSystem.Extensions;
 
 namespace DRARITEC.NodeQuestSystem.Data.EntitySystem

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using DRARITEC.NodeQuestSystem.Canvas;
-using DRARITEC.NodeQuestSystem.Data;
 using DRARITEC.NodeQuestSystem.Data.Actions;
 using DRARITEC.NodeQuestSystem.Quests;
 using DRARITEC.NodeQuestSystem.QuestActions.Actions;

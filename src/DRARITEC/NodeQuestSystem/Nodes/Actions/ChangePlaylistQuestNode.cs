@@ -1,9 +1,7 @@
 using System;
 using DRARITEC.NodeQuestSystem.Canvas;
 using DRARITEC.NodeQuestSystem.Data.Actions;
-using DRARITEC.NodeQuestSystem.Quests;
 using DRARITEC.NodeQuestSystem.QuestActions.Actions;
-using DRARITEC.Unity;
 using NodeEditorFramework;
 using NodeEditorFramework.Utilities;
 using UnityEngine;

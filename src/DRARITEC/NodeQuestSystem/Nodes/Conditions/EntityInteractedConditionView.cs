@@ -1,7 +1,6 @@
 using System;
 using DRARITEC.EntitySystem;
 using DRARITEC.EntitySystem.Extensions;
-using DRARITEC.EntitySystem.States;
 using DRARITEC.NodeQuestSystem.Data.Conditions;
 using DRARITEC.Unity;
 using NodeEditorFramework.Utilities;

@@ -1,13 +1,10 @@
 using System;
-using DRARITEC.ControllerSystem;
 using DRARITEC.EntitySystem;
 using DRARITEC.EntitySystem.Extensions;
 using DRARITEC.NodeQuestSystem.Data.Conditions;
 using DRARITEC.NodeQuestSystem.Nodes.Conditions;
 using DRARITEC.NodeQuestSystem.Quests;
 using DRARITEC.Unity;
-using DRARITEC.NodeQuestSystem.Canvas;
-using DRARITEC.NodeQuestSystem.Nodes.Actions;
 using NodeEditorFramework.Utilities;
 using UnityEngine;
 

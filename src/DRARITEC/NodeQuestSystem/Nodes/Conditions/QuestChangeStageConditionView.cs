@@ -5,8 +5,6 @@ using DRARITEC.NodeQuestSystem.Quests.Model;
 using DRARITEC.Unity;
 using System;
 using System.Linq;
-using DRARITEC.NodeQuestSystem.Canvas;
-using DRARITEC.NodeQuestSystem.Nodes.Actions;
 using NodeEditorFramework.Utilities;
 using UnityEngine;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using DRARITEC.EntitySystem;
 using DRARITEC.EntitySystem.Extensions;
 using DRARITEC.NodeQuestSystem.Data.Conditions;
-using DRARITEC.NodeQuestSystem.Data.Conditions.TriggerConditions;
 using DRARITEC.Unity;
 using NodeEditorFramework.Utilities;
 using UnityEngine;

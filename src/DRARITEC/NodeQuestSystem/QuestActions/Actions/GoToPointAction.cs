@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using DRARITEC.EntitySystem;
+using DRARITEC.EntitySystem.Extensions;
 using DRARITEC.EntitySystem.Components;
 using DRARITEC.EntitySystem.Controllers;
 using DRARITEC.NodeQuestSystem.Data.Actions;
@@ -159,7 +159,7 @@ namespace DRARITEC.NodeQuestSystem.QuestActions.Actions
             if (QuestData.LookAtTargetAfterArrival)
             {
                 _selectedChar.LookAtPoint(Node.QuestData.LookTarget, Node.QuestData.RotationTweenDuration,
-                    Node.QuestData.AdaptRotationForNavmesh, rotateBody: Node.QuestData.AdaptRotationForNavmesh);
+                    lockYAxis: Node.QuestData.AdaptRotationForNavmesh, immediate: false);
             }
             _selectedChar.RunToPoint(_worldPosition, QuestData.IsTeleport, QuestData.Delta);
             FinishExecution();

@@ -73,9 +73,7 @@ namespace DRARITEC.NodeQuestSystem.QuestActions.Comparators
                 if (outputNode == null)
                 {
                     Debug.LogWarning("Can't get next node in " + BaseNode.Title);
-                    // Returns instead of continuing, so one unconnected container leaves later
-                    // containers without a next action.
-                    return;
+                    continue;
                 }
                 foreach (var action in actions)
                 {

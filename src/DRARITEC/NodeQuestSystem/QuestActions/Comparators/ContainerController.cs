@@ -68,8 +68,6 @@ namespace DRARITEC.NodeQuestSystem.QuestActions.Comparators
             {
                 var conCon = (BaseConditionController) Container.Resolve(cond.GetConditionController(), null);
                 _conditionControllers.Add(conCon);
-                // The handler is attached here and again in SubscribeAllConditions;
-                // UnsubscribeAllConditions removes only one of the two.
                 conCon.ConditionFullfilled += CondControllerOnConditionFullfilled;
                 conCon.Init(cond, action, questData);
             }
@@ -138,6 +136,7 @@ namespace DRARITEC.NodeQuestSystem.QuestActions.Comparators
             for (int i = 0; i < _conditionControllers.Count; i++)
             {
                 var conController = _conditionControllers[i];
+                conController.ConditionFullfilled -= CondControllerOnConditionFullfilled;
                 conController.ConditionFullfilled += CondControllerOnConditionFullfilled;
                 conController.Subscribe();
             }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using DRARITEC.NodeQuestSystem.Nodes;
 using DRARITEC.NodeQuestSystem.Nodes.AdditionalTypes;
 using DRARITEC.NodeQuestSystem.Nodes.Comparators;
 using NodeEditorFramework;

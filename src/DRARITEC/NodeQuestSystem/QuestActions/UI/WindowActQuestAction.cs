@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DRARITEC.NodeQuestSystem.Data.UI;
-using DRARITEC.NodeQuestSystem.Nodes;
 using DRARITEC.NodeQuestSystem.Nodes.UI;
 using DRARITEC.UI;
 using NodeEditorFramework;

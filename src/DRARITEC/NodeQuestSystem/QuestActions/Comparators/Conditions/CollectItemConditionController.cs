@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using DRARITEC.EntitySystem.Models;
 using DRARITEC.NodeQuestSystem.Data.Conditions;
 using UnityDI;
 using UnityEngine;

@@ -14,8 +14,7 @@ namespace DRARITEC.NodeQuestSystem.QuestActions.Comparators.Conditions
     public class EntityInteractedConditionController : ConditionController<EntityInteractedCondition>
     {
         /// <summary>
-        /// Never set from the condition data, so it starts at zero and the first matching
-        /// interaction fulfils the condition.
+        /// Interactions still needed, counted down from the condition's InteractionAmount.
         /// </summary>
         private int _currentAmountOfInteraction;
 
@@ -35,6 +34,7 @@ namespace DRARITEC.NodeQuestSystem.QuestActions.Comparators.Conditions
         {
             base.Init(condition, linkedComparator, linkedQuest);
             ConditionData = condition as EntityInteractedCondition;
+            _currentAmountOfInteraction = ConditionData.InteractionAmount;
         }
 
         public override void Unsubscribe()

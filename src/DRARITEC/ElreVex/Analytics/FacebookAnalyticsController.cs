@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace DRARITEC.ElreVex.Analytics
+{
+    public class FacebookAnalyticsController : MonoBehaviour
+    {
+    }
+}

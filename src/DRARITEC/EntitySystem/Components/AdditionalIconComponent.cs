@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace DRARITEC.EntitySystem.Components
+{
+    public class AdditionalIconComponent : BaseComponent
+    {
+        public Sprite AdditionnalIconSprite;
+    }
+}

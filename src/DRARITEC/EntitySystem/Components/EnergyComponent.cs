@@ -1,0 +1,7 @@
+namespace DRARITEC.EntitySystem.Components
+{
+    public class EnergyComponent : BaseComponent
+    {
+        public float Energy;
+    }
+}

@@ -1,0 +1,65 @@
+using System;
+using UnityEngine;
+
+[AddComponentMenu("uScript/Graphs/FireFlyTap")]
+public class FireFlyTap_Component : uScriptCode
+{
+    /// <summary>
+    /// Holds the FireFlyTap graph and forwards each Unity lifecycle call to it.
+    /// </summary>
+    public FireFlyTap ExposedVariables = new FireFlyTap();
+    public GameObject ghost
+    {
+        get
+        {
+            return this.ExposedVariables.ghost;
+        }
+        set
+        {
+            this.ExposedVariables.ghost = value;
+        }
+    }
+    public string Sound
+    {
+        get
+        {
+            return this.ExposedVariables.Sound;
+        }
+        set
+        {
+            this.ExposedVariables.Sound = value;
+        }
+    }
+    private void Awake()
+    {
+        this.useGUILayout = false;
+        this.ExposedVariables.Awake();
+        this.ExposedVariables.SetParent(this.gameObject);
+        if ("1.CMR" != uScript_MasterComponent.Version)
+        {
+            uScriptDebug.Log("The generated code is not compatible with your current uScript Runtime " + uScript_MasterComponent.Version, uScriptDebug.Type.Error);
+            this.ExposedVariables = null;
+            Debug.Break();
+        }
+    }
+    private void Start()
+    {
+        this.ExposedVariables.Start();
+    }
+    private void OnEnable()
+    {
+        this.ExposedVariables.OnEnable();
+    }
+    private void OnDisable()
+    {
+        this.ExposedVariables.OnDisable();
+    }
+    private void Update()
+    {
+        this.ExposedVariables.Update();
+    }
+    private void OnDestroy()
+    {
+        this.ExposedVariables.OnDestroy();
+    }
+}

@@ -1,0 +1,78 @@
+// The Player's start, shared by the program and the tests: resets the engine, loads the first scene and runs frames,
+// printing what a screen would show: each scene as it loads and the visible windows whenever they change.
+using System;
+using System.Linq;
+using DRARITEC.ElreVex.BundleSystem;
+using DRARITEC.UI;
+using UnityEngine;
+using Object = UnityEngine.Object;
+using UnityEngine.SceneManagement;
+
+namespace Player
+{
+    public static class GamePlayer
+    {
+        private static string _windows = "";
+
+        // Keeps the game's own log on although GameMain switches it off (--log).
+        public static bool KeepLog { get; set; }
+
+        // The windows a screen would show now, bottom to top.
+        public static string VisibleWindows
+        {
+            get
+            {
+                var ui = Object.FindObjectOfType<BaseUIController>();
+                var windows = ui == null ? Enumerable.Empty<string>() : ui.OpenedWindows
+                    .Where(w => w != null && !w.IsWindowHided && w.gameObject.activeInHierarchy)
+                    .Select(w => w.WindowId.ToString());
+                var boot = Object.FindObjectsOfType<PreGameWindow>().Where(w => !w.IsHided).Select(w => w.name);
+                return string.Join(", ", boot.Concat(windows));
+            }
+        }
+
+        // Resets all engine state and asks for the first scene; it loads on the first frame.
+        public static void Start()
+        {
+            PlayerLoop.Reset();
+            _windows = "";
+            SceneManager.SceneBuilder = Build;
+            SceneManager.LoadScene(SceneRoots.FirstScene);
+        }
+
+        // Runs frames until Application.Quit or, when frames is not negative, that many frames; returns the count run.
+        public static int Run(int frames) => RunUntil(() => false, frames);
+
+        public static int RunUntil(Func<bool> done, int maxFrames)
+        {
+            int count = 0;
+            while ((maxFrames < 0 || count < maxFrames) && !PlayerLoop.QuitRequested && !done())
+            {
+                PlayerLoop.RunFrame();
+                count++;
+                Debug.unityLogger.logEnabled |= KeepLog;
+                string windows = VisibleWindows;
+                if (windows != _windows)
+                {
+                    _windows = windows;
+                    Console.Out.WriteLine($"Windows: {(windows.Length == 0 ? "(none)" : windows)}");
+                }
+            }
+            return count;
+        }
+
+        // Ends the run as the player does: OnApplicationQuit, then PlayerPrefs kept.
+        public static void Stop() => PlayerLoop.Shutdown();
+
+        private static bool Build(string sceneName)
+        {
+            if (!SceneRoots.Scenes.TryGetValue(sceneName, out Action build))
+            {
+                return false;
+            }
+            Console.Out.WriteLine($"Scene: {sceneName}");
+            build();
+            return true;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+// Stands in for uScript's Set GameObject node: copies a GameObject into a graph variable.
+public class uScriptAct_SetGameObject : uScriptLogic
+{
+    public bool Out
+    {
+        get { return true; }
+    }
+
+    public void In(GameObject Value, out GameObject TargetGameObject)
+    {
+        TargetGameObject = Value;
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// Stands in for uScript's uScriptCode: the base of the generated _Component wrappers that run a graph on a GameObject.
+public class uScriptCode : MonoBehaviour
+{
+}

@@ -1,0 +1,10 @@
+// Stands in for Unity's NavMeshPathStatus.
+namespace UnityEngine.AI
+{
+    public enum NavMeshPathStatus
+    {
+        PathComplete,
+        PathPartial,
+        PathInvalid
+    }
+}

@@ -1,0 +1,9 @@
+// Stands in for UnityEngine.RuntimeInitializeLoadType.
+namespace UnityEngine
+{
+    public enum RuntimeInitializeLoadType
+    {
+        AfterSceneLoad,
+        BeforeSceneLoad
+    }
+}

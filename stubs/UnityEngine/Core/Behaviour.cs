@@ -1,0 +1,23 @@
+// Stands in for UnityEngine.Behaviour: a component that can be enabled and disabled.
+namespace UnityEngine
+{
+    public class Behaviour : Component
+    {
+        private bool _enabled = true;
+
+        public bool enabled
+        {
+            get => _enabled;
+            set
+            {
+                if (_enabled != value)
+                {
+                    _enabled = value;
+                    Lifecycle.EnabledChanged(this);
+                }
+            }
+        }
+
+        public bool isActiveAndEnabled => _enabled && gameObject != null && gameObject.activeInHierarchy;
+    }
+}

@@ -1,0 +1,21 @@
+// Stands in for UnityEngine.Logger: writes to standard output and raises Application.logMessageReceived.
+using System;
+
+namespace UnityEngine
+{
+    public class Logger : ILogger
+    {
+        public bool logEnabled { get; set; } = true;
+
+        internal void Write(LogType type, string message, string stackTrace)
+        {
+            if (!logEnabled && Environment.GetEnvironmentVariable("S1DEBUG") == null)
+            {
+                return;
+            }
+            Console.Out.WriteLine(type == LogType.Log ? message
+                : type == LogType.Exception ? $"[{type}] {message}\n{stackTrace}" : $"[{type}] {message}");
+            Application.RaiseLog(message, stackTrace, type);
+        }
+    }
+}

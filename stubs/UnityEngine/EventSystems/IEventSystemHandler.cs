@@ -1,0 +1,7 @@
+// Stands in for Unity's IEventSystemHandler: the base of the handler interfaces.
+namespace UnityEngine.EventSystems
+{
+    public interface IEventSystemHandler
+    {
+    }
+}

@@ -1,0 +1,10 @@
+// Stands in for Unity's DirectorWrapMode: what a director does at the end of its asset.
+namespace UnityEngine.Playables
+{
+    public enum DirectorWrapMode
+    {
+        Hold,
+        Loop,
+        None
+    }
+}
