@@ -99,7 +99,7 @@ namespace DRARITEC.ScenesSystem
                     // old level before the target level is built. Concat starts the second
                     // LoadSceneAsync only after the first one completes.
                     SceneManager.LoadSceneAsync(SceneNameManager.GetSceneName(emptySceneModel)).AsObservable()
-                        .Concat(SceneManager.LoadSceneAsync(SceneNameManager.GetSceneName(currentModel)).AsObservable())
+                        .Concat(Observable.Defer(() => SceneManager.LoadSceneAsync(SceneNameManager.GetSceneName(currentModel)).AsObservable()))
                         .DoOnCompleted(() =>
                         {
                             // Warm-up runs after the target level has loaded and before

@@ -15,6 +15,8 @@ namespace UniRx
     {
         public static IObservable<T> Create<T>(Func<IObserver<T>, IDisposable> subscribe) => Rx.Create(subscribe);
 
+        public static IObservable<T> Defer<T>(Func<IObservable<T>> observableFactory) => Rx.Defer(observableFactory);
+
         public static IObservable<long> Timer(TimeSpan dueTime) => Rx.Timer(dueTime, Scheduler.MainThread);
 
         // Counts frames from the next one, as UniRx's frame coroutines start on the loop's next pass.

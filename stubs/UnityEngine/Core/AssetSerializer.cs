@@ -58,7 +58,17 @@ namespace UnityEngine
             }
             ScriptableObject so = ScriptableObject.Create(type);
             so.name = json.TryGetProperty("name", out JsonElement n) ? n.GetString() : name ?? type.Name;
+            // Sub-assets {"subAssets": {id: {"type", "fields"}}} are all made before any fields are read, so that a
+            // "sub:id" reference from the asset or any sub-asset finds its object.
+            var subs = json.TryGetProperty("subAssets", out JsonElement s) ? s.EnumerateObject().ToList() : new List<JsonProperty>();
+            foreach (JsonProperty sub in subs)
+            {
+                context.Subs[sub.Name] = ScriptableObject.Create(FindType(sub.Value.GetProperty("type").GetString()));
+                context.Subs[sub.Name].name = sub.Name;
+            }
             ReadFields(so, json.GetProperty("fields"), context, 0);
+            subs.ForEach(sub => ReadFields(context.Subs[sub.Name], sub.Value.GetProperty("fields"), context, 0));
+            subs.ForEach(sub => ScriptableObject.Wake(context.Subs[sub.Name]));
             ScriptableObject.Wake(so);
             return so;
         }
@@ -309,6 +319,11 @@ namespace UnityEngine
             {
                 return context.Resolve?.Invoke(path.Substring(4), type);
             }
+            if (path.StartsWith("sub:"))
+            {
+                return context.Subs.TryGetValue(path.Substring(4), out ScriptableObject sub) ? sub
+                    : throw new InvalidDataException($"Reference '{path}' names no sub-asset");
+            }
             if (!path.StartsWith("#") || context.Root == null)
             {
                 throw new InvalidDataException($"Bad object reference '{path}' in an asset");
@@ -402,6 +417,7 @@ namespace UnityEngine
             public Func<string, Type, Object> Resolve;
             public GameObject Root;
             public GameObject Owner;
+            public readonly Dictionary<string, ScriptableObject> Subs = new Dictionary<string, ScriptableObject>();
             public readonly List<(Component, JsonElement)> Pending = new List<(Component, JsonElement)>();
         }
     }

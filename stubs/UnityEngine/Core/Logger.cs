@@ -9,7 +9,7 @@ namespace UnityEngine
 
         internal void Write(LogType type, string message, string stackTrace)
         {
-            if (!logEnabled && Environment.GetEnvironmentVariable("S1DEBUG") == null)
+            if (!logEnabled)
             {
                 return;
             }

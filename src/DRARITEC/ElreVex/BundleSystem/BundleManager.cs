@@ -204,7 +204,7 @@ namespace DRARITEC.ElreVex.BundleSystem
                 Debug.LogError($"[BundleManger]: CleanSceneBundles currentScene model is null!");
                 return;
             }
-            for (var i = 0; i < BundleDownloader.SceneBundles.Count; i++)
+            for (var i = BundleDownloader.SceneBundles.Count - 1; i >= 0; i--)
             {
                 AssetBundle bundle = BundleDownloader.SceneBundles[i];
 

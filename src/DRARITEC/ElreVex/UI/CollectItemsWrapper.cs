@@ -61,7 +61,7 @@ namespace DRARITEC.ElreVex.UI
 
 		private void OnLocationFullyLoaded(SceneId sceneId)
 		{
-			_collectingItemPanel = UiController.GetOpenedWindow<ICollectPanelContainer>().CollectingItemPanel;
+			_collectingItemPanel = UiController.GetOpenedWindow<ICollectPanelContainer>(false).CollectingItemPanel;
 
 			// Nothing to restore unless a collection is active and a panel exists.
 			if (_collectingItemPanel == null || _currentCollectData == null)
@@ -96,7 +96,7 @@ namespace DRARITEC.ElreVex.UI
 		
 		public void InitCollect(QuestIDs questId, SceneId sceneId, EntityIDs itemsToCollect, int count, string guid, bool useGuid)
 		{
-			_collectingItemPanel = UiController.GetOpenedWindow<ICollectPanelContainer>().CollectingItemPanel;
+			_collectingItemPanel = UiController.GetOpenedWindow<ICollectPanelContainer>(false).CollectingItemPanel;
 			if (_collectingItemPanel == null)
 			{
 				Debug.LogError("[CollectItemsWrapper]: No collecting panel!");

@@ -407,7 +407,7 @@ namespace DRARITEC.ElreVex.Wrappers
             // Scene input is re-enabled on every full location load.
             UserInputEnabled(true);
 
-            _dialogView = UiController.GetOpenedWindow<IDialogViewContainer>().DialogView;
+            _dialogView = UiController.GetOpenedWindow<IDialogViewContainer>(false).DialogView;
 
             // Only a pair that actually holds a replay dialog counts for this scene.
             var dialogLocationPair = DialogLocationPairs.FirstOrDefault(x => x.SceneId == sceneId

@@ -45,7 +45,7 @@ namespace DRARITEC.ElreVex.Core.Entities
 
             // With an empty save nothing is killed or spawned, yet the wait below still runs and
             // the event still fires.
-            if (!collectedEntities.Any())
+            if (collectedEntities == null || !collectedEntities.Any())
             {
                 Debug.LogWarning("Can't find location entitites to load!");
             }

@@ -23,7 +23,7 @@ namespace DRARITEC.ElreVex.Core.Locations
             LocationEntitiesRoot = root;
             CurrentSceneId = sceneId;
             EntitiesOnLocation = new List<BaseEntityController>();
-            for (int i = 0; i < HedgehogTeam.EasyTouch.EasyTouch.instance.touchCameras.Count; i++)
+            for (int i = HedgehogTeam.EasyTouch.EasyTouch.instance.touchCameras.Count - 1; i >= 0; i--)
             {
                 var camera = HedgehogTeam.EasyTouch.EasyTouch.instance.touchCameras[i];
 
