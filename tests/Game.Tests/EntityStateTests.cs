@@ -8,6 +8,8 @@ using DRARITEC.ElreVex.UI;
 using DRARITEC.EntitySystem;
 using DRARITEC.EntitySystem.Controllers;
 using DRARITEC.EntitySystem.States;
+using DRARITEC.NodeQuestSystem.Data.Conditions;
+using DRARITEC.NodeQuestSystem.QuestActions.Comparators.Conditions;
 using DRARITEC.UI;
 using Player;
 using UnityEngine;
@@ -86,6 +88,27 @@ namespace Game.Tests
             Assert.Equal(new[] { (wisp.BaseModel.EntitiyGuid, EntitiesStates.Wisp_Dissapear) }, finished);
             Assert.Equal(EntitiesStates.Wisp_Hide, wisp.BaseModel.CurrentState);
             Assert.IsType<WispInactiveState_Component>(wisp.CurrentStateScript);
+        }
+
+        [Fact]
+        public void InteractedConditionWaitsForItsInteractionAmount()
+        {
+            var container = Object.FindObjectOfType<GameMain>().Container;
+            var entities = container.Resolve<BaseEntitiesController>();
+            CharController wolf = NewCharacter(EntityIDs.Wolf);
+            var condition = ScriptableObject.CreateInstance<EntityInteractedCondition>();
+            condition.EntityId = EntityIDs.Wolf;
+            condition.InteractionType = EntityInteractionType.Tap;
+            condition.InteractionAmount = 2;
+            var controller = (EntityInteractedConditionController)container.Resolve(typeof(EntityInteractedConditionController), null);
+            controller.Init(condition, null, null);
+            controller.Subscribe();
+
+            entities.ReportEntityInteracted(wolf, EntityInteractionType.Tap);
+            entities.ReportEntityInteracted(wolf, EntityInteractionType.DragNonform);
+            Assert.False(controller.IsConditionFullfilled);
+            entities.ReportEntityInteracted(wolf, EntityInteractionType.Tap);
+            Assert.True(controller.IsConditionFullfilled);
         }
 
         private static CharController NewCharacter(EntityIDs id, params Type[] helpers)
