@@ -1,11 +1,16 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using DRARITEC.ElreVex.Core.Saves;
 using DRARITEC.ElreVex.UI;
 using DRARITEC.NodeQuestSystem.Quests;
 using DRARITEC.UI;
 using Player;
+using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -26,6 +31,7 @@ namespace Game.Tests
         {
             GamePlayer.Stop();
             Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", null);
+            Environment.SetEnvironmentVariable("GAME_HOSTS", null);
             if (Directory.Exists(_dataPath))
             {
                 Directory.Delete(_dataPath, true);
@@ -48,6 +54,50 @@ namespace Game.Tests
             Assert.Equal(firstSave.StateDateTime, saves.LastSave.StateDateTime);
             Assert.Equal(firstSave.PlayerState.CurrentLocation, saves.LastSave.PlayerState.CurrentLocation);
             RunUntilHubWithHud();
+        }
+
+        [Fact]
+        public void BundlesFromTheCdnAreDownloadedAndPlayOpensTheStartScene()
+        {
+            var bundle = File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "scene_start"));
+            var config = "{\"BundleModels\": [{\"BundleName\": \"scene_start\", \"Remote\": true, "
+                         + "\"Hash\": \"0123456789abcdef0123456789abcdef\", \"BytesCount\": " + bundle.Length + "}]}";
+            using var cdn = ServeOnLoopback(path => path.EndsWith("/BundlesConfig.txt") ? System.Text.Encoding.UTF8.GetBytes(config)
+                : path.EndsWith("/scene_start") ? bundle : null, out int port);
+            Environment.SetEnvironmentVariable("GAME_HOSTS", $"cdn.bundles.example=127.0.0.1:{port},8.8.8.8=127.0.0.1:{port}");
+
+            GamePlayer.Start();
+            GamePlayer.RunUntil(() => GamePlayer.VisibleWindows.Contains("PlayWindow"), MaxFrames);
+            Assert.Equal("Boot", SceneManager.GetActiveScene().name);
+            Assert.True(File.Exists(Path.Combine(_dataPath, "BundlesConfig.txt")));
+
+            EventSystem.Tap(GameObject.Find("PreGameBundleManager/PlayWindow/RetryButton"));
+            GamePlayer.RunUntil(() => SceneManager.GetActiveScene().name == "_Start", 10);
+            Assert.Equal("_Start", SceneManager.GetActiveScene().name);
+        }
+
+        // A loopback HTTP server standing in for the bundle CDN: answers each path with the bytes given, or 404.
+        private static HttpListener ServeOnLoopback(Func<string, byte[]> files, out int port)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+            listener.Start();
+            Task.Run(async () =>
+            {
+                while (listener.IsListening)
+                {
+                    HttpListenerContext context = await listener.GetContextAsync();
+                    byte[] body = files(context.Request.Url.AbsolutePath);
+                    context.Response.StatusCode = body == null ? 404 : 200;
+                    await context.Response.OutputStream.WriteAsync(body ?? new byte[0]);
+                    context.Response.Close();
+                }
+            });
+            return listener;
         }
 
         private static GameSaveController StartUntilSavesLoaded()

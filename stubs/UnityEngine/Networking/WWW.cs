@@ -96,6 +96,7 @@ namespace UnityEngine
                     request.Content?.Headers.TryAddWithoutValidation(header.Key, header.Value);
                 }
             }
+            MainLoopQueue.Begin();
             Task.Run(async () =>
             {
                 try
@@ -103,11 +104,11 @@ namespace UnityEngine
                     using var response = await _client.SendAsync(request);
                     var body = await response.Content.ReadAsByteArrayAsync();
                     var failure = response.IsSuccessStatusCode ? null : (int)response.StatusCode + " " + response.ReasonPhrase;
-                    MainLoopQueue.Post(() => Complete(body, failure));
+                    MainLoopQueue.End(() => Complete(body, failure));
                 }
                 catch (Exception e)
                 {
-                    MainLoopQueue.Post(() => Complete(null, e.InnerException?.Message ?? e.Message));
+                    MainLoopQueue.End(() => Complete(null, e.InnerException?.Message ?? e.Message));
                 }
             });
         }
