@@ -65,6 +65,8 @@ namespace Game.Tests
             using var cdn = ServeOnLoopback(path => path.EndsWith("/BundlesConfig.txt") ? System.Text.Encoding.UTF8.GetBytes(config)
                 : path.EndsWith("/scene_start") ? bundle : null, out int port);
             Environment.SetEnvironmentVariable("GAME_HOSTS", $"cdn.bundles.example=127.0.0.1:{port},8.8.8.8=127.0.0.1:{port}");
+            // The game gives the config request one second: a first request warms the HTTP stack up beforehand.
+            new System.Net.Http.HttpClient().GetAsync($"http://127.0.0.1:{port}/").Wait();
 
             GamePlayer.Start();
             GamePlayer.RunUntil(() => GamePlayer.VisibleWindows.Contains("PlayWindow"), MaxFrames);

@@ -1,6 +1,6 @@
+// Stands in for uScript's uScriptCode: the base of the generated _Component wrappers that run a graph on a GameObject.
 using UnityEngine;
 
-// Stands in for uScript's uScriptCode: the base of the generated _Component wrappers that run a graph on a GameObject.
 public class uScriptCode : MonoBehaviour
 {
 }

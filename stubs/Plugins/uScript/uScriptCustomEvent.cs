@@ -1,8 +1,8 @@
+// Stands in for uScript's custom events: a named event with a value, sent as the "CustomEvent" message to the
+// sender's parents, its children, or every object in the scene.
 using System;
 using UnityEngine;
 
-// Stands in for uScript's custom events: a named event with a value, sent as the "CustomEvent" message to the
-// sender's parents, its children, or every object in the scene.
 public static class uScriptCustomEvent
 {
     public enum SendGroup

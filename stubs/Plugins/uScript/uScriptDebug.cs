@@ -1,6 +1,6 @@
+// Stands in for uScript's uScriptDebug: node log lines, handed to the engine's log.
 using UnityEngine;
 
-// Stands in for uScript's uScriptDebug: node log lines, handed to the engine's log.
 public static class uScriptDebug
 {
     public enum Type

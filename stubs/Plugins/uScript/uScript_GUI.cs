@@ -1,6 +1,6 @@
+// Stands in for uScript's uScript_GUI: the component a graph would use to hear OnGUI; there is no GUI, so it has nothing to relay.
 using UnityEngine;
 
-// Stands in for uScript's uScript_GUI: the component a graph would use to hear OnGUI; there is no GUI, so it has nothing to relay.
 public class uScript_GUI : MonoBehaviour
 {
 }

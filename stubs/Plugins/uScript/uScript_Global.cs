@@ -1,6 +1,6 @@
+// Stands in for uScript's Global Events node: raises uScriptStart on its Start and uScriptLateStart on its first Update after that.
 using System;
 
-// Stands in for uScript's Global Events node: raises uScriptStart on its Start and uScriptLateStart on its first Update after that.
 public class uScript_Global : uScriptEvent
 {
     public delegate void uScriptEventHandler(object sender, EventArgs args);

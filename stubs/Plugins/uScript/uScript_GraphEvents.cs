@@ -1,6 +1,6 @@
+// Stands in for uScript's Graph Events node: the graph forwards its own OnEnable/OnDisable/OnDestroy, which this raises as events.
 using System;
 
-// Stands in for uScript's Graph Events node: the graph forwards its own OnEnable/OnDisable/OnDestroy, which this raises as events.
 public class uScript_GraphEvents : uScriptLogic
 {
     public delegate void uScriptEventHandler(object sender, EventArgs args);

@@ -1,7 +1,7 @@
-using UnityEngine;
-
 // Stands in for uScript's lerper: the clock of the interpolation nodes. It runs over a time in game time, optionally
 // smoothed, once or in loops (loopCount -1 loops for ever), and gives the fraction from start (0) to end (1).
+using UnityEngine;
+
 public class uScript_Lerper
 {
     public enum LoopType

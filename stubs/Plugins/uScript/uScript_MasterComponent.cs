@@ -1,6 +1,6 @@
+// Stands in for uScript's master component: it sits on the "_uScript" object, and graphs find that object through LatestMaster.
 using UnityEngine;
 
-// Stands in for uScript's master component: it sits on the "_uScript" object, and graphs find that object through LatestMaster.
 public class uScript_MasterComponent : MonoBehaviour
 {
     private static GameObject _latestMaster;

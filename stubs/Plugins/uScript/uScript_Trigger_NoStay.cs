@@ -1,7 +1,7 @@
+// Stands in for uScript's trigger event node without the stay event: raises the owner's trigger enters and exits.
 using System;
 using UnityEngine;
 
-// Stands in for uScript's trigger event node without the stay event: raises the owner's trigger enters and exits.
 public class uScript_Trigger_NoStay : uScriptEvent
 {
     public delegate void uScriptEventHandler(object sender, TriggerEventArgs args);

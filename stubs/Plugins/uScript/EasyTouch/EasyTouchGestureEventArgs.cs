@@ -1,8 +1,8 @@
+// Stands in for the gesture outputs of EasyTouch's uScript event nodes: what the graphs read from the gesture that fired.
 using System;
 using HedgehogTeam.EasyTouch;
 using UnityEngine;
 
-// Stands in for the gesture outputs of EasyTouch's uScript event nodes: what the graphs read from the gesture that fired.
 public class EasyTouchGestureEventArgs : EventArgs
 {
     private readonly Gesture _gesture;

@@ -1,6 +1,6 @@
+// Stands in for EasyTouch's uScript event node On Drag: passes EasyTouch's static drag start, drag and drag end events into a graph.
 using HedgehogTeam.EasyTouch;
 
-// Stands in for EasyTouch's uScript event node On Drag: passes EasyTouch's static drag start, drag and drag end events into a graph.
 public class EasyTouch_On_Drag : uScriptEvent
 {
     public delegate void uScriptEventHandler(object sender, OnDragEventArgs args);

@@ -1,6 +1,6 @@
+// Stands in for EasyTouch's uScript event node On Simple Tap: passes EasyTouch's static simple-tap event into a graph.
 using HedgehogTeam.EasyTouch;
 
-// Stands in for EasyTouch's uScript event node On Simple Tap: passes EasyTouch's static simple-tap event into a graph.
 public class EasyTouch_On_SimpleTap : uScriptEvent
 {
     public delegate void uScriptEventHandler(object sender, OnSimpleTapEventArgs args);

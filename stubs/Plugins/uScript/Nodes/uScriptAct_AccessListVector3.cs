@@ -1,6 +1,6 @@
+// Stands in for uScript's Access List (Vector3) node: picks the first, last, a random or the indexed item of a list.
 using UnityEngine;
 
-// Stands in for uScript's Access List (Vector3) node: picks the first, last, a random or the indexed item of a list.
 public class uScriptAct_AccessListVector3 : uScriptLogic
 {
     public bool Out

@@ -1,6 +1,6 @@
+// Stands in for uScript's Add Float node: adds two floats, also given rounded to an int.
 using System;
 
-// Stands in for uScript's Add Float node: adds two floats, also given rounded to an int.
 public class uScriptAct_AddFloat_v2 : uScriptLogic
 {
     public bool Out

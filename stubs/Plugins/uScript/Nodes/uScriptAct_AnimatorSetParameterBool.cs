@@ -1,6 +1,6 @@
+// Stands in for uScript's Animator Set Parameter (bool) node: sets a bool parameter on each target's Animator.
 using UnityEngine;
 
-// Stands in for uScript's Animator Set Parameter (bool) node: sets a bool parameter on each target's Animator.
 public class uScriptAct_AnimatorSetParameterBool : uScriptLogic
 {
     public bool Out

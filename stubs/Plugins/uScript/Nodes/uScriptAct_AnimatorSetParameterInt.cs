@@ -1,6 +1,6 @@
+// Stands in for uScript's Animator Set Parameter (int) node: sets an integer parameter on each target's Animator.
 using UnityEngine;
 
-// Stands in for uScript's Animator Set Parameter (int) node: sets an integer parameter on each target's Animator.
 public class uScriptAct_AnimatorSetParameterInt : uScriptLogic
 {
     public void In(GameObject[] Target, string Name, int Value)

@@ -1,6 +1,6 @@
+// Stands in for uScript's Animator Set Parameter (trigger) node: sets a trigger on each target's Animator.
 using UnityEngine;
 
-// Stands in for uScript's Animator Set Parameter (trigger) node: sets a trigger on each target's Animator.
 public class uScriptAct_AnimatorSetParameterTrigger : uScriptLogic
 {
     public bool Out

@@ -1,7 +1,7 @@
-using UnityEngine;
-
 // Stands in for uScript's Delay node: AfterDelay comes once the duration has passed in game time (or after one frame
 // when SingleFrame is set); the graph drives it each frame through DrivenDelay.
+using UnityEngine;
+
 public class uScriptAct_Delay : uScriptLogic
 {
     private float _timeLeft;

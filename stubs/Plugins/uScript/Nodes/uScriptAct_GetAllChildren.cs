@@ -1,7 +1,7 @@
+// Stands in for uScript's Get All Children node: lists a GameObject's children (or all descendants when recursive).
 using System.Collections.Generic;
 using UnityEngine;
 
-// Stands in for uScript's Get All Children node: lists a GameObject's children (or all descendants when recursive).
 public class uScriptAct_GetAllChildren : uScriptLogic
 {
     public bool Out

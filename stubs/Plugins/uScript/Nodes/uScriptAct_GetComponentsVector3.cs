@@ -1,6 +1,6 @@
+// Stands in for uScript's Get Components (Vector3) node: splits a vector into x, y and z.
 using UnityEngine;
 
-// Stands in for uScript's Get Components (Vector3) node: splits a vector into x, y and z.
 public class uScriptAct_GetComponentsVector3 : uScriptLogic
 {
     public bool Out

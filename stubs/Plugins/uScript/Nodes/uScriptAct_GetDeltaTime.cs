@@ -1,6 +1,6 @@
+// Stands in for uScript's Get Delta Time node: reads the frame times.
 using UnityEngine;
 
-// Stands in for uScript's Get Delta Time node: reads the frame times.
 public class uScriptAct_GetDeltaTime : uScriptLogic
 {
     public bool Out

@@ -1,6 +1,6 @@
+// Stands in for uScript's Get Position And Rotation node: reads a GameObject's world or local placement and its axes.
 using UnityEngine;
 
-// Stands in for uScript's Get Position And Rotation node: reads a GameObject's world or local placement and its axes.
 public class uScriptAct_GetPositionAndRotation : uScriptLogic
 {
     public bool Out

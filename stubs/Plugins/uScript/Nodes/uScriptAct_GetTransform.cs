@@ -1,6 +1,6 @@
+// Stands in for uScript's Get Transform node: gives a GameObject's Transform.
 using UnityEngine;
 
-// Stands in for uScript's Get Transform node: gives a GameObject's Transform.
 public class uScriptAct_GetTransform : uScriptLogic
 {
     public bool Out

@@ -1,6 +1,6 @@
+// Stands in for uScript's Interpolate Quaternion Linear node: turns a rotation from start to end over a time; the graph drives it each frame.
 using UnityEngine;
 
-// Stands in for uScript's Interpolate Quaternion Linear node: turns a rotation from start to end over a time; the graph drives it each frame.
 public class uScriptAct_InterpolateQuaternionLinearSmooth : uScriptLogic
 {
     private readonly uScript_Lerper _lerper = new uScript_Lerper();

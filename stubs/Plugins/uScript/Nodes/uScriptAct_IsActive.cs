@@ -1,6 +1,6 @@
+// Stands in for uScript's Is Active node: tells whether a GameObject is active in the hierarchy.
 using UnityEngine;
 
-// Stands in for uScript's Is Active node: tells whether a GameObject is active in the hierarchy.
 public class uScriptAct_IsActive : uScriptLogic
 {
     public bool Active { get; private set; }

@@ -1,7 +1,7 @@
+// Stands in for uScript's Is In List (GameObject) node: tells whether every target is in the list, with the first one's index.
 using System;
 using UnityEngine;
 
-// Stands in for uScript's Is In List (GameObject) node: tells whether every target is in the list, with the first one's index.
 public class uScriptAct_IsInListGameObject : uScriptLogic
 {
     public bool InList { get; private set; }

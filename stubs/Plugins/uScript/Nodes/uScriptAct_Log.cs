@@ -1,6 +1,6 @@
+// Stands in for uScript's Log node: logs the prefix, the targets and the postfix as one line.
 using UnityEngine;
 
-// Stands in for uScript's Log node: logs the prefix, the targets and the postfix as one line.
 public class uScriptAct_Log : uScriptLogic
 {
     public bool Out

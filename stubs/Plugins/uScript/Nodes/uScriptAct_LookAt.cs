@@ -1,8 +1,8 @@
+// Stands in for uScript's Look At node: turns the targets to face a focus (GameObject, component or point) over a
+// time or at a speed in degrees per second, optionally without tilting about the locked axis; Finished when facing it.
 using System;
 using UnityEngine;
 
-// Stands in for uScript's Look At node: turns the targets to face a focus (GameObject, component or point) over a
-// time or at a speed in degrees per second, optionally without tilting about the locked axis; Finished when facing it.
 public class uScriptAct_LookAt : uScriptLogic
 {
     public enum LockAxis

@@ -1,8 +1,8 @@
+// Stands in for uScript's Move To Location node: moves the targets in a straight line to a location (or by an
+// offset) over a time in game time; the graph calls Update each frame; Finished comes on arrival.
 using System;
 using UnityEngine;
 
-// Stands in for uScript's Move To Location node: moves the targets in a straight line to a location (or by an
-// offset) over a time in game time; the graph calls Update each frame; Finished comes on arrival.
 public class uScriptAct_MoveToLocation : uScriptLogic
 {
     private GameObject[] _targets = new GameObject[0];

@@ -1,6 +1,6 @@
+// Stands in for uScript's Particles node: starts or stops the ParticleSystem of each target, clearing its particles if asked.
 using UnityEngine;
 
-// Stands in for uScript's Particles node: starts or stops the ParticleSystem of each target, clearing its particles if asked.
 public class uScriptAct_Particles : uScriptLogic
 {
     public bool Out

@@ -1,6 +1,6 @@
+// Stands in for uScript's Print List node: logs each string of a list.
 using UnityEngine;
 
-// Stands in for uScript's Print List node: logs each string of a list.
 public class uScriptAct_PrintList : uScriptLogic
 {
     public bool Out

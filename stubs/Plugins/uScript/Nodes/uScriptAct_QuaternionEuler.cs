@@ -1,6 +1,6 @@
+// Stands in for uScript's Quaternion Euler node: builds a rotation from Euler angles.
 using UnityEngine;
 
-// Stands in for uScript's Quaternion Euler node: builds a rotation from Euler angles.
 public class uScriptAct_QuaternionEuler : uScriptLogic
 {
     public bool Out

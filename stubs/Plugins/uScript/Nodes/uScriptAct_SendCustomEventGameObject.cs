@@ -1,7 +1,7 @@
-using UnityEngine;
-
 // Stands in for uScript's Send Custom Event (GameObject) node: sends a named event carrying a GameObject; with no
 // sender given, the graph's owner sends it.
+using UnityEngine;
+
 public class uScriptAct_SendCustomEventGameObject : uScriptLogic
 {
     private GameObject _parent;

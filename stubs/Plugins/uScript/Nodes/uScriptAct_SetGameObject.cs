@@ -1,6 +1,6 @@
+// Stands in for uScript's Set GameObject node: copies a GameObject into a graph variable.
 using UnityEngine;
 
-// Stands in for uScript's Set GameObject node: copies a GameObject into a graph variable.
 public class uScriptAct_SetGameObject : uScriptLogic
 {
     public bool Out

@@ -1,6 +1,6 @@
+// Stands in for uScript's Set Rotation (Quaternion) node: sets or adds a rotation on each target, in world or local space.
 using UnityEngine;
 
-// Stands in for uScript's Set Rotation (Quaternion) node: sets or adds a rotation on each target, in world or local space.
 public class uScriptAct_SetGameObjectRotationQ : uScriptLogic
 {
     public bool Out

@@ -1,6 +1,6 @@
+// Stands in for uScript's Set Random Rotation node: gives each target random Euler angles within the ranges, keeping the preserved axes.
 using UnityEngine;
 
-// Stands in for uScript's Set Random Rotation node: gives each target random Euler angles within the ranges, keeping the preserved axes.
 public class uScriptAct_SetRandomRotation : uScriptLogic
 {
     public bool Out

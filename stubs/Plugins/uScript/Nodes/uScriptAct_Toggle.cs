@@ -1,7 +1,7 @@
+// Stands in for uScript's Toggle node: turns GameObjects on, off or over (and, unless IgnoreChildren, their children too).
 using System;
 using UnityEngine;
 
-// Stands in for uScript's Toggle node: turns GameObjects on, off or over (and, unless IgnoreChildren, their children too).
 public class uScriptAct_Toggle : uScriptLogic
 {
     public event EventHandler OnOut;

@@ -1,8 +1,8 @@
+// Stands in for uScript's Toggle Component node: enables, disables or flips the named components (by type name;
+// "collider" is the Collider) on each target.
 using System;
 using UnityEngine;
 
-// Stands in for uScript's Toggle Component node: enables, disables or flips the named components (by type name;
-// "collider" is the Collider) on each target.
 public class uScriptAct_ToggleComponent : uScriptLogic
 {
     public event EventHandler OnOut;

@@ -1,7 +1,7 @@
-using UnityEngine;
-
 // Stands in for uScript's Compare GameObjects condition: the same object, or, when asked, the same tag or name;
 // ReportNull logs a comparison with a missing object.
+using UnityEngine;
+
 public class uScriptCon_CompareGameObjects : uScriptLogic
 {
     public bool Same { get; private set; }

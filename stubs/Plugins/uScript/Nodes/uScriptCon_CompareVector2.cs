@@ -1,6 +1,6 @@
+// Stands in for uScript's Compare Vector2 condition: tells whether two vectors differ.
 using UnityEngine;
 
-// Stands in for uScript's Compare Vector2 condition: tells whether two vectors differ.
 public class uScriptCon_CompareVector2 : uScriptLogic
 {
     public bool Different { get; private set; }

@@ -1,6 +1,6 @@
+// Stands in for uScript's Is Null condition: null when every target is missing or destroyed.
 using UnityEngine;
 
-// Stands in for uScript's Is Null condition: null when every target is missing or destroyed.
 public class uScriptCon_IsNull : uScriptLogic
 {
     public bool IsNull { get; private set; }
