@@ -19,12 +19,23 @@ namespace Game.Tests
     /// <summary>
     /// The container as GameMain.Awake builds it in the _Start scene.
     /// </summary>
-    public class ContainerTests
+    public class ContainerTests : IDisposable
     {
-        private static Container StartContainer()
+        private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "container-tests-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
         {
-            var data = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
-            Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", data);
+            GamePlayer.Stop();
+            Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", null);
+            if (Directory.Exists(_dataPath))
+            {
+                Directory.Delete(_dataPath, true);
+            }
+        }
+
+        private Container StartContainer()
+        {
+            Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", _dataPath);
             GamePlayer.Start();
             GamePlayer.RunUntil(() => Object.FindObjectOfType<GameMain>() != null, 300);
             return Object.FindObjectOfType<GameMain>().Container;
