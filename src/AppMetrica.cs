@@ -4,23 +4,18 @@ using DRARITEC.NodeQuestSystem;
 using UnityEngine;
 
 /// <summary>
-/// Reports statistics events. An event sent with sendOnce is reported only the first time; that
-/// it was sent is kept in PlayerPrefs, so it stays sent across runs.
+/// Reports statistics events. An event sent with sendOnce is reported only the first time.
 /// </summary>
 public class AppMetrica : MonoBehaviour, IStatisticsController
 {
-    private const string SentOncePrefix = "AppMetrica.SentOnce.";
+    private readonly HashSet<string> _sentOnce = new HashSet<string>();
 
     public void ReportEvent(IList<string> keys, bool sendOnce)
     {
         var eventName = string.Join("/", keys);
-        if (sendOnce)
+        if (sendOnce && !_sentOnce.Add(eventName))
         {
-            if (PlayerPrefs.HasKey(SentOncePrefix + eventName))
-            {
-                return;
-            }
-            PlayerPrefs.SetInt(SentOncePrefix + eventName, 1);
+            return;
         }
         Debug.Log("[AppMetrica] " + eventName);
     }

@@ -8,7 +8,6 @@ public class RendererListHelper_Component : MonoBehaviour
 {
     public GameObject[] RendererGroup1 = new GameObject[0];
     public GameObject[] RendererGroup2 = new GameObject[0];
-    public GameObject[] RendererGroup3 = new GameObject[0];
     public GameObject[] RendererGroup4 = new GameObject[0];
 
     /// <summary>
@@ -20,7 +19,6 @@ public class RendererListHelper_Component : MonoBehaviour
         {
             case 1: return RendererGroup1;
             case 2: return RendererGroup2;
-            case 3: return RendererGroup3;
             case 4: return RendererGroup4;
             default: return new GameObject[0];
         }

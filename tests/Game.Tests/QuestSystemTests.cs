@@ -19,27 +19,6 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class FakeSave : ISaveSystem
-    {
-        public int Saves;
-        public bool IsCurrentlySaving => false;
-        public void Save(Action onComplete = null) { Saves++; onComplete?.Invoke(); }
-        public void Load(Action onComplete = null) { onComplete?.Invoke(); }
-    }
-
-    public class FakeWrapper : IStateWrapper
-    {
-        public void ReportStartQuestState(QuestIDs questId) { }
-        public void ReportFinishQuestState(QuestIDs questId) { }
-        public void ReportSaveQuestState(QuestIDs questId) { }
-        public void OnInjected() { }
-    }
-
-    public class FakeLoaded : ILocationLoadedChecker
-    {
-        public bool IsLocationLoaded() => true;
-    }
-
     public class QuestSystemTests
     {
         private QuestSystem _qs;
@@ -77,7 +56,13 @@ namespace Game.Tests
             return node;
         }
 
-        private void Run(int frames) { for (int i = 0; i < frames; i++) PlayerLoop.RunFrame(); }
+        private static void Run(int frames)
+        {
+            for (int i = 0; i < frames; i++)
+            {
+                PlayerLoop.RunFrame();
+            }
+        }
 
         [Fact]
         public void StartActionFinish()
@@ -106,10 +91,12 @@ namespace Game.Tests
             var s2 = State<SaveStateQuestNode>(canvas, QuestStages.QUEST5_Stage2);
             start.outputKnob.ApplyConnection(cmp.InputKnob);
             // container 0 unconnected (checks ComparatorAction continue), 1: A and B -> s1, 2: C -> s2
-            var containers = new List<(QuestStages[] stages, SaveStateQuestNode next)> {
+            var containers = new List<(QuestStages[] stages, SaveStateQuestNode next)>
+            {
                 (new[] { QuestStages.QUEST2_Stage1 }, null),
                 (new[] { QuestStages.QUEST3_Stage1, QuestStages.QUEST4_Stage1 }, s1),
-                (new[] { QuestStages.QUEST1_Stage1 }, s2) };
+                (new[] { QuestStages.QUEST1_Stage1 }, s2),
+            };
             for (int i = 0; i < containers.Count; i++)
             {
                 var knob = (ValueConnectionKnob)cmp.CreateConnectionKnob(new ValueConnectionKnobAttribute("", Direction.Out, "QuestData", NodeSide.Right));
@@ -117,11 +104,15 @@ namespace Game.Tests
                 foreach (var st in containers[i].stages)
                 {
                     var c = ScriptableObject.CreateInstance<QuestChangeStageCondition>();
-                    c.QuestId = QuestIDs.QUEST9; c.QuestStage = st;
+                    c.QuestId = QuestIDs.QUEST9;
+                    c.QuestStage = st;
                     container.AddCondition(c);
                 }
                 cmp.QuestData.ConditionContainers.Add(container);
-                if (containers[i].next != null) knob.ApplyConnection(containers[i].next.inputKnob);
+                if (containers[i].next != null)
+                {
+                    knob.ApplyConnection(containers[i].next.inputKnob);
+                }
             }
             _qs.InitQuests(new List<QuestData>(), null);
             // a second quest QUEST9 whose stage the conditions watch
@@ -155,6 +146,45 @@ namespace Game.Tests
             _qs.StartPlayerQuests(null, saved);
             Run(20);
             Assert.Equal(new[] { QuestStages.QUEST5_Stage1, QuestStages.QUEST5_Finish }, _stages.Distinct());
+        }
+
+        private class FakeSave : ISaveSystem
+        {
+            public bool IsCurrentlySaving => false;
+
+            public void Save(Action onComplete = null)
+            {
+                onComplete?.Invoke();
+            }
+
+            public void Load(Action onComplete = null)
+            {
+                onComplete?.Invoke();
+            }
+        }
+
+        private class FakeWrapper : IStateWrapper
+        {
+            public void ReportStartQuestState(QuestIDs questId)
+            {
+            }
+
+            public void ReportFinishQuestState(QuestIDs questId)
+            {
+            }
+
+            public void ReportSaveQuestState(QuestIDs questId)
+            {
+            }
+
+            public void OnInjected()
+            {
+            }
+        }
+
+        private class FakeLoaded : ILocationLoadedChecker
+        {
+            public bool IsLocationLoaded() => true;
         }
     }
 }

@@ -22,8 +22,6 @@ namespace UnityEngine.AI
 
         public bool hasPath => _path.status != NavMeshPathStatus.PathInvalid && _path.corners.Length > 0;
 
-        public bool pathPending => false;
-
         [field: NonSerialized]
         public Vector3 velocity { get; private set; }
 

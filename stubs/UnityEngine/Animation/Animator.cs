@@ -57,17 +57,9 @@ namespace UnityEngine
 
         public void SetTrigger(int id) => SetBool(id, true);
 
-        public void ResetTrigger(string name) => SetBool(StringToHash(name), false);
-
-        public void ResetTrigger(int id) => SetBool(id, false);
-
         public void SetInteger(string name, int value) => SetInteger(StringToHash(name), value);
 
         public void SetInteger(int id, int value) => _parameters[id] = value;
-
-        public int GetInteger(string name) => (int)GetFloat(StringToHash(name));
-
-        public int GetInteger(int id) => (int)GetFloat(id);
 
         public void SetFloat(string name, float value) => SetFloat(StringToHash(name), value);
 

@@ -14,8 +14,6 @@ namespace UnityEngine
 
         public int fullPathHash => _hash;
 
-        public int shortNameHash => _hash;
-
         public int tagHash => 0;
 
         public float normalizedTime { get; }
@@ -23,7 +21,5 @@ namespace UnityEngine
         public float length { get; }
 
         public bool loop => false;
-
-        public bool IsName(string name) => Animator.StringToHash(name) == _hash;
     }
 }

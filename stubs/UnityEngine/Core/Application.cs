@@ -17,8 +17,6 @@ namespace UnityEngine
 
         public static string version => "1.0";
 
-        public static bool isEditor => false;
-
         public static int targetFrameRate { get; set; } = -1;
 
         public static string persistentDataPath

@@ -73,8 +73,6 @@ namespace UnityEngine
             return so;
         }
 
-        public static void ReadFields(object target, JsonElement fields) => ReadFields(target, fields, new Context(), 0);
-
         public static object ReadValue(Type type, JsonElement json) => ReadValue(type, json, new Context(), 0);
 
         public static string Write(object value, bool pretty = false)

@@ -18,12 +18,6 @@ namespace UnityEngine
             return AssetSerializer.ReadValue(type, document.RootElement);
         }
 
-        public static void FromJsonOverwrite(string json, object objectToOverwrite)
-        {
-            using JsonDocument document = JsonDocument.Parse(json);
-            AssetSerializer.ReadFields(objectToOverwrite, document.RootElement);
-        }
-
         public static string ToJson(object obj) => ToJson(obj, false);
 
         public static string ToJson(object obj, bool prettyPrint) => obj == null ? "" : AssetSerializer.Write(obj, prettyPrint);

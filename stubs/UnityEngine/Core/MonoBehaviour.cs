@@ -60,10 +60,6 @@ namespace UnityEngine
         public void CancelInvoke(string methodName)
             => PlayerLoop.Invokes.RemoveAll(i => i.Target == this && i.Method == methodName);
 
-        public bool IsInvoking() => PlayerLoop.Invokes.Any(i => i.Target == this);
-
-        public bool IsInvoking(string methodName) => PlayerLoop.Invokes.Any(i => i.Target == this && i.Method == methodName);
-
         public static void print(object message) => Debug.Log(message);
 
         private Coroutine Start(IEnumerator routine, string methodName)

@@ -13,7 +13,6 @@ namespace UnityEngine
 
         public Ping(string address)
         {
-            ip = address;
             if (!GameHosts.TryMap(address, 80, out var host, out var port))
             {
                 return;
@@ -33,8 +32,6 @@ namespace UnityEngine
                 }
             });
         }
-
-        public string ip { get; }
 
         public bool isDone => _isDone;
 

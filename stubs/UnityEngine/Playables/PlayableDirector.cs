@@ -7,9 +7,6 @@ namespace UnityEngine.Playables
 {
     public class PlayableDirector : Behaviour
     {
-        public event Action<PlayableDirector> played;
-        public event Action<PlayableDirector> stopped;
-
         public PlayableAsset playableAsset { get; set; }
 
         public DirectorWrapMode extrapolationMode { get; set; } = DirectorWrapMode.None;
@@ -37,7 +34,6 @@ namespace UnityEngine.Playables
                 time = initialTime;
             }
             state = PlayState.Playing;
-            played?.Invoke(this);
         }
 
         public void Stop()
@@ -46,7 +42,6 @@ namespace UnityEngine.Playables
             {
                 state = PlayState.Paused;
                 time = initialTime;
-                stopped?.Invoke(this);
             }
         }
 

@@ -15,10 +15,6 @@ namespace UnityEngine.SceneManagement
 
         public string name { get; }
 
-        public bool isLoaded => SceneManager.IsLoaded(this);
-
-        public bool IsValid() => name != null;
-
         public GameObject[] GetRootGameObjects()
         {
             int h = handle;

@@ -22,8 +22,6 @@ namespace UnityEngine.SceneManagement
 
         public static Func<string, bool> SceneBuilder { get; set; }
 
-        public static int sceneCount => _loaded.Count;
-
         public static Scene GetActiveScene() => _active;
 
         public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
@@ -38,8 +36,6 @@ namespace UnityEngine.SceneManagement
             _pending.Add((sceneName, mode, operation));
             return operation;
         }
-
-        internal static bool IsLoaded(Scene scene) => _loaded.Contains(scene) || scene == DontDestroyOnLoadScene;
 
         // Loads, in order, the scenes asked for on earlier frames; a scene waiting for allowSceneActivation holds
         // back the ones after it.

@@ -159,7 +159,7 @@ namespace DRARITEC.NodeQuestSystem.QuestActions.Actions
             if (QuestData.LookAtTargetAfterArrival)
             {
                 _selectedChar.LookAtPoint(Node.QuestData.LookTarget, Node.QuestData.RotationTweenDuration,
-                    lockYAxis: Node.QuestData.AdaptRotationForNavmesh, immediate: false);
+                    Node.QuestData.AdaptRotationForNavmesh);
             }
             _selectedChar.RunToPoint(_worldPosition, QuestData.IsTeleport, QuestData.Delta);
             FinishExecution();
