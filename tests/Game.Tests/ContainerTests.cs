@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using DRARITEC.ElreVex.Controllers;
 using DRARITEC.ElreVex.Core;
 using DRARITEC.ElreVex.Core.CurrentCharacter;
@@ -19,23 +17,10 @@ namespace Game.Tests
     /// <summary>
     /// The container as GameMain.Awake builds it in the _Start scene.
     /// </summary>
-    public class ContainerTests : IDisposable
+    public class ContainerTests : GameRunTests
     {
-        private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "container-tests-" + Guid.NewGuid().ToString("N"));
-
-        public void Dispose()
+        private static Container StartContainer()
         {
-            GamePlayer.Stop();
-            Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", null);
-            if (Directory.Exists(_dataPath))
-            {
-                Directory.Delete(_dataPath, true);
-            }
-        }
-
-        private Container StartContainer()
-        {
-            Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", _dataPath);
             GamePlayer.Start();
             GamePlayer.RunUntil(() => Object.FindObjectOfType<GameMain>() != null, 300);
             return Object.FindObjectOfType<GameMain>().Container;

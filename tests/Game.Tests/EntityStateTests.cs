@@ -1,16 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using DRARITEC.ElreVex.Controllers;
 using DRARITEC.ElreVex.Core;
-using DRARITEC.ElreVex.UI;
 using DRARITEC.EntitySystem;
 using DRARITEC.EntitySystem.Controllers;
 using DRARITEC.EntitySystem.States;
 using DRARITEC.NodeQuestSystem.Data.Conditions;
 using DRARITEC.NodeQuestSystem.QuestActions.Comparators.Conditions;
-using DRARITEC.UI;
 using Player;
 using UnityEngine;
 using UnityEngine.AI;
@@ -23,27 +19,15 @@ namespace Game.Tests
     /// <summary>
     /// An entity in the hub switched to a state runs that state's uScript graph, found through the entity data.
     /// </summary>
-    public class EntityStateTests : IDisposable
+    public class EntityStateTests : GameRunTests
     {
         private static readonly string[] OtherActions = { "Action2", "Action3", "Action4", "Action5", "Action6", "Action7", "Action8" };
-        private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "entity-tests-" + Guid.NewGuid().ToString("N"));
 
         public EntityStateTests()
         {
-            Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", _dataPath);
             GamePlayer.Start();
-            GamePlayer.RunUntil(HubShown, 1500);
+            GamePlayer.RunUntil(HudShown, 1500);
             Assert.Equal("LOC_Hub", SceneManager.GetActiveScene().name);
-        }
-
-        public void Dispose()
-        {
-            GamePlayer.Stop();
-            Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", null);
-            if (Directory.Exists(_dataPath))
-            {
-                Directory.Delete(_dataPath, true);
-            }
         }
 
         [Fact]
@@ -124,13 +108,6 @@ namespace Game.Tests
             entity.SetIdAndType(id, EntityType.Character);
             entity.Init(EntitySystemTools.GetDataModelById(id));
             return entity;
-        }
-
-        private static bool HubShown()
-        {
-            var ui = Object.FindObjectOfType<UiController>();
-            return ui != null && ui.OpenedWindows.Any(w => w.WindowId == WindowId.GameHUD && !w.IsWindowHided)
-                   && ui.OpenedWindows.All(w => w.WindowId != WindowId.LoaderScreen);
         }
     }
 }

@@ -1,13 +1,10 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
 using DRARITEC.ElreVex.Core.Saves;
-using DRARITEC.ElreVex.UI;
 using DRARITEC.NodeQuestSystem.Quests;
-using DRARITEC.UI;
 using Player;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -17,26 +14,9 @@ using Object = UnityEngine.Object;
 
 namespace Game.Tests
 {
-    public class StartTests : IDisposable
+    public class StartTests : GameRunTests
     {
         private const int MaxFrames = 1500;
-        private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N"));
-
-        public StartTests()
-        {
-            Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", _dataPath);
-        }
-
-        public void Dispose()
-        {
-            GamePlayer.Stop();
-            Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", null);
-            Environment.SetEnvironmentVariable("GAME_HOSTS", null);
-            if (Directory.Exists(_dataPath))
-            {
-                Directory.Delete(_dataPath, true);
-            }
-        }
 
         [Fact]
         public void StartReachesHubWithHudAndSaveAndSecondStartRestoresIt()
@@ -45,7 +25,7 @@ namespace Game.Tests
             Assert.True(saves.NoSaves);
             RunUntilHubWithHud();
             GameState firstSave = saves.LastSave;
-            Assert.True(File.Exists(Path.Combine(_dataPath, "GameSave.txt")));
+            Assert.True(File.Exists(Path.Combine(DataPath, "GameSave.txt")));
             Assert.Contains(firstSave.PlayerState.PlayerQuests, q => q.QuestId == QuestIDs.QUEST1);
             GamePlayer.Stop();
 
@@ -71,7 +51,7 @@ namespace Game.Tests
             GamePlayer.Start();
             GamePlayer.RunUntil(() => GamePlayer.VisibleWindows.Contains("PlayWindow"), MaxFrames);
             Assert.Equal("Boot", SceneManager.GetActiveScene().name);
-            Assert.True(File.Exists(Path.Combine(_dataPath, "BundlesConfig.txt")));
+            Assert.True(File.Exists(Path.Combine(DataPath, "BundlesConfig.txt")));
 
             EventSystem.Tap(GameObject.Find("PreGameBundleManager/PlayWindow/RetryButton"));
             GamePlayer.RunUntil(() => SceneManager.GetActiveScene().name == "_Start", 10);
@@ -113,16 +93,9 @@ namespace Game.Tests
 
         private void RunUntilHubWithHud()
         {
-            GamePlayer.RunUntil(() => HudVisible() && File.Exists(Path.Combine(_dataPath, "GameSave.txt")), MaxFrames);
+            GamePlayer.RunUntil(() => HudShown() && File.Exists(Path.Combine(DataPath, "GameSave.txt")), MaxFrames);
             Assert.Equal("LOC_Hub", SceneManager.GetActiveScene().name);
-            Assert.True(HudVisible());
-        }
-
-        private static bool HudVisible()
-        {
-            var ui = Object.FindObjectOfType<UiController>();
-            return ui != null && ui.OpenedWindows.Any(w => w.WindowId == WindowId.GameHUD && !w.IsWindowHided)
-                   && ui.OpenedWindows.All(w => w.WindowId != WindowId.LoaderScreen);
+            Assert.True(HudShown());
         }
     }
 }
