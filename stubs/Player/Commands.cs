@@ -1,0 +1,133 @@
+// The device's input for the Player: typed commands, one a line, each carried out between frames through the
+// stand-ins' own entry points (EventSystem, EasyTouch, Input, the app's focus and pause, the alert dialogs).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using DRARITEC.ElreVex.BundleSystem;
+using DRARITEC.UI;
+using HedgehogTeam.EasyTouch;
+using UnityEngine;
+using UnityEngine.Android;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Object = UnityEngine.Object;
+
+namespace Player
+{
+    public static class Commands
+    {
+        public const string Help = "frames N | tap PATH | touch PATH | touch X Y | swipe X1 Y1 X2 Y2 | pinch D | key NAME"
+                                   + " | focus off|on | pause on|off | pick ok|cancel|neutral | show";
+
+        // Carries out one line; what can't be carried out is printed and the run goes on.
+        public static void Execute(string line)
+        {
+            string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0 || words[0].StartsWith("#"))
+            {
+                return;
+            }
+            Console.Out.WriteLine("> " + line.Trim());
+            string why = Run(words[0], words.Skip(1).ToArray());
+            if (why != null)
+            {
+                Console.Out.WriteLine("! " + why);
+            }
+        }
+
+        private static string Run(string command, string[] args)
+        {
+            string rest = string.Join(" ", args);
+            switch (command)
+            {
+                case "frames" when args.Length == 1 && int.TryParse(args[0], out int frames):
+                    GamePlayer.Run(frames);
+                    return null;
+                case "tap" when args.Length > 0:
+                    GameObject target = GameObject.Find(rest);
+                    if (target == null)
+                    {
+                        return "no such object: " + rest;
+                    }
+                    EasyTouch.FeedUI(target);
+                    return null;
+                case "touch" when args.Length == 2 && TryPoint(args, 0, out Vector2 point):
+                    EasyTouch.Feed(EasyTouch.EvtType.On_SimpleTap, point);
+                    return null;
+                case "touch" when args.Length > 0:
+                    GameObject touched = GameObject.Find(rest);
+                    Camera camera = EasyTouch.instance.touchCameras.Select(c => c.camera).FirstOrDefault(c => c != null && c.isActiveAndEnabled) ?? Camera.main;
+                    if (touched == null || camera == null)
+                    {
+                        return touched == null ? "no such object: " + rest : "no touch camera";
+                    }
+                    EasyTouch.Feed(EasyTouch.EvtType.On_SimpleTap, camera.WorldToScreenPoint(touched.transform.position));
+                    return null;
+                case "swipe" when args.Length == 4 && TryPoint(args, 0, out Vector2 from) && TryPoint(args, 2, out Vector2 to):
+                    EasyTouch.Feed(EasyTouch.EvtType.On_Swipe, to, to - from);
+                    return null;
+                case "pinch" when args.Length == 1 && float.TryParse(args[0], NumberStyles.Float, CultureInfo.InvariantCulture, out float delta):
+                    EasyTouch.Feed(EasyTouch.EvtType.On_Pinch, new Vector2(Screen.width / 2f, Screen.height / 2f), default, 2, delta);
+                    return null;
+                case "key" when args.Length == 1 && Enum.TryParse(args[0], true, out KeyCode key):
+                    Input.SetKeyDown(key);
+                    GamePlayer.Run(1);
+                    return null;
+                case "focus" when rest == "on" || rest == "off":
+                    PlayerLoop.ApplicationFocus(rest == "on");
+                    return null;
+                case "pause" when rest == "on" || rest == "off":
+                    PlayerLoop.ApplicationPause(rest == "on");
+                    return null;
+                case "pick" when Enum.TryParse(rest, true, out AlertButton button):
+                    return AlertManager.Pick(button) ? null : "no open dialog with a " + rest + " button";
+                case "show":
+                    Show();
+                    return null;
+                default:
+                    return "can't do that; commands: " + Help;
+            }
+        }
+
+        private static bool TryPoint(string[] args, int at, out Vector2 point)
+        {
+            bool ok = float.TryParse(args[at], NumberStyles.Float, CultureInfo.InvariantCulture, out float x)
+                      & float.TryParse(args[at + 1], NumberStyles.Float, CultureInfo.InvariantCulture, out float y);
+            point = new Vector2(x, y);
+            return ok;
+        }
+
+        // The visible windows with their texts and active buttons, the open dialog and the scheduled notifications.
+        private static void Show()
+        {
+            var ui = Object.FindObjectOfType<BaseUIController>();
+            IEnumerable<Component> windows = (ui == null ? Enumerable.Empty<Component>() : ui.OpenedWindows
+                    .Where(w => w != null && !w.IsWindowHided && w.gameObject.activeInHierarchy))
+                .Concat(Object.FindObjectsOfType<PreGameWindow>().Where(w => !w.IsHided));
+            foreach (Component window in windows)
+            {
+                Console.Out.WriteLine("Window " + Path(window.transform));
+                foreach (Text text in window.GetComponentsInChildren<Text>().Where(t => !string.IsNullOrEmpty(t.text)))
+                {
+                    Console.Out.WriteLine($"  text {Path(text.transform)}: {text.text}");
+                }
+                foreach (Button button in window.GetComponentsInChildren<Button>().Where(b => b.interactable))
+                {
+                    Console.Out.WriteLine("  button " + Path(button.transform));
+                }
+            }
+            AlertDialog dialog = AlertManager.Open;
+            if (dialog != null)
+            {
+                Console.Out.WriteLine($"Dialog: {dialog.Title}: {dialog.Message} [ok: {dialog.OkText}] [cancel: {dialog.CancelText}] [neutral: {dialog.NeutralText}]");
+            }
+            foreach (LocalNotification notification in UnityNotificationManager.Notifications)
+            {
+                Console.Out.WriteLine($"Notification {notification.Id} at {notification.FireTime:yyyy-MM-dd HH:mm}: {notification.Title}: {notification.Message}");
+            }
+        }
+
+        private static string Path(Transform t) => t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
+    }
+}
