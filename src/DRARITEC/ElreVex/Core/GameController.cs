@@ -147,7 +147,9 @@ namespace DRARITEC.ElreVex.Core
             }
             else
             {
-                LoadLocation(LocationHub, CurrentCharacterController.CurrentCharacterId, new Vector3(), new Quaternion());
+                // A first start has no stored choice yet: it takes the character of the save.
+                var character = CurrentCharacterController.CurrentCharacterId == EntityIDs.None ? save.PlayerState.CurrentCharacter : CurrentCharacterController.CurrentCharacterId;
+                LoadLocation(LocationHub, character, new Vector3(), new Quaternion());
             }
         }
 
