@@ -1,9 +1,10 @@
 using DRARITEC.ElreVex.Core;
 using DRARITEC.ElreVex.Core.CurrentCharacter;
 using DRARITEC.ElreVex.Core.Energy;
+using DRARITEC.ElreVex.PlayerPrefsKeys;
 using DRARITEC.EntitySystem;
 using Player;
-using UnityDI;
+using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -12,23 +13,68 @@ namespace Game.Tests
     public class SelectCharacterTests : GameRunTests
     {
         private const int MaxFrames = 1500;
+        private const string Window = "Canvas/SelectCharacterWindow(Clone)/";
 
-        private static Container StartUntilHub()
+        private static ILeoAndTigCharController StartUntilHub()
         {
             GamePlayer.Start();
             GamePlayer.RunUntil(HudShown, MaxFrames);
             Assert.True(HudShown());
-            return Object.FindObjectOfType<GameMain>().Container;
+            return Object.FindObjectOfType<GameMain>().Container.Resolve<ILeoAndTigCharController>();
         }
+
+        private static void Tap(string path)
+        {
+            Commands.Execute("tap " + path);
+            GamePlayer.Run(20);
+        }
+
+        private static void PickInWindow(EntityIDs character)
+        {
+            Tap("Canvas/GameHUD(Clone)/CharButton");
+            Tap(Window + "Carousel/" + character + "/Button");
+        }
+
+        private static bool Active(string button) => GameObject.Find(Window + button) != null;
 
         [Fact]
         public void FirstStartHasTheInitialCharacterWithItsEnergy()
         {
-            var container = StartUntilHub();
-            Assert.Equal(EntityIDs.Tig, container.Resolve<ILeoAndTigCharController>().CurrentCharacterId);
+            Assert.Equal(EntityIDs.Tig, StartUntilHub().CurrentCharacterId);
             var energy = Object.FindObjectOfType<EnergyController>().CurrentCharacterEnergyData;
             Assert.NotNull(energy);
             Assert.Equal(EnergyState.Restoring, energy.CurrentState);
+        }
+
+        [Fact]
+        public void AnOwnedCharacterConfirmedInTheWindowIsKeptAfterRestart()
+        {
+            var characters = StartUntilHub();
+            // What Leo's quest does when it unlocks him.
+            DRARITEC.ElreVex.PlayerPrefsKeys.ZPlayerPrefs.SetInt(PlayerPrefKey.PurchaseLeo, 1);
+            PickInWindow(EntityIDs.Leo);
+            Assert.True(Active("Confirm"));
+            Tap(Window + "Confirm");
+            Assert.Equal(EntityIDs.Leo, characters.CurrentCharacterId);
+            Assert.Equal(EntityIDs.Tig, characters.PreviousCharacterId);
+            GamePlayer.Stop();
+
+            Assert.Equal(EntityIDs.Leo, StartUntilHub().CurrentCharacterId);
+        }
+
+        [Fact]
+        public void LockedCharactersOfferBuyOrLeosInfoAndChangeNothing()
+        {
+            var characters = StartUntilHub();
+            PickInWindow(EntityIDs.Leo);
+            Assert.True(Active("LeoInfo"));
+            Assert.False(Active("Confirm"));
+            Tap(Window + "Carousel/Redyara/Button");
+            Assert.True(Active("Buy"));
+            Assert.False(Active("Confirm"));
+            Tap(Window + "Confirm");
+            Assert.Equal(EntityIDs.Tig, characters.CurrentCharacterId);
+            Assert.Equal(EntityIDs.None, characters.PreviousCharacterId);
         }
     }
 }
