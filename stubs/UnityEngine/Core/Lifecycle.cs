@@ -57,6 +57,8 @@ namespace UnityEngine
 
         internal static bool IsEnabled(Component c) => !(c is Behaviour b) || b.enabled;
 
+        private static readonly HashSet<(GameObject, Type)> Adding = new HashSet<(GameObject, Type)>();
+
         internal static Component AddComponent(GameObject go, Type type)
         {
             if (type.IsAbstract || type.IsInterface || !typeof(Component).IsAssignableFrom(type))
@@ -64,16 +66,19 @@ namespace UnityEngine
                 Debug.LogError($"AddComponent asking for invalid type {type}");
                 return null;
             }
+            // Two components may require each other: one being added is not added again by the other.
+            Adding.Add((go, type));
             foreach (RequireComponent req in type.GetCustomAttributes<RequireComponent>(true))
             {
                 foreach (Type required in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
                 {
-                    if (required != null && !required.IsAbstract && go.GetComponent(required) == null)
+                    if (required != null && !required.IsAbstract && go.GetComponent(required) == null && !Adding.Contains((go, required)))
                     {
                         AddComponent(go, required);
                     }
                 }
             }
+            Adding.Remove((go, type));
             var component = (Component)Activator.CreateInstance(type, true);
             component._gameObject = go;
             if (component is Transform t)
