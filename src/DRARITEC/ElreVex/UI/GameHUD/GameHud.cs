@@ -310,6 +310,11 @@ namespace DRARITEC.ElreVex.UI.GameHUD
             _inputThresholdEnabled = false;
         }
 
+        private void Update()
+        {
+            OpenDebug();
+        }
+
         private void OpenDebug()
         {
             // Toggles on the back-quote key or on four or more fingers at once.
