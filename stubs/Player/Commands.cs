@@ -98,7 +98,7 @@ namespace Player
             return ok;
         }
 
-        // The visible windows with their texts and active buttons, the open dialog and the scheduled notifications.
+        // The visible windows with their texts, active buttons and toggles, the open dialog and the scheduled notifications.
         private static void Show()
         {
             var ui = Object.FindObjectOfType<BaseUIController>();
@@ -115,6 +115,10 @@ namespace Player
                 foreach (Button button in window.GetComponentsInChildren<Button>().Where(b => b.interactable))
                 {
                     Console.Out.WriteLine("  button " + Path(button.transform));
+                }
+                foreach (Toggle toggle in window.GetComponentsInChildren<Toggle>().Where(t => t.interactable))
+                {
+                    Console.Out.WriteLine($"  toggle {Path(toggle.transform)}: {(toggle.isOn ? "on" : "off")}");
                 }
             }
             AlertDialog dialog = AlertManager.Open;

@@ -54,7 +54,7 @@ namespace Game.Tests
         public void ShippedTableIsReadFromResources()
         {
             Localization.localizationHasBeenSet = false;
-            Assert.Equal(new[] { "English", "Russian" }, Localization.KnownLanguages);
+            Assert.Equal(new[] { "English", "Russian", "Portuguese" }, Localization.KnownLanguages);
             Localization.SetTextLanguage("Russian");
             Assert.Equal("Версия {0}", Localization.Get("SETTINGS_VERSION"));
         }
