@@ -11,7 +11,8 @@ namespace UnityEngine
 
         public static event LogCallback logMessageReceived;
 
-        public static RuntimePlatform platform => RuntimePlatform.Android;
+        // Android, the game's target; a test may set another platform for its own run.
+        public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
 
         public static string identifier => "com.fenbemex.elrevex";
 
