@@ -39,7 +39,11 @@ namespace UnityEngine
 
         public void SetVector(string name, Vector4 value) => _properties[name] = value;
 
+        public Vector4 GetVector(string name) => Get(name, default(Vector4));
+
         public void SetTextureOffset(string name, Vector2 value) => _properties[name + "_ST.offset"] = value;
+
+        public Vector2 GetTextureOffset(string name) => Get(name + "_ST.offset", Vector2.zero);
 
         public Vector2 GetTextureScale(string name) => Get(name + "_ST.scale", Vector2.one);
 
