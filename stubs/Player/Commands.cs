@@ -98,7 +98,7 @@ namespace Player
             return ok;
         }
 
-        // The visible windows with their texts, active buttons and toggles, the open dialog and the scheduled notifications.
+        // The visible windows with their texts, active buttons, toggles and sliders, the open dialog and the scheduled notifications.
         private static void Show()
         {
             var ui = Object.FindObjectOfType<BaseUIController>();
@@ -119,6 +119,10 @@ namespace Player
                 foreach (Toggle toggle in window.GetComponentsInChildren<Toggle>().Where(t => t.interactable))
                 {
                     Console.Out.WriteLine($"  toggle {Path(toggle.transform)}: {(toggle.isOn ? "on" : "off")}");
+                }
+                foreach (Slider slider in window.GetComponentsInChildren<Slider>())
+                {
+                    Console.Out.WriteLine($"  slider {Path(slider.transform)}: {slider.value} of {slider.minValue}..{slider.maxValue}");
                 }
             }
             AlertDialog dialog = AlertManager.Open;
