@@ -15,7 +15,11 @@ namespace Player
         private static string _windows = "";
 
         // Keeps the game's own log on although GameMain switches it off (--log).
-        public static bool KeepLog { get; set; }
+        public static bool KeepLog
+        {
+            get => UnityEngine.Logger.KeptOn;
+            set => UnityEngine.Logger.KeptOn = value;
+        }
 
         // The windows a screen would show now, bottom to top.
         public static string VisibleWindows
@@ -50,7 +54,6 @@ namespace Player
             {
                 PlayerLoop.RunFrame();
                 count++;
-                Debug.unityLogger.logEnabled |= KeepLog;
                 string windows = VisibleWindows;
                 if (windows != _windows)
                 {

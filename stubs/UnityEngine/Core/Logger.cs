@@ -7,9 +7,12 @@ namespace UnityEngine
     {
         public bool logEnabled { get; set; } = true;
 
+        // Set by the Player's --log: the log stays on although the game switches it off.
+        public static bool KeptOn { get; set; }
+
         internal void Write(LogType type, string message, string stackTrace)
         {
-            if (!logEnabled)
+            if (!logEnabled && !KeptOn)
             {
                 return;
             }

@@ -1,4 +1,4 @@
-// Stands in for UnityEngine.QualitySettings: the project's quality levels and the current one.
+// Stands in for UnityEngine.QualitySettings: the project's quality levels and the current one, logged when set.
 namespace UnityEngine
 {
     public static class QualitySettings
@@ -18,6 +18,9 @@ namespace UnityEngine
         public static void SetQualityLevel(int index) => SetQualityLevel(index, true);
 
         public static void SetQualityLevel(int index, bool applyExpensiveChanges)
-            => _level = Mathf.Clamp(index, 0, names.Length - 1);
+        {
+            _level = Mathf.Clamp(index, 0, names.Length - 1);
+            Debug.Log($"[QualitySettings] Quality level {_level} ({names[_level]})");
+        }
     }
 }

@@ -1,24 +1,35 @@
-// Stands in for UnityEngine.SystemInfo: a fixed mid-range Android phone, so every run sees the same device.
+// Stands in for UnityEngine.SystemInfo: a fixed mid-range Android phone, so every run sees the same device. A test may
+// set the processor count, memory and graphics API after the Player's start; the next start restores them.
 using UnityEngine.Rendering;
 
 namespace UnityEngine
 {
     public static class SystemInfo
     {
+        static SystemInfo()
+        {
+            PlayerLoop.Resetting += () =>
+            {
+                processorCount = 8;
+                systemMemorySize = 4096;
+                graphicsDeviceType = GraphicsDeviceType.OpenGLES3;
+            };
+        }
+
         public const string unsupportedIdentifier = "n/a";
 
         public static string operatingSystem => "Android OS 10 / API-29";
         public static OperatingSystemFamily operatingSystemFamily => OperatingSystemFamily.Other;
         public static string processorType => "ARM64 FP ASIMD AES";
         public static int processorFrequency => 2000;
-        public static int processorCount => 8;
-        public static int systemMemorySize => 4096;
+        public static int processorCount { get; set; } = 8;
+        public static int systemMemorySize { get; set; } = 4096;
         public static int graphicsMemorySize => 1024;
         public static string graphicsDeviceName => "Stand-in GPU";
         public static string graphicsDeviceVendor => "Stand-in";
         public static int graphicsDeviceID => 0;
         public static int graphicsDeviceVendorID => 0;
-        public static GraphicsDeviceType graphicsDeviceType => GraphicsDeviceType.OpenGLES3;
+        public static GraphicsDeviceType graphicsDeviceType { get; set; } = GraphicsDeviceType.OpenGLES3;
         public static string graphicsDeviceVersion => "OpenGL ES 3.2";
         public static int graphicsShaderLevel => 50;
         public static bool graphicsMultiThreaded => true;

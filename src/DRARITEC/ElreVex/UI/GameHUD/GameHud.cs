@@ -140,12 +140,11 @@ namespace DRARITEC.ElreVex.UI.GameHUD
         }
 
         /// <summary>
-        /// The field is cleared before quitting, so ConfirmExitWindowOnClosed must not run after
-        /// this, or it would unsubscribe through a null field.
+        /// The window closes after this, and ConfirmExitWindowOnClosed unsubscribes and clears the
+        /// field.
         /// </summary>
         private void ConfirmExitWindowOnYesClick()
         {
-            _confirmExitWindow = null;
             Application.Quit();
         }
 
