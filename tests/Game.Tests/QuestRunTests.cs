@@ -1,0 +1,75 @@
+using System.Linq;
+using DRARITEC.ElreVex.Core.Saves;
+using DRARITEC.ElreVex.Quests;
+using DRARITEC.NodeQuestSystem.Quests;
+using DRARITEC.NodeQuestSystem.Quests.Model;
+using DRARITEC.UI;
+using Player;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// QUEST1 runs in the hub from the first start: Feofan's greeting in the dialog window, a wait for a tap on him,
+    /// the saved stage with his thanks, and after a restart the quest resumes at that stage and finishes.
+    /// </summary>
+    public class QuestRunTests : GameRunTests
+    {
+        private const string Feofan = "SCENE/Entities/Feofan(Clone)";
+
+        [Fact]
+        public void QuestWaitsForTheTouchSavesItsStageAndResumesThereAfterARestart()
+        {
+            GamePlayer.Start();
+            Assert.True(RunUntilDialog("Hello! Tap me when you are ready."));
+            Assert.Equal(QuestStages.QUEST1_Start, Stage());
+            // A tap before the quest waits for it is not counted.
+            Commands.Execute("touch " + Feofan);
+            GamePlayer.RunUntil(() => HudShown() && DialogText() == null, 300);
+            GamePlayer.Run(60);
+            Assert.Equal(QuestStages.QUEST1_Start, Stage());
+            Assert.Null(DialogText());
+
+            Commands.Execute("touch " + Feofan);
+            Assert.True(RunUntilDialog("Thank you, friend!"));
+            Assert.Equal(QuestStages.QUEST1_Stage1, Stage());
+            QuestData saved = Saved();
+            Assert.Equal(QuestStages.QUEST1_Stage1, saved.QuestStage);
+            Assert.Equal(QuestState.InProgress, saved.QuestState);
+            GamePlayer.Stop();
+
+            GamePlayer.Start();
+            Assert.True(RunUntilDialog("Thank you, friend!"));
+            GamePlayer.RunUntil(() => Saved()?.QuestState == QuestState.Finished, 300);
+            Assert.Equal(QuestStages.QUEST1_Finish, Saved().QuestStage);
+            Assert.Null(DialogText());
+        }
+
+        private static bool RunUntilDialog(string text)
+        {
+            GamePlayer.RunUntil(() => DialogText() == text, 1500);
+            return DialogText() == text;
+        }
+
+        // The text of the open dialog window, or null when none is open.
+        private static string DialogText()
+        {
+            var ui = Object.FindObjectOfType<BaseUIController>();
+            BaseWindow window = ui?.OpenedWindows.FirstOrDefault(w => w.WindowId == WindowId.DialogWindow && !w.IsWindowHided);
+            return window?.GetComponentsInChildren<Text>().Select(t => t.text).FirstOrDefault(t => !string.IsNullOrEmpty(t));
+        }
+
+        private static QuestStages Stage()
+        {
+            return Object.FindObjectOfType<LeoTigQuestSystem>().Quests.Single(q => q.QuestData.QuestId == QuestIDs.QUEST1).QuestData.QuestStage;
+        }
+
+        private static QuestData Saved()
+        {
+            GameState save = Object.FindObjectOfType<GameSaveController>()?.LastSave;
+            return save?.PlayerState.PlayerQuests.FirstOrDefault(q => q.QuestId == QuestIDs.QUEST1);
+        }
+    }
+}
