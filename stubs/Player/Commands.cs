@@ -116,6 +116,10 @@ namespace Player
                 {
                     Console.Out.WriteLine("  button " + Path(button.transform));
                 }
+                foreach (Slider slider in window.GetComponentsInChildren<Slider>())
+                {
+                    Console.Out.WriteLine($"  slider {Path(slider.transform)}: {slider.value.ToString("0.00", CultureInfo.InvariantCulture)}");
+                }
             }
             AlertDialog dialog = AlertManager.Open;
             if (dialog != null)
