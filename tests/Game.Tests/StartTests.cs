@@ -59,7 +59,7 @@ namespace Game.Tests
         }
 
         // A loopback HTTP server standing in for the bundle CDN: answers each path with the bytes given, or 404.
-        private static HttpListener ServeOnLoopback(Func<string, byte[]> files, out int port)
+        internal static HttpListener ServeOnLoopback(Func<string, byte[]> files, out int port)
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
