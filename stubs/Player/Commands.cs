@@ -120,6 +120,10 @@ namespace Player
                 {
                     Console.Out.WriteLine($"  toggle {Path(toggle.transform)}: {(toggle.isOn ? "on" : "off")}");
                 }
+                foreach (Slider slider in window.GetComponentsInChildren<Slider>())
+                {
+                    Console.Out.WriteLine($"  slider {Path(slider.transform)}: {slider.value.ToString("0.00", CultureInfo.InvariantCulture)}");
+                }
             }
             AlertDialog dialog = AlertManager.Open;
             if (dialog != null)
