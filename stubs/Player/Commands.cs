@@ -98,7 +98,7 @@ namespace Player
             return ok;
         }
 
-        // The visible windows with their texts, active buttons, toggles and sliders, the open dialog and the scheduled notifications.
+        // The visible windows with their texts, active buttons and toggles, the open dialog and the scheduled notifications.
         private static void Show()
         {
             var ui = Object.FindObjectOfType<BaseUIController>();
@@ -122,7 +122,7 @@ namespace Player
                 }
                 foreach (Slider slider in window.GetComponentsInChildren<Slider>())
                 {
-                    Console.Out.WriteLine($"  slider {Path(slider.transform)}: {slider.value} of {slider.minValue}..{slider.maxValue}");
+                    Console.Out.WriteLine($"  slider {Path(slider.transform)}: {slider.value.ToString("0.00", CultureInfo.InvariantCulture)}");
                 }
             }
             AlertDialog dialog = AlertManager.Open;
