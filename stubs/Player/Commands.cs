@@ -132,7 +132,7 @@ namespace Player
             }
             foreach (LocalNotification notification in UnityNotificationManager.Notifications)
             {
-                Console.Out.WriteLine($"Notification {notification.Id} at {notification.FireTime:yyyy-MM-dd HH:mm}: {notification.Title}: {notification.Message}");
+                Console.Out.WriteLine($"Notification {notification.Id} at {notification.FireTime:yyyy-MM-dd HH:mm:ss}: {notification.Title}: {notification.Message}");
             }
         }
 
