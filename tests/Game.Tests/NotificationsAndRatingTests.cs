@@ -1,0 +1,173 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using DRARITEC.ExtendedNotifications;
+using Player;
+using UnityEngine;
+using UnityEngine.Android;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// Local notifications on focus loss and their cancelling on focus, the push switch in the settings, the rating
+    /// request after QUEST1 with its store and support answers, and the notifications test screen.
+    /// </summary>
+    public class NotificationsAndRatingTests : GameRunTests
+    {
+        private const string Feofan = "SCENE/Entities/Feofan(Clone)";
+
+        [Fact]
+        public void FocusLossSchedulesTheDayRemindersAtTenFocusCancelsThemAndPushOffSchedulesNone()
+        {
+            StartUntilHud();
+            Assert.Empty(UnityNotificationManager.Notifications);
+
+            Commands.Execute("focus off");
+            GamePlayer.Run(5);
+            DateTime today = DateTime.Now.Date;
+            AssertReminder(NotificationId.NextDay, today.AddDays(1), "A new day, new adventures!");
+            AssertReminder(NotificationId.ThreeDays, today.AddDays(3), "Your friends miss you!");
+            AssertReminder(NotificationId.SevenDays, today.AddDays(7), "Come back, the forest is waiting!");
+
+            Commands.Execute("focus on");
+            GamePlayer.Run(5);
+            Assert.Empty(UnityNotificationManager.Notifications);
+
+            Tap("Canvas/GameHUD(Clone)/_settingsButton");
+            Tap("Canvas/SettingsWindow(Clone)/_pushToggle");
+            Tap("Canvas/SettingsWindow(Clone)/CloseBtn");
+            Commands.Execute("focus off");
+            GamePlayer.Run(5);
+            Assert.Empty(UnityNotificationManager.Notifications);
+        }
+
+        [Fact]
+        public void RatingIsAskedOnceAfterTheQuestAndYesYesOpensTheStorePage()
+        {
+            StartUntilHud();
+            FinishQuest();
+            Assert.Equal("Do you like our game?", AlertManager.Open?.Message);
+
+            Assert.True(AlertManager.Pick(AlertButton.Ok));
+            GamePlayer.Run(2);
+            Assert.Equal("Please rate us!", AlertManager.Open?.Message);
+            Assert.Contains("OpenURL: market://details?id=" + Application.identifier, Picked(AlertButton.Ok));
+            Assert.Null(AlertManager.Open);
+            GamePlayer.Stop();
+
+            StartUntilHud();
+            GamePlayer.Run(300);
+            Assert.Empty(AlertManager.Dialogs);
+        }
+
+        [Fact]
+        public void NotLikingTheGameLeadsToTheSupportMail()
+        {
+            StartUntilHud();
+            FinishQuest();
+
+            Assert.True(AlertManager.Pick(AlertButton.Cancel));
+            GamePlayer.Run(2);
+            Assert.Equal("Please tell us what you think of the game.", AlertManager.Open?.Message);
+            Assert.Contains("OpenURL: mailto:", Picked(AlertButton.Ok));
+            Assert.Equal(1, PlayerPrefs.GetInt("ReviewShown", 0));
+        }
+
+        [Fact]
+        public void TestScreenSchedulesANotificationWhoseActionCancelsIt()
+        {
+            StartUntilHud();
+            var screen = new GameObject("NotificationsTest");
+            var window = screen.AddComponent<TestWindow>();
+            Set(window, "notificationsManger", screen.AddComponent<ExtendedNotificationsManger>());
+            Set(window, "timerText", Part<InputField>(screen, "Timer"));
+            Set(window, "simpleNotificationButton", Part<Button>(screen, "Simple"));
+            Set(window, "bigIconNotificationButton", Part<Button>(screen, "BigIcon"));
+            Set(window, "actionsNotificationButton", Part<Button>(screen, "Actions"));
+            Set(window, "clearAllNotificationButton", Part<Button>(screen, "ClearAll"));
+            foreach (string slider in new[] { "rSlider", "gSlider", "bSlider", "aSlider" })
+            {
+                Set(window, slider, Part<Slider>(screen, slider));
+            }
+            Set(window, "colorImage", Part<Image>(screen, "Color"));
+            GamePlayer.Run(2);
+
+            screen.transform.Find("Timer").GetComponent<InputField>().text = "120";
+            DateTime earliest = DateTime.Now.AddSeconds(119);
+            Tap("NotificationsTest/Actions");
+            LocalNotification notification = Assert.Single(UnityNotificationManager.Notifications);
+            Assert.Equal("The notification with actions", notification.Message);
+            Assert.True(notification.FireTime >= earliest);
+            Assert.Equal(new[] { "Action1", "Action2", "Action3" }, notification.Actions.Select(a => a.Title));
+
+            UnityNotificationManager.PressAction(notification.Actions[1]);
+            GamePlayer.Run(1);
+            Assert.Empty(UnityNotificationManager.Notifications);
+        }
+
+        private void StartUntilHud()
+        {
+            GamePlayer.Start();
+            GamePlayer.RunUntil(HudShown, 1500);
+            Assert.True(HudShown());
+        }
+
+        // Taps Feofan when the quest waits for it, then runs until the rating question comes.
+        private static void FinishQuest()
+        {
+            GamePlayer.Run(60);
+            Commands.Execute("touch " + Feofan);
+            GamePlayer.RunUntil(() => AlertManager.Open != null, 1500);
+        }
+
+        private static void AssertReminder(NotificationId id, DateTime day, string message)
+        {
+            LocalNotification notification = UnityNotificationManager.Notifications.Single(n => n.Id == (int)id);
+            Assert.InRange(notification.FireTime, day.AddHours(10).AddSeconds(-3), day.AddHours(10).AddSeconds(1));
+            Assert.Equal("Forest Friends", notification.Title);
+            Assert.Equal(message, notification.Message);
+        }
+
+        // Answers the open dialog and returns what the game printed on the next frames.
+        private static string Picked(AlertButton button)
+        {
+            var output = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                Assert.True(AlertManager.Pick(button));
+                GamePlayer.Run(2);
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            return output.ToString();
+        }
+
+        private static void Tap(string path)
+        {
+            GameObject target = GameObject.Find(path);
+            Assert.NotNull(target);
+            EventSystem.Tap(target);
+            GamePlayer.Run(5);
+        }
+
+        private static T Part<T>(GameObject parent, string name) where T : Component
+        {
+            var part = new GameObject(name);
+            part.transform.SetParent(parent.transform, false);
+            return part.AddComponent<T>();
+        }
+
+        private static void Set(object target, string field, object value)
+        {
+            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+        }
+    }
+}
