@@ -2,6 +2,7 @@
 // while an instance of it exists. Its data names each group and each variation with its clip's length in seconds.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace DarkTonic.MasterAudio
@@ -10,7 +11,11 @@ namespace DarkTonic.MasterAudio
     {
         public List<Group> Groups = new List<Group>();
 
-        private void Awake() => MasterAudio.AddCreator(this);
+        private void Awake()
+        {
+            MasterAudio.AddCreator(this);
+            Debug.Log($"[MasterAudio] Sound groups of '{name}' created: {string.Join(", ", Groups.Select(g => g.Name))}");
+        }
 
         private void OnDestroy() => MasterAudio.RemoveCreator(this);
 

@@ -19,6 +19,7 @@ namespace DarkTonic.MasterAudio
         {
             PlaylistName = playlistName;
             IsPlaying = playFirstClip;
+            Debug.Log($"[MasterAudio] Playlist changed to '{playlistName}'");
         }
     }
 }

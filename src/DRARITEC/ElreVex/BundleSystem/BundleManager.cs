@@ -238,7 +238,7 @@ namespace DRARITEC.ElreVex.BundleSystem
             }
 
 
-            foreach (string bundleName in sceneModel.BundleNames)
+            foreach (string bundleName in sceneBundleNames)
             {
                 BundleModel model = _bundlesConfig.GetModel(bundleName);
 
