@@ -55,6 +55,8 @@ namespace UnityEngine
             }
         }
 
+        private static readonly HashSet<(GameObject, Type)> _adding = new HashSet<(GameObject, Type)>();
+
         internal static bool IsEnabled(Component c) => !(c is Behaviour b) || b.enabled;
 
         internal static Component AddComponent(GameObject go, Type type)
@@ -64,16 +66,19 @@ namespace UnityEngine
                 Debug.LogError($"AddComponent asking for invalid type {type}");
                 return null;
             }
+            // Two components that require each other: the one being added is not added again for the other.
+            _adding.Add((go, type));
             foreach (RequireComponent req in type.GetCustomAttributes<RequireComponent>(true))
             {
                 foreach (Type required in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
                 {
-                    if (required != null && !required.IsAbstract && go.GetComponent(required) == null)
+                    if (required != null && !required.IsAbstract && go.GetComponent(required) == null && !_adding.Contains((go, required)))
                     {
                         AddComponent(go, required);
                     }
                 }
             }
+            _adding.Remove((go, type));
             var component = (Component)Activator.CreateInstance(type, true);
             component._gameObject = go;
             if (component is Transform t)

@@ -1,5 +1,7 @@
 // Stands in for UnityEngine.Physics: raycasts against the world bounds of the enabled colliders
-// on active objects (slab test); a ray starting inside a box does not hit it.
+// on active objects (slab test); a ray starting inside a box does not hit it. Each fixed step, a trigger collider
+// and another collider whose world bounds overlap, one of the two with a Rigidbody, get OnTriggerEnter once, and
+// OnTriggerExit when they part.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -8,6 +10,53 @@ namespace UnityEngine
     public static class Physics
     {
         private const int DefaultRaycastLayers = ~(1 << 2);
+        private static HashSet<(Collider trigger, Collider other)> _contacts = new HashSet<(Collider, Collider)>();
+
+        static Physics()
+        {
+            PlayerLoop.Resetting += () => _contacts.Clear();
+        }
+
+        internal static void SimulateTriggers()
+        {
+            Collider[] colliders = Object.FindObjectsOfType<Collider>().Where(c => c.enabled && c.gameObject.activeInHierarchy).ToArray();
+            var now = new HashSet<(Collider, Collider)>();
+            foreach (Collider trigger in colliders.Where(c => c.isTrigger))
+            {
+                foreach (Collider other in colliders)
+                {
+                    if (other != trigger && !now.Contains((other, trigger)) && Overlap(trigger.bounds, other.bounds)
+                        && (trigger.GetComponent<Rigidbody>() != null || other.GetComponent<Rigidbody>() != null))
+                    {
+                        now.Add((trigger, other));
+                    }
+                }
+            }
+            foreach (var (trigger, other) in now.Where(p => !_contacts.Contains(p)).ToArray())
+            {
+                Notify(trigger, other, "OnTriggerEnter");
+            }
+            foreach (var (trigger, other) in _contacts.Where(p => !now.Contains(p) && p.trigger != null && p.other != null).ToArray())
+            {
+                Notify(trigger, other, "OnTriggerExit");
+            }
+            _contacts = now;
+        }
+
+        private static void Notify(Collider trigger, Collider other, string message)
+        {
+            trigger.gameObject.SendMessage(message, other, SendMessageOptions.DontRequireReceiver);
+            if (other != null && trigger != null)
+            {
+                other.gameObject.SendMessage(message, trigger, SendMessageOptions.DontRequireReceiver);
+            }
+        }
+
+        private static bool Overlap(Bounds a, Bounds b)
+        {
+            Vector3 aMin = a.min, aMax = a.max, bMin = b.min, bMax = b.max;
+            return aMin.x <= bMax.x && bMin.x <= aMax.x && aMin.y <= bMax.y && bMin.y <= aMax.y && aMin.z <= bMax.z && bMin.z <= aMax.z;
+        }
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
         {
