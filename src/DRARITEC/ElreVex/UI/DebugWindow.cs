@@ -228,9 +228,7 @@ namespace DRARITEC.ElreVex.UI
 
             _createSavesBtn.onClick.AddListener(() => { GameSaveController.Save(null); });
             _sendSavesBtn.onClick.AddListener(() => { Debug.Log("[PLAYER DATA]: Check " + Application.persistentDataPath); DebugTools.UnloadPlayerDataToPersistent(); });
-            // Deletes only the PlayerPrefs entry named by SaveLoadKey. Save data stored anywhere
-            // else is left in place.
-            _clearSavesBtn.onClick.AddListener(() => { PlayerPrefs.DeleteKey(GameSaveController.SaveLoadKey.ToString()); });
+            _clearSavesBtn.onClick.AddListener(() => { GameSaveController.DeleteSaveFiles(); });
             _prevSavesBtn.onClick.AddListener(() => { return; });
             _nextSavesBtn.onClick.AddListener(() => { return; });
 

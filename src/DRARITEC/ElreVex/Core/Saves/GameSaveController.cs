@@ -245,6 +245,15 @@ namespace DRARITEC.ElreVex.Core.Saves
                 .Subscribe();
         }
 
+        /// <summary>
+        /// Deletes the save and its backup, so the next start begins a new game.
+        /// </summary>
+        public void DeleteSaveFiles()
+        {
+            File.Delete(_saveFilePath);
+            File.Delete(_backupSaveFilePath);
+        }
+
         public void RestoreCacheFromSave(GameState save)
         {
             GameCacheController.RestoreFromSave(save);
