@@ -1,11 +1,9 @@
 using System.IO;
 using System.Linq;
-using System.Text.Json;
 using DRARITEC.ElreVex.Controllers;
 using DRARITEC.ElreVex.Core;
 using DRARITEC.ElreVex.Core.Saves;
 using DRARITEC.ElreVex.Models;
-using DRARITEC.ElreVex.UI;
 using DRARITEC.EntitySystem;
 using DRARITEC.EntitySystem.Controllers;
 using DRARITEC.EntitySystem.States;
@@ -16,7 +14,6 @@ using Player;
 using UnityDI;
 using UnityEngine;
 using UnityEngine.AI;
-using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -90,12 +87,8 @@ namespace Game.Tests
             Container container = StartToHud();
             container.Resolve<IQuestSystem>().SetQuestStage(QuestIDs.QUEST1, QuestStages.QUEST1_Stage1);
             Save(container.Resolve<GameSaveController>());
-            // The window as its prefab would make it: its buttons are blank children named after the fields.
-            var prefab = (GameObject)AssetSerializer.Read(JsonDocument.Parse(
-                "{\"name\": \"DebugWindow\", \"components\": [{\"type\": \"DRARITEC.ElreVex.UI.DebugWindow\", \"fields\": {}}]}").RootElement);
-            var window = Object.Instantiate(prefab).GetComponent<DebugWindow>();
-            window.Open();
-            EventSystem.Tap(window.transform.Find("_clearSavesBtn").gameObject);
+            Commands.Execute("key BackQuote");
+            Commands.Execute("tap Canvas/DebugWindow(Clone)/_clearSavesBtn");
             Assert.False(File.Exists(SaveFile) || File.Exists(BackupFile));
             GamePlayer.Stop();
 
