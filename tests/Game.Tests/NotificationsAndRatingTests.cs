@@ -2,6 +2,9 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using DRARITEC.ElreVex.Core;
+using DRARITEC.ElreVex.Core.Energy;
+using DRARITEC.EntitySystem;
 using DRARITEC.ExtendedNotifications;
 using Player;
 using UnityEngine;
@@ -9,6 +12,7 @@ using UnityEngine.Android;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using Object = UnityEngine.Object;
 
 namespace Game.Tests
 {
@@ -32,6 +36,8 @@ namespace Game.Tests
             AssertReminder(NotificationId.NextDay, today.AddDays(1), "A new day, new adventures!");
             AssertReminder(NotificationId.ThreeDays, today.AddDays(3), "Your friends miss you!");
             AssertReminder(NotificationId.SevenDays, today.AddDays(7), "Come back, the forest is waiting!");
+            // Tig is awake: no energy push.
+            Assert.Equal(3, UnityNotificationManager.Notifications.Count);
 
             Commands.Execute("focus on");
             GamePlayer.Run(5);
@@ -43,6 +49,44 @@ namespace Game.Tests
             Commands.Execute("focus off");
             GamePlayer.Run(5);
             Assert.Empty(UnityNotificationManager.Notifications);
+        }
+
+        // A sleeping character gets its energy push when it will have rested, unless that falls in the night.
+        [Theory]
+        [InlineData(12, true)]
+        [InlineData(23, false)]
+        public void FocusLossSchedulesTheSleepingCharactersEnergyPushOnlyByDay(int localHour, bool expected)
+        {
+            int offset = (localHour - DateTime.UtcNow.Hour + 24) % 24;
+            offset = offset > 14 ? offset - 24 : offset;
+            Environment.SetEnvironmentVariable("TZ", offset == 0 ? "Etc/GMT" : offset > 0 ? "Etc/GMT-" + offset : "Etc/GMT+" + -offset);
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                StartUntilHud();
+                Assert.Equal(localHour, DateTime.Now.Hour);
+                var energy = Object.FindObjectOfType<GameMain>().Container.Resolve<EnergyController>();
+                CharacterEnergyData tig = energy.EnergyDataKeeper.CharactersEnergy.Single(c => c.PlayableCharId == EntityIDs.Tig);
+                tig.SetCurrentEnergy(0, DateTime.UtcNow);
+                Assert.True(tig.IsSleep);
+                DateTime rested = DateTime.Now.AddSeconds(tig.EnergyToRecover * energy.EnergyConfig.SecondsToRestoreEnergy);
+
+                Commands.Execute("focus off");
+                GamePlayer.Run(5);
+                LocalNotification push = UnityNotificationManager.Notifications.SingleOrDefault(n => n.Id == (int)NotificationId.CharEnergyRestoredTig);
+                Assert.Equal(expected, push != null);
+                if (expected)
+                {
+                    Assert.InRange(push.FireTime, rested.AddSeconds(-2), rested.AddSeconds(2));
+                    Assert.Equal("Your friend has rested and is ready to play!", push.Message);
+                }
+                Assert.Contains(UnityNotificationManager.Notifications, n => n.Id == (int)NotificationId.NextDay);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", null);
+                TimeZoneInfo.ClearCachedData();
+            }
         }
 
         [Fact]
