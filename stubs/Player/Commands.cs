@@ -4,7 +4,9 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using Cinemachine;
 using DRARITEC.ElreVex.BundleSystem;
+using DRARITEC.ElreVex.Controllers;
 using DRARITEC.UI;
 using HedgehogTeam.EasyTouch;
 using UnityEngine;
@@ -17,7 +19,8 @@ namespace Player
 {
     public static class Commands
     {
-        public const string Help = "frames N | tap PATH | touch PATH | touch X Y | swipe X1 Y1 X2 Y2 | pinch D | key NAME"
+        public const string Help = "frames N | tap PATH | touch PATH | touch X Y | hold PATH N | hold X Y N | swipe X1 Y1 X2 Y2"
+                                   + " | pinch D | key NAME"
                                    + " | focus off|on | pause on|off | pick ok|cancel|neutral | show";
 
         // Carries out one line; what can't be carried out is printed and the run goes on.
@@ -56,14 +59,22 @@ namespace Player
                     EasyTouch.Feed(EasyTouch.EvtType.On_SimpleTap, point);
                     return null;
                 case "touch" when args.Length > 0:
-                    GameObject touched = GameObject.Find(rest);
-                    Camera camera = EasyTouch.instance.touchCameras.Select(c => c.camera).FirstOrDefault(c => c != null && c.isActiveAndEnabled) ?? Camera.main;
-                    if (touched == null || camera == null)
+                    string why = ScreenPoint(rest, out Vector2 at);
+                    if (why == null)
                     {
-                        return touched == null ? "no such object: " + rest : "no touch camera";
+                        EasyTouch.Feed(EasyTouch.EvtType.On_SimpleTap, at);
                     }
-                    EasyTouch.Feed(EasyTouch.EvtType.On_SimpleTap, camera.WorldToScreenPoint(touched.transform.position));
+                    return why;
+                case "hold" when args.Length == 3 && TryPoint(args, 0, out Vector2 held) && int.TryParse(args[2], out int heldFrames):
+                    Hold(held, heldFrames);
                     return null;
+                case "hold" when args.Length > 1 && int.TryParse(args[args.Length - 1], out int holdFrames):
+                    string whyNot = ScreenPoint(string.Join(" ", args.Take(args.Length - 1)), out Vector2 pathPoint);
+                    if (whyNot == null)
+                    {
+                        Hold(pathPoint, holdFrames);
+                    }
+                    return whyNot;
                 case "swipe" when args.Length == 4 && TryPoint(args, 0, out Vector2 from) && TryPoint(args, 2, out Vector2 to):
                     EasyTouch.Feed(EasyTouch.EvtType.On_Swipe, to, to - from);
                     return null;
@@ -90,6 +101,31 @@ namespace Player
             }
         }
 
+        // A world object's screen point through the touch camera.
+        private static string ScreenPoint(string path, out Vector2 point)
+        {
+            point = default;
+            GameObject touched = GameObject.Find(path);
+            Camera camera = EasyTouch.instance.touchCameras.Select(c => c.camera).FirstOrDefault(c => c != null && c.isActiveAndEnabled) ?? Camera.main;
+            if (touched == null || camera == null)
+            {
+                return touched == null ? "no such object: " + path : "no touch camera";
+            }
+            point = camera.WorldToScreenPoint(touched.transform.position);
+            return null;
+        }
+
+        // A finger held still for N frames, then lifted.
+        private static void Hold(Vector2 point, int frames)
+        {
+            for (int i = 0; i < frames; i++)
+            {
+                EasyTouch.Feed(EasyTouch.EvtType.On_TouchDown, point);
+                GamePlayer.Run(1);
+            }
+            EasyTouch.Feed(EasyTouch.EvtType.On_TouchUp, point);
+        }
+
         private static bool TryPoint(string[] args, int at, out Vector2 point)
         {
             bool ok = float.TryParse(args[at], NumberStyles.Float, CultureInfo.InvariantCulture, out float x)
@@ -98,7 +134,8 @@ namespace Player
             return ok;
         }
 
-        // The visible windows with their texts, active buttons and toggles, the open dialog and the scheduled notifications.
+        // The visible windows with their texts, active buttons and toggles, the playable characters' positions, the cameras
+        // with their live virtual cameras, the open dialog and the scheduled notifications.
         private static void Show()
         {
             var ui = Object.FindObjectOfType<BaseUIController>();
@@ -125,6 +162,16 @@ namespace Player
                     Console.Out.WriteLine($"  slider {Path(slider.transform)}: {slider.value.ToString("0.00", CultureInfo.InvariantCulture)}");
                 }
             }
+            foreach (PlayableCharController character in Object.FindObjectsOfType<PlayableCharController>())
+            {
+                Console.Out.WriteLine($"Character {Path(character.transform)} at {Format(character.transform.position)}");
+            }
+            foreach (CinemachineBrain brain in Object.FindObjectsOfType<CinemachineBrain>())
+            {
+                string live = string.Join(", ", Object.FindObjectsOfType<CinemachineVirtualCameraBase>()
+                    .Where(c => CinemachineCore.Instance.IsLive(c)).Select(c => Path(c.transform)));
+                Console.Out.WriteLine($"Camera {Path(brain.transform)} at {Format(brain.transform.position)}, live: {live}");
+            }
             AlertDialog dialog = AlertManager.Open;
             if (dialog != null)
             {
@@ -135,6 +182,9 @@ namespace Player
                 Console.Out.WriteLine($"Notification {notification.Id} at {notification.FireTime:yyyy-MM-dd HH:mm}: {notification.Title}: {notification.Message}");
             }
         }
+
+        private static string Format(Vector3 v)
+            => string.Format(CultureInfo.InvariantCulture, "({0:0.00}, {1:0.00}, {2:0.00})", v.x, v.y, v.z);
 
         private static string Path(Transform t) => t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
     }

@@ -25,8 +25,7 @@ namespace Cinemachine
             if (current != null)
             {
                 current.UpdateState();
-                transform.position = current.transform.position;
-                transform.rotation = current.transform.rotation;
+                SetState(current.StatePosition, current.StateRotation);
             }
         }
     }

@@ -1,5 +1,5 @@
 // Stands in for Cinemachine's CinemachineBrain: on the Unity camera; its live virtual camera is CinemachineCore's
-// top one, whose pose it gives its own transform each frame.
+// top one, whose pose (State) it gives its own transform each frame.
 using UnityEngine;
 
 namespace Cinemachine
@@ -17,8 +17,8 @@ namespace Cinemachine
             if (ActiveVirtualCamera is CinemachineVirtualCameraBase live)
             {
                 live.UpdateState();
-                transform.position = live.transform.position;
-                transform.rotation = live.transform.rotation;
+                transform.position = live.StatePosition;
+                transform.rotation = live.StateRotation;
             }
         }
     }

@@ -1,4 +1,5 @@
-// Stands in for Cinemachine's CinemachineMixingCamera: up to eight child cameras, its pose their weighted mix.
+// Stands in for Cinemachine's CinemachineMixingCamera: up to eight child cameras, its pose their weighted mix (its
+// transform stays where it is).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -67,7 +68,7 @@ namespace Cinemachine
         {
             List<CinemachineVirtualCameraBase> children = ChildCameras;
             Vector3 position = Vector3.zero;
-            Quaternion rotation = transform.rotation;
+            Quaternion rotation = StateRotation;
             float total = 0f;
             for (int i = 0; i < children.Count && i < MaxCameras; i++)
             {
@@ -78,13 +79,12 @@ namespace Cinemachine
                 }
                 children[i].UpdateState();
                 total += weight;
-                position += children[i].transform.position * weight;
-                rotation = total == weight ? children[i].transform.rotation : Quaternion.Slerp(rotation, children[i].transform.rotation, weight / total);
+                position += children[i].StatePosition * weight;
+                rotation = total == weight ? children[i].StateRotation : Quaternion.Slerp(rotation, children[i].StateRotation, weight / total);
             }
             if (total > 0f)
             {
-                transform.position = position / total;
-                transform.rotation = rotation;
+                SetState(position / total, rotation);
             }
         }
     }

@@ -1,5 +1,5 @@
 // Stands in for Cinemachine's CinemachineVirtualCameraBase: a virtual camera with a priority, registered with
-// CinemachineCore while enabled; it works out its own pose (its transform) when the brain asks.
+// CinemachineCore while enabled; it works out its pose (State) when the brain asks.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -19,6 +19,22 @@ namespace Cinemachine
         public GameObject VirtualCameraGameObject => gameObject;
 
         public abstract Transform Follow { get; set; }
+
+        // The pose worked out by the last UpdateState; a plain virtual camera moves its transform to it.
+        internal Vector3 StatePosition => _stateSet ? _statePosition : transform.position;
+
+        internal Quaternion StateRotation => _stateSet ? _stateRotation : transform.rotation;
+
+        private bool _stateSet;
+        private Vector3 _statePosition;
+        private Quaternion _stateRotation;
+
+        internal void SetState(Vector3 position, Quaternion rotation)
+        {
+            _stateSet = true;
+            _statePosition = position;
+            _stateRotation = rotation;
+        }
 
         internal CinemachineVirtualCameraBase ParentCamera
             => transform.parent != null ? transform.parent.GetComponent<CinemachineVirtualCameraBase>() : null;

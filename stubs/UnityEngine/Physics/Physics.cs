@@ -1,5 +1,7 @@
 // Stands in for UnityEngine.Physics: raycasts against the world bounds of the enabled colliders
-// on active objects (slab test); a ray starting inside a box does not hit it.
+// on active objects (slab test); a ray starting inside a box does not hit it. Each physics step, a trigger and a
+// collider whose world bounds overlap, one of them on an object with a Rigidbody, get OnTriggerEnter, then
+// OnTriggerStay each step while they overlap, and OnTriggerExit when they part (or one is disabled or gone).
 using System.Collections.Generic;
 using System.Linq;
 
@@ -8,6 +10,64 @@ namespace UnityEngine
     public static class Physics
     {
         private const int DefaultRaycastLayers = ~(1 << 2);
+        private static HashSet<(Collider, Collider)> _touching = new HashSet<(Collider, Collider)>();
+
+        static Physics()
+        {
+            PlayerLoop.Resetting += () => _touching = new HashSet<(Collider, Collider)>();
+        }
+
+        internal static void StepTriggers()
+        {
+            Collider[] colliders = Object.FindObjectsOfType<Collider>().Where(c => c.enabled).ToArray();
+            var now = new HashSet<(Collider, Collider)>();
+            foreach (Collider trigger in colliders.Where(c => c.isTrigger))
+            {
+                foreach (Collider other in colliders)
+                {
+                    if (other.gameObject != trigger.gameObject && !now.Contains((other, trigger))
+                        && (trigger.GetComponent<Rigidbody>() != null || other.GetComponent<Rigidbody>() != null)
+                        && Overlap(trigger.bounds, other.bounds))
+                    {
+                        now.Add((trigger, other));
+                    }
+                }
+            }
+            foreach ((Collider a, Collider b) in _touching.Where(p => !now.Contains(p)).ToArray())
+            {
+                Tell(a, "OnTriggerExit", b);
+                Tell(b, "OnTriggerExit", a);
+            }
+            foreach ((Collider a, Collider b) in now)
+            {
+                string message = _touching.Contains((a, b)) ? "OnTriggerStay" : "OnTriggerEnter";
+                Tell(a, message, b);
+                Tell(b, message, a);
+            }
+            _touching = now;
+        }
+
+        private static bool Overlap(Bounds a, Bounds b)
+        {
+            Vector3 aMin = a.min, aMax = a.max, bMin = b.min, bMax = b.max;
+            return aMin.x <= bMax.x && aMax.x >= bMin.x && aMin.y <= bMax.y && aMax.y >= bMin.y && aMin.z <= bMax.z && aMax.z >= bMin.z;
+        }
+
+        // The message goes to the enabled scripts of the collider's object, as the engine sends it.
+        private static void Tell(Collider collider, string message, Collider other)
+        {
+            if (collider == null || other == null)
+            {
+                return;
+            }
+            foreach (Component c in collider.gameObject.Components.ToArray())
+            {
+                if (c is MonoBehaviour && !c._destroyed && Lifecycle.IsEnabled(c) && c.gameObject.activeInHierarchy)
+                {
+                    Lifecycle.Call(c, message, other);
+                }
+            }
+        }
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
         {
