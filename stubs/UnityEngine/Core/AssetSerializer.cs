@@ -142,7 +142,7 @@ namespace UnityEngine
                 {
                     ReadTransform(t, tf);
                 }
-                if (item.TryGetProperty("fields", out JsonElement fields))
+                else if (item.TryGetProperty("fields", out JsonElement fields))
                 {
                     context.Pending.Add((component, fields));
                 }

@@ -57,6 +57,10 @@ namespace UnityEngine
 
         internal static bool IsEnabled(Component c) => !(c is Behaviour b) || b.enabled;
 
+        // The components being added, whose required ones are added first: two components that require each other
+        // are both added once.
+        private static readonly HashSet<(GameObject, Type)> _adding = new HashSet<(GameObject, Type)>();
+
         internal static Component AddComponent(GameObject go, Type type)
         {
             if (type.IsAbstract || type.IsInterface || !typeof(Component).IsAssignableFrom(type))
@@ -68,9 +72,17 @@ namespace UnityEngine
             {
                 foreach (Type required in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
                 {
-                    if (required != null && !required.IsAbstract && go.GetComponent(required) == null)
+                    if (required != null && !required.IsAbstract && go.GetComponent(required) == null && !_adding.Contains((go, required)))
                     {
-                        AddComponent(go, required);
+                        _adding.Add((go, type));
+                        try
+                        {
+                            AddComponent(go, required);
+                        }
+                        finally
+                        {
+                            _adding.Remove((go, type));
+                        }
                     }
                 }
             }
