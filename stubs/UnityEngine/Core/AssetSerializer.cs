@@ -142,7 +142,7 @@ namespace UnityEngine
                 {
                     ReadTransform(t, tf);
                 }
-                else if (item.TryGetProperty("fields", out JsonElement fields))
+                if (type != typeof(Transform) && item.TryGetProperty("fields", out JsonElement fields))
                 {
                     context.Pending.Add((component, fields));
                 }
