@@ -1,7 +1,11 @@
-using System.Linq;
+using Cinemachine;
+using DRARITEC.ElreVex.Controllers;
+using DRARITEC.ElreVex.Core;
+using DRARITEC.ElreVex.Models;
 using DRARITEC.ElreVex.UI;
 using Player;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -42,6 +46,64 @@ namespace Game.Tests
             Commands.Execute("swipe 100 100 300 100");
             GamePlayer.Run(15);
             AssertAt(new Vector3(0f, 2f, -6f), camera);
+        }
+
+        [Fact]
+        public void AHeldTouchOnTheGroundWalksTheCharacterThereUnlessMovementInputIsOff()
+        {
+            PlayableCharController character = StartInTheSwampWithTig();
+            var input = Object.FindObjectOfType<GameMain>().Container.Resolve<UserInputController>();
+
+            input.SetInputTypeEnabled(UserInputType.PlayerMovementInput, false);
+            Commands.Execute(HoldOnGroundAtZ2);
+            AssertAt(Vector3.zero, character.transform);
+
+            input.SetInputTypeEnabled(UserInputType.PlayerMovementInput, true);
+            Commands.Execute(HoldOnGroundAtZ2);
+            AssertAt(new Vector3(0f, 0f, 2f), character.transform);
+            GamePlayer.Run(30);
+            AssertAt(new Vector3(0f, 0f, 2f), character.transform);
+            Assert.True(CinemachineCore.Instance.IsLive(RigCamera("MainCamera")));
+        }
+
+        [Fact]
+        public void WalkingIntoTheCameraModifiersTriggerMakesItsVirtualCameraLive()
+        {
+            PlayableCharController character = StartInTheSwampWithTig();
+            Assert.True(CinemachineCore.Instance.IsLive(RigCamera("MainCamera")));
+            Assert.False(CinemachineCore.Instance.IsLive(RigCamera("ModifierCamera")));
+
+            Commands.Execute("hold " + Rig + "CameraModifier 60");
+            Assert.True(Vector3.Distance(character.transform.position, new Vector3(0f, 0f, 4f)) < 1.5f);
+            Assert.True(CinemachineCore.Instance.IsLive(RigCamera("ModifierCamera")));
+            Assert.False(CinemachineCore.Instance.IsLive(RigCamera("MainCamera")));
+            AssertAt(RigCamera("ModifierCamera").transform.position, Camera.main.transform);
+        }
+
+        // The screen point of the swamp's ground at (0, 0, 2) through its player camera, held for two seconds.
+        private const string HoldOnGroundAtZ2 = "hold 960 644 60";
+        private const string Rig = "SCENE/Entities/PlayerCameraRig(Clone)/";
+
+        private static CinemachineVirtualCameraBase RigCamera(string name)
+            => GameObject.Find(Rig + name).GetComponent<CinemachineVirtualCameraBase>();
+
+        // The swamp through the debug window, and Tig chosen there, standing at the swamp's start position.
+        private static PlayableCharController StartInTheSwampWithTig()
+        {
+            GamePlayer.Start();
+            Assert.True(GamePlayer.RunUntil(HudShown, MaxFrames) < MaxFrames);
+            Commands.Execute("key BackQuote");
+            Commands.Execute("tap Canvas/DebugWindow(Clone)/_locSwampBtn");
+            Assert.True(GamePlayer.RunUntil(() => HudShown() && SceneManager.GetActiveScene().name == "LOC_Swamp", MaxFrames) < MaxFrames);
+            Commands.Execute("key BackQuote");
+            Commands.Execute("tap Canvas/DebugWindow(Clone)/_tigBtn");
+            GamePlayer.RunUntil(() => Object.FindObjectOfType<PlayableCharController>() != null && GamePlayer.VisibleWindows == "DebugWindow", MaxFrames);
+            GamePlayer.Run(20);
+            Commands.Execute("key BackQuote");
+            Assert.Equal("GameHUD", GamePlayer.VisibleWindows);
+            var character = Object.FindObjectOfType<PlayableCharController>();
+            AssertAt(Vector3.zero, character.transform);
+            return character;
         }
 
         private static void AssertAt(Vector3 expected, Transform t)
