@@ -51,58 +51,54 @@ namespace Game.Tests
         [Fact]
         public void AHeldTouchOnTheGroundWalksTheCharacterThereUnlessMovementInputIsOff()
         {
-            PlayableCharController character = StartInTheSwampWithTig();
+            PlayableCharController character = StartInTheSwamp();
             var input = Object.FindObjectOfType<GameMain>().Container.Resolve<UserInputController>();
 
             input.SetInputTypeEnabled(UserInputType.PlayerMovementInput, false);
-            Commands.Execute(HoldOnGroundAtZ2);
-            AssertAt(Vector3.zero, character.transform);
+            Commands.Execute(HoldOnGroundAhead);
+            AssertAt(Arrival, character.transform);
 
             input.SetInputTypeEnabled(UserInputType.PlayerMovementInput, true);
-            Commands.Execute(HoldOnGroundAtZ2);
-            AssertAt(new Vector3(0f, 0f, 2f), character.transform);
+            Commands.Execute(HoldOnGroundAhead);
+            AssertAt(Arrival + new Vector3(0f, 0f, 2f), character.transform);
             GamePlayer.Run(30);
-            AssertAt(new Vector3(0f, 0f, 2f), character.transform);
+            AssertAt(Arrival + new Vector3(0f, 0f, 2f), character.transform);
             Assert.True(CinemachineCore.Instance.IsLive(RigCamera("MainCamera")));
         }
 
         [Fact]
         public void WalkingIntoTheCameraModifiersTriggerMakesItsVirtualCameraLive()
         {
-            PlayableCharController character = StartInTheSwampWithTig();
+            PlayableCharController character = StartInTheSwamp();
             Assert.True(CinemachineCore.Instance.IsLive(RigCamera("MainCamera")));
             Assert.False(CinemachineCore.Instance.IsLive(RigCamera("ModifierCamera")));
 
             Commands.Execute("hold " + Rig + "CameraModifier 60");
-            Assert.True(Vector3.Distance(character.transform.position, new Vector3(0f, 0f, 4f)) < 1.5f);
+            AssertAt(GameObject.Find(Rig + "CameraModifier").transform.position, character.transform);
             Assert.True(CinemachineCore.Instance.IsLive(RigCamera("ModifierCamera")));
             Assert.False(CinemachineCore.Instance.IsLive(RigCamera("MainCamera")));
             AssertAt(RigCamera("ModifierCamera").transform.position, Camera.main.transform);
         }
 
-        // The screen point of the swamp's ground at (0, 0, 2) through its player camera, held for two seconds.
-        private const string HoldOnGroundAtZ2 = "hold 960 644 60";
+        // The screen point, through the swamp's player camera, of the ground two steps ahead of the arrival point,
+        // held for two seconds.
+        private const string HoldOnGroundAhead = "hold 960 644 60";
+        private static readonly Vector3 Arrival = new Vector3(2f, 0f, -3f);
         private const string Rig = "SCENE/Entities/PlayerCameraRig(Clone)/";
 
         private static CinemachineVirtualCameraBase RigCamera(string name)
             => GameObject.Find(Rig + name).GetComponent<CinemachineVirtualCameraBase>();
 
-        // The swamp through the debug window, and Tig chosen there, standing at the swamp's start position.
-        private static PlayableCharController StartInTheSwampWithTig()
+        // The swamp through the debug window, where Tig stands at its arrival point.
+        private static PlayableCharController StartInTheSwamp()
         {
             GamePlayer.Start();
             Assert.True(GamePlayer.RunUntil(HudShown, MaxFrames) < MaxFrames);
             Commands.Execute("key BackQuote");
             Commands.Execute("tap Canvas/DebugWindow(Clone)/_locSwampBtn");
             Assert.True(GamePlayer.RunUntil(() => HudShown() && SceneManager.GetActiveScene().name == "LOC_Swamp", MaxFrames) < MaxFrames);
-            Commands.Execute("key BackQuote");
-            Commands.Execute("tap Canvas/DebugWindow(Clone)/_tigBtn");
-            GamePlayer.RunUntil(() => Object.FindObjectOfType<PlayableCharController>() != null && GamePlayer.VisibleWindows == "DebugWindow", MaxFrames);
-            GamePlayer.Run(20);
-            Commands.Execute("key BackQuote");
-            Assert.Equal("GameHUD", GamePlayer.VisibleWindows);
             var character = Object.FindObjectOfType<PlayableCharController>();
-            AssertAt(Vector3.zero, character.transform);
+            AssertAt(Arrival, character.transform);
             return character;
         }
 

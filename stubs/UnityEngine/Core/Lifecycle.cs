@@ -55,11 +55,9 @@ namespace UnityEngine
             }
         }
 
-        internal static bool IsEnabled(Component c) => !(c is Behaviour b) || b.enabled;
-
-        // The components being added, whose required ones are added first: two components that require each other
-        // are both added once.
         private static readonly HashSet<(GameObject, Type)> _adding = new HashSet<(GameObject, Type)>();
+
+        internal static bool IsEnabled(Component c) => !(c is Behaviour b) || b.enabled;
 
         internal static Component AddComponent(GameObject go, Type type)
         {
@@ -68,24 +66,19 @@ namespace UnityEngine
                 Debug.LogError($"AddComponent asking for invalid type {type}");
                 return null;
             }
+            // Two components that require each other: the one being added is not added again for the other.
+            _adding.Add((go, type));
             foreach (RequireComponent req in type.GetCustomAttributes<RequireComponent>(true))
             {
                 foreach (Type required in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
                 {
                     if (required != null && !required.IsAbstract && go.GetComponent(required) == null && !_adding.Contains((go, required)))
                     {
-                        _adding.Add((go, type));
-                        try
-                        {
-                            AddComponent(go, required);
-                        }
-                        finally
-                        {
-                            _adding.Remove((go, type));
-                        }
+                        AddComponent(go, required);
                     }
                 }
             }
+            _adding.Remove((go, type));
             var component = (Component)Activator.CreateInstance(type, true);
             component._gameObject = go;
             if (component is Transform t)

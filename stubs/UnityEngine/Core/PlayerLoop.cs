@@ -29,7 +29,7 @@ namespace UnityEngine
             {
                 Time.fixedTime += Time.fixedDeltaTime;
                 Send("FixedUpdate");
-                Physics.StepTriggers();
+                Physics.SimulateTriggers();
             }
             RunStarts();
             Send("Update");

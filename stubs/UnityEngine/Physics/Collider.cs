@@ -1,5 +1,5 @@
-// Stands in for UnityEngine.Collider: a shape on an object; raycasts meet its world bounds, and a trigger's bounds
-// report the colliders that come into them (Physics.StepTriggers).
+// Stands in for UnityEngine.Collider: a shape on an object; raycasts meet its world bounds; a trigger's overlaps
+// raise OnTriggerEnter/OnTriggerExit (see Physics).
 namespace UnityEngine
 {
     public class Collider : Component

@@ -1,7 +1,7 @@
 // Stands in for UnityEngine.Physics: raycasts against the world bounds of the enabled colliders
-// on active objects (slab test); a ray starting inside a box does not hit it. Each physics step, a trigger and a
-// collider whose world bounds overlap, one of them on an object with a Rigidbody, get OnTriggerEnter, then
-// OnTriggerStay each step while they overlap, and OnTriggerExit when they part (or one is disabled or gone).
+// on active objects (slab test); a ray starting inside a box does not hit it. Each fixed step, a trigger collider
+// and another collider whose world bounds overlap, one of the two with a Rigidbody, get OnTriggerEnter once, and
+// OnTriggerExit when they part.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -10,63 +10,52 @@ namespace UnityEngine
     public static class Physics
     {
         private const int DefaultRaycastLayers = ~(1 << 2);
-        private static HashSet<(Collider, Collider)> _touching = new HashSet<(Collider, Collider)>();
+        private static HashSet<(Collider trigger, Collider other)> _contacts = new HashSet<(Collider, Collider)>();
 
         static Physics()
         {
-            PlayerLoop.Resetting += () => _touching = new HashSet<(Collider, Collider)>();
+            PlayerLoop.Resetting += () => _contacts.Clear();
         }
 
-        internal static void StepTriggers()
+        internal static void SimulateTriggers()
         {
-            Collider[] colliders = Object.FindObjectsOfType<Collider>().Where(c => c.enabled).ToArray();
+            Collider[] colliders = Object.FindObjectsOfType<Collider>().Where(c => c.enabled && c.gameObject.activeInHierarchy).ToArray();
             var now = new HashSet<(Collider, Collider)>();
             foreach (Collider trigger in colliders.Where(c => c.isTrigger))
             {
                 foreach (Collider other in colliders)
                 {
-                    if (other.gameObject != trigger.gameObject && !now.Contains((other, trigger))
-                        && (trigger.GetComponent<Rigidbody>() != null || other.GetComponent<Rigidbody>() != null)
-                        && Overlap(trigger.bounds, other.bounds))
+                    if (other != trigger && !now.Contains((other, trigger)) && Overlap(trigger.bounds, other.bounds)
+                        && (trigger.GetComponent<Rigidbody>() != null || other.GetComponent<Rigidbody>() != null))
                     {
                         now.Add((trigger, other));
                     }
                 }
             }
-            foreach ((Collider a, Collider b) in _touching.Where(p => !now.Contains(p)).ToArray())
+            foreach (var (trigger, other) in now.Where(p => !_contacts.Contains(p)).ToArray())
             {
-                Tell(a, "OnTriggerExit", b);
-                Tell(b, "OnTriggerExit", a);
+                Notify(trigger, other, "OnTriggerEnter");
             }
-            foreach ((Collider a, Collider b) in now)
+            foreach (var (trigger, other) in _contacts.Where(p => !now.Contains(p) && p.trigger != null && p.other != null).ToArray())
             {
-                string message = _touching.Contains((a, b)) ? "OnTriggerStay" : "OnTriggerEnter";
-                Tell(a, message, b);
-                Tell(b, message, a);
+                Notify(trigger, other, "OnTriggerExit");
             }
-            _touching = now;
+            _contacts = now;
+        }
+
+        private static void Notify(Collider trigger, Collider other, string message)
+        {
+            trigger.gameObject.SendMessage(message, other, SendMessageOptions.DontRequireReceiver);
+            if (other != null && trigger != null)
+            {
+                other.gameObject.SendMessage(message, trigger, SendMessageOptions.DontRequireReceiver);
+            }
         }
 
         private static bool Overlap(Bounds a, Bounds b)
         {
             Vector3 aMin = a.min, aMax = a.max, bMin = b.min, bMax = b.max;
-            return aMin.x <= bMax.x && aMax.x >= bMin.x && aMin.y <= bMax.y && aMax.y >= bMin.y && aMin.z <= bMax.z && aMax.z >= bMin.z;
-        }
-
-        // The message goes to the enabled scripts of the collider's object, as the engine sends it.
-        private static void Tell(Collider collider, string message, Collider other)
-        {
-            if (collider == null || other == null)
-            {
-                return;
-            }
-            foreach (Component c in collider.gameObject.Components.ToArray())
-            {
-                if (c is MonoBehaviour && !c._destroyed && Lifecycle.IsEnabled(c) && c.gameObject.activeInHierarchy)
-                {
-                    Lifecycle.Call(c, message, other);
-                }
-            }
+            return aMin.x <= bMax.x && bMin.x <= aMax.x && aMin.y <= bMax.y && bMin.y <= aMax.y && aMin.z <= bMax.z && bMin.z <= aMax.z;
         }
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
