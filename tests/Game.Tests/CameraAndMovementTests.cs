@@ -3,6 +3,8 @@ using DRARITEC.ElreVex.Controllers;
 using DRARITEC.ElreVex.Core;
 using DRARITEC.ElreVex.Models;
 using DRARITEC.ElreVex.UI;
+using DRARITEC.EntitySystem;
+using DRARITEC.ScenesSystem;
 using Player;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -89,13 +91,12 @@ namespace Game.Tests
         private static CinemachineVirtualCameraBase RigCamera(string name)
             => GameObject.Find(Rig + name).GetComponent<CinemachineVirtualCameraBase>();
 
-        // The swamp through the debug window, where Tig stands at its arrival point.
+        // The swamp with Tig, who stands at its arrival point.
         private static PlayableCharController StartInTheSwamp()
         {
             GamePlayer.Start();
             Assert.True(GamePlayer.RunUntil(HudShown, MaxFrames) < MaxFrames);
-            Commands.Execute("key BackQuote");
-            Commands.Execute("tap Canvas/DebugWindow(Clone)/_locSwampBtn");
+            Object.FindObjectOfType<GameController>().LoadLocation(SceneId.LOC_Swamp, EntityIDs.Tig);
             Assert.True(GamePlayer.RunUntil(() => HudShown() && SceneManager.GetActiveScene().name == "LOC_Swamp", MaxFrames) < MaxFrames);
             var character = Object.FindObjectOfType<PlayableCharController>();
             AssertAt(Arrival, character.transform);
