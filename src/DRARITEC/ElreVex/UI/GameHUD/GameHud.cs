@@ -140,12 +140,11 @@ namespace DRARITEC.ElreVex.UI.GameHUD
         }
 
         /// <summary>
-        /// The field is cleared before quitting, so ConfirmExitWindowOnClosed must not run after
-        /// this, or it would unsubscribe through a null field.
+        /// The window closes after this, and ConfirmExitWindowOnClosed unsubscribes and clears the
+        /// field.
         /// </summary>
         private void ConfirmExitWindowOnYesClick()
         {
-            _confirmExitWindow = null;
             Application.Quit();
         }
 
@@ -308,6 +307,11 @@ namespace DRARITEC.ElreVex.UI.GameHUD
         {
             yield return new WaitForSecondsRealtime(0.5f);
             _inputThresholdEnabled = false;
+        }
+
+        private void Update()
+        {
+            OpenDebug();
         }
 
         private void OpenDebug()
