@@ -3,7 +3,6 @@ using DarkTonic.MasterAudio;
 using DRARITEC.ElreVex.Controllers;
 using DRARITEC.ElreVex.Core;
 using DRARITEC.ElreVex.Core.Saves;
-using DRARITEC.EntitySystem;
 using DRARITEC.ScenesSystem;
 using Player;
 using UnityEngine;
@@ -23,6 +22,8 @@ namespace Game.Tests
         private const string GoHubButton = "Canvas/GameHUD(Clone)/_goHubButton";
         private const string PopupOk = "Canvas/GoHubConfirmScreen(Clone)/_okBtn";
         private const string PopupCancel = "Canvas/GoHubConfirmScreen(Clone)/_cancelBtn";
+        private const string HubExit = "SCENE/Entities/ExitHub(Clone)/_exitButton";
+        private const string CharacterConfirm = "Canvas/SelectCharacterWindow(Clone)/Confirm";
         private static readonly Vector3 SwampArrival = new Vector3(2, 0, -3);
         private static readonly Vector3 SwampPortal = new Vector3(8, 0, -3);
 
@@ -85,7 +86,9 @@ namespace Game.Tests
         {
             GamePlayer.Start();
             Assert.True(RunUntilLocationShown("LOC_Hub"));
-            Object.FindObjectOfType<GameController>().LoadLocation(SceneId.LOC_Swamp, EntityIDs.Tig);
+            Commands.Execute("tap " + HubExit);
+            GamePlayer.Run(20);
+            Commands.Execute("tap " + CharacterConfirm);
             Assert.True(RunUntilLocationShown("LOC_Swamp"));
         }
 

@@ -6,7 +6,8 @@
 // [Serializable] classes and structs and engine structs (Vector3, Color...) as objects, lists and arrays as arrays,
 // enums by name (or number). A reference to an object is a string: "res:Path/In/Resources" for an asset,
 // "#Child/Sub" (or "#Child/Sub:TypeName" for a component, "#" the prefab's root) inside the prefab. A GameObject or
-// component field that a prefab leaves unset gets a blank placeholder: a child named after the field.
+// component field that a prefab leaves unset gets a blank placeholder: a child named after the field; one set to null
+// stays null (the editor's None).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -204,7 +205,7 @@ namespace UnityEngine
             }
             foreach (FieldInfo field in SerializedFields(type))
             {
-                if (field.GetValue(target) == null)
+                if (field.GetValue(target) == null && !(json.TryGetProperty(field.Name, out JsonElement set) && set.ValueKind == JsonValueKind.Null))
                 {
                     Type t = field.FieldType;
                     if (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t) && !t.IsAbstract)
