@@ -1,6 +1,7 @@
 // The Player: does the engine player's part. Loads the first scene and runs frames (--frames N, or until
 // Application.Quit), printing each scene as it loads and the visible windows; --log keeps the game's own log on;
-// --input first carries out the commands read from standard input (see Commands).
+// --input first carries out the commands read from standard input (see Commands); --validation-server PORT
+// serves the purchase-validation stand-in on that loopback port for the run.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -12,14 +13,17 @@ namespace Player
         public static int Main(string[] args)
         {
             int frames = -1;
+            int validationPort = 0;
             for (int i = 0; i < args.Length - 1; i++)
             {
-                if (args[i] == "--frames" && !int.TryParse(args[i + 1], out frames))
+                if (args[i] == "--frames" && !int.TryParse(args[i + 1], out frames)
+                    || args[i] == "--validation-server" && !int.TryParse(args[i + 1], out validationPort))
                 {
-                    Console.Error.WriteLine("usage: Player [--frames N] [--log] [--input]");
+                    Console.Error.WriteLine("usage: Player [--frames N] [--log] [--input] [--validation-server PORT]");
                     return 2;
                 }
             }
+            using var validationServer = validationPort > 0 ? new ValidationServer(validationPort) : null;
             GamePlayer.KeepLog = args.Contains("--log");
             GamePlayer.Start();
             if (args.Contains("--input"))

@@ -10,7 +10,7 @@ namespace UnityEngine.Video
     {
         public delegate void EventHandler(VideoPlayer source);
 
-        private VideoClip _clip;
+        [SerializeField] private VideoClip _clip;
         [NonSerialized] private bool _preparing;
         [NonSerialized] private bool _playbackStarted;
 
