@@ -1,0 +1,139 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using DRARITEC.ElreVex.Core;
+using DRARITEC.ElreVex.PlayerPrefsKeys;
+using DRARITEC.ElreVex.Purchasing;
+using DRARITEC.ElreVex.UI.ChanceOffer;
+using DRARITEC.EntitySystem;
+using Player;
+using UnityEngine;
+using UnityEngine.Android;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using UnityUi.Localization;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Game.Tests
+{
+    public class PurchaseTests : GameRunTests, IDisposable
+    {
+        private const int MaxFrames = 1500;
+        private const string OfferButton = "Canvas/GameHUD(Clone)/_chanceOfferButton/_button";
+        private static readonly EntityIDs[] PaidCharacters = { EntityIDs.Cuba, EntityIDs.Redyara, EntityIDs.Mila, EntityIDs.Martik };
+
+        private readonly ValidationServer _server;
+
+        public PurchaseTests()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            _server = new ValidationServer(port);
+            Environment.SetEnvironmentVariable("GAME_HOSTS", $"api-mobile.example=127.0.0.1:{port},8.8.8.8=127.0.0.1:{port}");
+        }
+
+        [Fact]
+        public void ChanceOfferShowsAfterItsStageAndItsBuyEndsCancelledWithTheCharacterLocked()
+        {
+            StartUntilHud();
+            Assert.False(ChanceOffer.IsCurrentlyShowing);
+            GamePlayer.Stop();
+
+            StartUntilHud();
+            GamePlayer.Run(30);
+            Assert.True(ChanceOffer.IsCurrentlyShowing);
+            Assert.StartsWith("11:59:", GameObject.Find("Canvas/GameHUD(Clone)/_chanceOfferButton/_offerTime").GetComponent<Text>().text);
+
+            BuyOnChanceOffer();
+            Assert.Equal(Localization.Get("PURCHASE_FAILED"), AlertText());
+            AssertAllLocked();
+            Assert.Equal(0, _server.Validations);
+        }
+
+        [Fact]
+        public void PaidStoreAnswerIsRefusedByValidationAndTheCharacterStaysLocked()
+        {
+            StartUntilHud();
+            GamePlayer.Stop();
+            StartUntilHud();
+            GamePlayer.Run(30);
+            BillingService.PurchaseAnswer = PurchaseAnswer.Pay;
+
+            BuyOnChanceOffer();
+            Assert.Equal(1, _server.Validations);
+            Assert.Single(BillingService.OwnedPurchases);
+            Assert.Equal(Localization.Get("PURCHASE_FAILED"), AlertText());
+            AssertAllLocked();
+            Assert.Equal("", UnityEngine.PlayerPrefs.GetString("InAppPurchases"));
+        }
+
+        [Fact]
+        public void ChanceOfferIsNotShownOnceItsTimeRanOut()
+        {
+            StartUntilHud();
+            GamePlayer.Stop();
+            var expired = new ChanceOfferData { InitialDateTime = DateTime.UtcNow.AddHours(-13), IsStartShowing = true };
+            DRARITEC.ElreVex.PlayerPrefsKeys.ZPlayerPrefs.SetString(PlayerPrefKey.ChanceOffer, JsonSerializer.Serialize(expired));
+            global::ZPlayerPrefs.Save();
+
+            StartUntilHud();
+            GamePlayer.Run(30);
+            Assert.False(ChanceOffer.IsCurrentlyShowing);
+            Assert.False(ChanceOffer.CanShowOffer);
+        }
+
+        [Fact]
+        public void RestoreEndsAsTheStoreSays()
+        {
+            StartUntilHud();
+            bool? finished = null;
+            Purchases.RestorePurchaseFinished += ok => finished = ok;
+            Purchases.RestorePurchases();
+            GamePlayer.RunUntil(() => finished != null, 300);
+            Assert.False(finished);
+            Assert.Equal(Localization.Get("RESTORE_INAPP_ERROR"), AlertText());
+            AssertAllLocked();
+        }
+
+        private static InAppPurchaseController Purchases =>
+            Object.FindObjectOfType<GameMain>().Container.Resolve<InAppPurchaseController>();
+
+        private static ChanceOfferController ChanceOffer =>
+            Object.FindObjectOfType<GameMain>().Container.Resolve<ChanceOfferController>();
+
+        private static void BuyOnChanceOffer()
+        {
+            EventSystem.Tap(GameObject.Find(OfferButton));
+            GamePlayer.Run(5);
+            Assert.Contains("ChanceOffer", GamePlayer.VisibleWindows);
+            EventSystem.Tap(GameObject.Find("Canvas/ChanceOffer(Clone)/_buyButton"));
+            GamePlayer.RunUntil(() => GamePlayer.VisibleWindows.Contains("AlertWindow"), 300);
+        }
+
+        private static string AlertText() =>
+            GameObject.Find("Canvas/AlertWindow(Clone)/_messageText").GetComponent<Text>().text;
+
+        private static void AssertAllLocked()
+        {
+            Assert.False(Purchases.IsAnythingPurchased());
+            Assert.All(PaidCharacters, c => Assert.False(Purchases.IsPurchased(c)));
+        }
+
+        private void StartUntilHud()
+        {
+            GamePlayer.Start();
+            GamePlayer.RunUntil(HudShown, MaxFrames);
+            Assert.True(HudShown());
+        }
+
+        public new void Dispose()
+        {
+            _server.Dispose();
+            base.Dispose();
+        }
+    }
+}
