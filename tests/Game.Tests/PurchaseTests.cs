@@ -7,6 +7,7 @@ using DRARITEC.ElreVex.PlayerPrefsKeys;
 using DRARITEC.ElreVex.Purchasing;
 using DRARITEC.ElreVex.UI.ChanceOffer;
 using DRARITEC.EntitySystem;
+using DRARITEC.Purchasing;
 using Player;
 using UnityEngine;
 using UnityEngine.Android;
@@ -97,6 +98,22 @@ namespace Game.Tests
             Assert.False(finished);
             Assert.Equal(Localization.Get("RESTORE_INAPP_ERROR"), AlertText());
             AssertAllLocked();
+        }
+
+        [Fact]
+        public void PurchasingDemoScreenInitsAgainstTheStoreAndItsBuyEndsUnpaid()
+        {
+            PlayerLoop.Reset();
+            Object.Instantiate(Resources.Load<GameObject>("Demo/DemoScreen"));
+            GamePlayer.Run(5);
+            Button buy = GameObject.Find("DemoScreen(Clone)/BuyNonConsumable").GetComponent<Button>();
+            Assert.Equal("Buy com.fenbemex.musicgirls.fullversion ($0.99)", buy.GetComponentInChildren<Text>().text);
+
+            EventSystem.Tap(buy.gameObject);
+            GamePlayer.RunUntil(() => !IAPManager.Instance.PurchaseInProgress, 300);
+            Assert.False(IAPManager.Instance.PurchaseInProgress);
+            Assert.True(buy.interactable);
+            Assert.DoesNotContain(IAPManager.Instance.GetProducts(), p => p.IsPurchased);
         }
 
         private static InAppPurchaseController Purchases =>
