@@ -42,10 +42,7 @@ namespace Game.Tests
         {
             StartUntilHud();
             Assert.False(ChanceOffer.IsCurrentlyShowing);
-            GamePlayer.Stop();
-
-            StartUntilHud();
-            GamePlayer.Run(30);
+            ReachOfferStageAndRestart();
             Assert.True(ChanceOffer.IsCurrentlyShowing);
             Assert.StartsWith("11:59:", GameObject.Find("Canvas/GameHUD(Clone)/_chanceOfferButton/_offerTime").GetComponent<Text>().text);
 
@@ -59,9 +56,7 @@ namespace Game.Tests
         public void PaidStoreAnswerIsRefusedByValidationAndTheCharacterStaysLocked()
         {
             StartUntilHud();
-            GamePlayer.Stop();
-            StartUntilHud();
-            GamePlayer.Run(30);
+            ReachOfferStageAndRestart();
             BillingService.PurchaseAnswer = PurchaseAnswer.Pay;
 
             BuyOnChanceOffer();
@@ -76,6 +71,8 @@ namespace Game.Tests
         public void ChanceOfferIsNotShownOnceItsTimeRanOut()
         {
             StartUntilHud();
+            ReachOfferStageAndRestart();
+            Assert.True(ChanceOffer.IsCurrentlyShowing);
             GamePlayer.Stop();
             var expired = new ChanceOfferData { InitialDateTime = DateTime.UtcNow.AddHours(-13), IsStartShowing = true };
             DRARITEC.ElreVex.PlayerPrefsKeys.ZPlayerPrefs.SetString(PlayerPrefKey.ChanceOffer, JsonSerializer.Serialize(expired));
@@ -121,6 +118,19 @@ namespace Game.Tests
 
         private static ChanceOfferController ChanceOffer =>
             Object.FindObjectOfType<GameMain>().Container.Resolve<ChanceOfferController>();
+
+        // Taps Feofan when QUEST1 waits for it, which takes the quest to the offer's stage; the offer counts that
+        // stage from the next start.
+        private void ReachOfferStageAndRestart()
+        {
+            GamePlayer.Run(60);
+            Commands.Execute("touch SCENE/Entities/Feofan(Clone)");
+            GamePlayer.Run(60);
+            Assert.False(ChanceOffer.IsCurrentlyShowing);
+            GamePlayer.Stop();
+            StartUntilHud();
+            GamePlayer.Run(30);
+        }
 
         private static void BuyOnChanceOffer()
         {
