@@ -9,6 +9,11 @@ namespace UnityEngine
     {
         private Keyframe[] _keys;
 
+        public AnimationCurve()
+            : this(new Keyframe[0])
+        {
+        }
+
         public AnimationCurve(params Keyframe[] keys)
         {
             this.keys = keys;
