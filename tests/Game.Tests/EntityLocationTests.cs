@@ -1,0 +1,92 @@
+using System.Linq;
+using DRARITEC.ElreVex.Controllers;
+using DRARITEC.ElreVex.Core;
+using DRARITEC.ElreVex.UI;
+using DRARITEC.ElreVex.UI.GameHUD;
+using DRARITEC.EntitySystem;
+using DRARITEC.EntitySystem.Controllers;
+using DRARITEC.EntitySystem.States;
+using DRARITEC.NodeQuestSystem.Quests;
+using DRARITEC.NodeQuestSystem.Quests.Model;
+using DRARITEC.ElreVex.Core.Saves;
+using Player;
+using UnityEngine;
+using UnityEngine.AI;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The hub's entities come from the locations data on a first start, each running its initial state graph; a
+    /// touch on the NPC shows its dialog and a touch on the pebble collects it into the HUD's panel.
+    /// </summary>
+    public class EntityLocationTests : GameRunTests
+    {
+        private const string Pebble = "SCENE/Entities/Pebble(Clone)";
+        private const string Npc = "SCENE/Entities/NPCGeneric(Clone)";
+
+        public EntityLocationTests()
+        {
+            GamePlayer.Start();
+            GamePlayer.RunUntil(HudShown, 1500);
+            GamePlayer.Run(30);
+        }
+
+        [Fact]
+        public void SavedEntitiesRunTheirInitialGraphsAndASetStateSwitchesTheGraph()
+        {
+            var entities = Object.FindObjectOfType<GameMain>().Container.Resolve<ILocationController>().EntitiesOnLocation;
+            Assert.IsType<ShowNPC_Component>(Entity(EntityIDs.Wolf).CurrentStateScript);
+            Assert.IsType<WispInactiveState_Component>(Entity(EntityIDs.Wisp).CurrentStateScript);
+            Assert.IsType<NPCDialog1_Component>(Entity(EntityIDs.NPCGeneric).CurrentStateScript);
+            Assert.IsType<ActionTapCollect_Component>(Entity(EntityIDs.Pebble).CurrentStateScript);
+            Assert.All(entities, e => Assert.True(e.IsInitialized && e.HasRuntimeInitialization, e.name));
+
+            BaseEntityController wolf = Entity(EntityIDs.Wolf);
+            var animator = wolf.GetComponent<Animator>();
+            // ShowNPC turns the agent on and Action1 off.
+            Assert.True(wolf.GetComponent<NavMeshAgent>().enabled);
+            Assert.False(animator.GetBool("Action1"));
+
+            wolf.SetStateScript(EntitiesStates.Wolf_Hit);
+            GamePlayer.Run(10);
+
+            Assert.IsType<WolfHit_Component>(wolf.CurrentStateScript);
+            Assert.Null(wolf.GetComponent<ShowNPC_Component>());
+            Assert.Equal(EntitiesStates.Wolf_Hit, wolf.BaseModel.CurrentState);
+            Assert.True(animator.GetBool("Action1"));
+        }
+
+        [Fact]
+        public void TouchesShowTheNpcsDialogAndCollectThePebbleIntoThePanel()
+        {
+            var hud = Object.FindObjectOfType<GameHud>();
+            CollectingItemPanel panel = hud.CollectingItemPanel;
+            Assert.True(panel.IsPanelVisible);
+            Assert.False(panel.IsAllSlotsFilled);
+
+            Commands.Execute("touch " + Pebble);
+            GamePlayer.RunUntil(() => panel.IsAllSlotsFilled, 120);
+            GamePlayer.Run(30);
+
+            Assert.Null(GameObject.Find(Pebble));
+            Assert.True(panel.IsAllSlotsFilled);
+            // The hub's collecting quest ends with the pebble and is saved finished.
+            QuestData saved = Object.FindObjectOfType<GameSaveController>().LastSave.PlayerState.PlayerQuests
+                                    .Single(q => q.QuestId == QuestIDs.QUEST2);
+            Assert.Equal(QuestState.Finished, saved.QuestState);
+
+            Commands.Execute("touch " + Npc);
+            GamePlayer.Run(30);
+            Assert.Contains("Have you seen the pebbles", string.Join("|", hud.GetComponentsInChildren<Text>().Select(t => t.text)));
+        }
+
+        private static BaseEntityController Entity(EntityIDs id)
+        {
+            return Object.FindObjectOfType<GameMain>().Container.Resolve<ILocationController>().EntitiesOnLocation
+                         .Single(e => e.EntityId == id);
+        }
+    }
+}
