@@ -29,6 +29,7 @@ namespace UnityEngine
             {
                 Time.fixedTime += Time.fixedDeltaTime;
                 Send("FixedUpdate");
+                Physics.SimulateTriggers();
             }
             RunStarts();
             Send("Update");

@@ -1,9 +1,12 @@
-// Stands in for UnityEngine.Collider: a shape on an object; raycasts meet its world bounds.
+// Stands in for UnityEngine.Collider: a shape on an object; raycasts meet its world bounds, a trigger sends its
+// overlaps (Physics.SimulateTriggers).
 namespace UnityEngine
 {
     public class Collider : Component
     {
         public bool enabled { get; set; } = true;
+
+        public bool isTrigger;
 
         public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
 

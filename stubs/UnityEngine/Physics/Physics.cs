@@ -1,5 +1,7 @@
 // Stands in for UnityEngine.Physics: raycasts against the world bounds of the enabled colliders
-// on active objects (slab test); a ray starting inside a box does not hit it.
+// on active objects (slab test); a ray starting inside a box does not hit it. Triggers: after the fixed updates, each
+// trigger collider and each other collider whose world bounds meet it, one of the two with a Rigidbody, get
+// OnTriggerEnter, then OnTriggerStay each step, and OnTriggerExit once they part.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -8,6 +10,47 @@ namespace UnityEngine
     public static class Physics
     {
         private const int DefaultRaycastLayers = ~(1 << 2);
+        private static HashSet<(Collider trigger, Collider other)> _touching = new HashSet<(Collider trigger, Collider other)>();
+
+        static Physics()
+        {
+            PlayerLoop.Resetting += () => _touching.Clear();
+        }
+
+        internal static void SimulateTriggers()
+        {
+            List<Collider> colliders = Object.FindObjectsOfType<Collider>().Where(c => c.enabled).ToList();
+            var now = new HashSet<(Collider trigger, Collider other)>();
+            foreach (Collider trigger in colliders.Where(c => c.isTrigger))
+            {
+                foreach (Collider other in colliders.Where(c => c.gameObject != trigger.gameObject && Meet(c.bounds, trigger.bounds)))
+                {
+                    if (trigger.GetComponentInParent<Rigidbody>() != null || other.GetComponentInParent<Rigidbody>() != null)
+                    {
+                        now.Add((trigger, other));
+                    }
+                }
+            }
+            HashSet<(Collider trigger, Collider other)> before = _touching;
+            _touching = now;
+            foreach (var (trigger, other) in now)
+            {
+                Send(trigger, other, before.Contains((trigger, other)) ? "OnTriggerStay" : "OnTriggerEnter");
+            }
+            foreach (var (trigger, other) in before.Where(p => !now.Contains(p) && p.trigger != null && p.other != null))
+            {
+                Send(trigger, other, "OnTriggerExit");
+            }
+        }
+
+        private static void Send(Collider trigger, Collider other, string message)
+        {
+            trigger.gameObject.SendMessage(message, other, SendMessageOptions.DontRequireReceiver);
+            other.gameObject.SendMessage(message, trigger, SendMessageOptions.DontRequireReceiver);
+        }
+
+        private static bool Meet(Bounds a, Bounds b) => a.min.x <= b.max.x && a.max.x >= b.min.x
+            && a.min.y <= b.max.y && a.max.y >= b.min.y && a.min.z <= b.max.z && a.max.z >= b.min.z;
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
         {
