@@ -19,8 +19,9 @@ using Object = UnityEngine.Object;
 namespace Game.Tests
 {
     /// <summary>
-    /// The hub's entities come from the locations data on a first start, each running its initial state graph; a
-    /// touch on the NPC shows its dialog and a touch on the pebble collects it into the HUD's panel.
+    /// The hub's entities come from the locations data on a first start, each running its initial state graph and
+    /// moved by the go-to-point node; a touch on the NPC shows its dialog and a touch on the pebble collects it into
+    /// the HUD's panel.
     /// </summary>
     public class EntityLocationTests : GameRunTests
     {
@@ -49,6 +50,16 @@ namespace Game.Tests
             // ShowNPC turns the agent on and Action1 off.
             Assert.True(wolf.GetComponent<NavMeshAgent>().enabled);
             Assert.False(animator.GetBool("Action1"));
+
+            // The go-to-point node drives the wolf through its ICharController and hears it arrive within the
+            // stopping distance.
+            var goToPoint = new uScriptAct_CharGoToPoint();
+            bool arrived = false;
+            goToPoint.OnArrivingToPoint += (o, e) => arrived = true;
+            goToPoint.In(wolf.gameObject, new Vector3(-3f, 0f, 10f), false, 0.1f);
+            GamePlayer.RunUntil(() => arrived, 120);
+            Assert.True(arrived);
+            Assert.False(((ICharController)wolf).IsRunningToPoint);
 
             wolf.SetStateScript(EntitiesStates.Wolf_Hit);
             GamePlayer.Run(10);

@@ -96,7 +96,7 @@ namespace UnityEngine.AI
                 return;
             }
             Vector3 start = transform.position;
-            float step = Mathf.Min(speed * Time.deltaTime, remainingDistance - stoppingDistance);
+            float step = Mathf.Min(speed * Time.deltaTime, remainingDistance);
             while (step > 0f && _corner < _path.corners.Length)
             {
                 Vector3 corner = _path.corners[_corner];
