@@ -13,6 +13,8 @@ namespace UnityEngine
         private const BindingFlags Declared = BindingFlags.Instance | BindingFlags.Public
             | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         private static readonly Dictionary<(Type, string), MethodInfo> _methods = new Dictionary<(Type, string), MethodInfo>();
+        // Components whose required components are being added: two that require each other are both added once.
+        private static readonly HashSet<(GameObject, Type)> _adding = new HashSet<(GameObject, Type)>();
 
         // While a scene is being built, Awake waits until all of its objects exist.
         internal static bool Deferring;
@@ -64,16 +66,19 @@ namespace UnityEngine
                 Debug.LogError($"AddComponent asking for invalid type {type}");
                 return null;
             }
+            _adding.Add((go, type));
             foreach (RequireComponent req in type.GetCustomAttributes<RequireComponent>(true))
             {
                 foreach (Type required in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
                 {
-                    if (required != null && !required.IsAbstract && go.GetComponent(required) == null)
+                    if (required != null && !required.IsAbstract && go.GetComponent(required) == null
+                        && !_adding.Contains((go, required)))
                     {
                         AddComponent(go, required);
                     }
                 }
             }
+            _adding.Remove((go, type));
             var component = (Component)Activator.CreateInstance(type, true);
             component._gameObject = go;
             if (component is Transform t)

@@ -1,10 +1,10 @@
 // Stands in for Unity's CanvasGroup: alpha, and whether the UI below it is interactable and takes
-// pointer events (Selectable and EventSystem read these).
+// pointer events (Selectable and EventSystem read these); all three can be set in a prefab.
 namespace UnityEngine
 {
     public class CanvasGroup : Behaviour
     {
-        private float _alpha = 1f;
+        [SerializeField] private float _alpha = 1f;
 
         public float alpha
         {
@@ -12,8 +12,8 @@ namespace UnityEngine
             set { _alpha = Mathf.Clamp01(value); }
         }
 
-        public bool interactable { get; set; } = true;
+        public bool interactable = true;
 
-        public bool blocksRaycasts { get; set; } = true;
+        public bool blocksRaycasts = true;
     }
 }
