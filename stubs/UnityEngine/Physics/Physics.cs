@@ -1,7 +1,7 @@
 // Stands in for UnityEngine.Physics: raycasts against the world bounds of the enabled colliders
-// on active objects (slab test); a ray starting inside a box does not hit it. Triggers: after the fixed updates, each
-// trigger collider and each other collider whose world bounds meet it, one of the two with a Rigidbody, get
-// OnTriggerEnter, then OnTriggerStay each step, and OnTriggerExit once they part.
+// on active objects (slab test); a ray starting inside a box does not hit it. Each fixed step, a trigger collider
+// and another collider whose world bounds overlap, one of the two with a Rigidbody, get OnTriggerEnter once, then
+// OnTriggerStay each step, and OnTriggerExit when they part.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -10,47 +10,53 @@ namespace UnityEngine
     public static class Physics
     {
         private const int DefaultRaycastLayers = ~(1 << 2);
-        private static HashSet<(Collider trigger, Collider other)> _touching = new HashSet<(Collider trigger, Collider other)>();
+        private static HashSet<(Collider trigger, Collider other)> _contacts = new HashSet<(Collider, Collider)>();
 
         static Physics()
         {
-            PlayerLoop.Resetting += () => _touching.Clear();
+            PlayerLoop.Resetting += () => _contacts.Clear();
         }
 
         internal static void SimulateTriggers()
         {
-            List<Collider> colliders = Object.FindObjectsOfType<Collider>().Where(c => c.enabled).ToList();
-            var now = new HashSet<(Collider trigger, Collider other)>();
+            Collider[] colliders = Object.FindObjectsOfType<Collider>().Where(c => c.enabled && c.gameObject.activeInHierarchy).ToArray();
+            var now = new HashSet<(Collider, Collider)>();
             foreach (Collider trigger in colliders.Where(c => c.isTrigger))
             {
-                foreach (Collider other in colliders.Where(c => c.gameObject != trigger.gameObject && Meet(c.bounds, trigger.bounds)))
+                foreach (Collider other in colliders)
                 {
-                    if (trigger.GetComponentInParent<Rigidbody>() != null || other.GetComponentInParent<Rigidbody>() != null)
+                    if (other != trigger && !now.Contains((other, trigger)) && Overlap(trigger.bounds, other.bounds)
+                        && (trigger.GetComponent<Rigidbody>() != null || other.GetComponent<Rigidbody>() != null))
                     {
                         now.Add((trigger, other));
                     }
                 }
             }
-            HashSet<(Collider trigger, Collider other)> before = _touching;
-            _touching = now;
-            foreach (var (trigger, other) in now)
+            foreach (var (trigger, other) in now.ToArray())
             {
-                Send(trigger, other, before.Contains((trigger, other)) ? "OnTriggerStay" : "OnTriggerEnter");
+                Notify(trigger, other, _contacts.Contains((trigger, other)) ? "OnTriggerStay" : "OnTriggerEnter");
             }
-            foreach (var (trigger, other) in before.Where(p => !now.Contains(p) && p.trigger != null && p.other != null))
+            foreach (var (trigger, other) in _contacts.Where(p => !now.Contains(p) && p.trigger != null && p.other != null).ToArray())
             {
-                Send(trigger, other, "OnTriggerExit");
+                Notify(trigger, other, "OnTriggerExit");
             }
+            _contacts = now;
         }
 
-        private static void Send(Collider trigger, Collider other, string message)
+        private static void Notify(Collider trigger, Collider other, string message)
         {
             trigger.gameObject.SendMessage(message, other, SendMessageOptions.DontRequireReceiver);
-            other.gameObject.SendMessage(message, trigger, SendMessageOptions.DontRequireReceiver);
+            if (other != null && trigger != null)
+            {
+                other.gameObject.SendMessage(message, trigger, SendMessageOptions.DontRequireReceiver);
+            }
         }
 
-        private static bool Meet(Bounds a, Bounds b) => a.min.x <= b.max.x && a.max.x >= b.min.x
-            && a.min.y <= b.max.y && a.max.y >= b.min.y && a.min.z <= b.max.z && a.max.z >= b.min.z;
+        private static bool Overlap(Bounds a, Bounds b)
+        {
+            Vector3 aMin = a.min, aMax = a.max, bMin = b.min, bMax = b.max;
+            return aMin.x <= bMax.x && bMin.x <= aMax.x && aMin.y <= bMax.y && bMin.y <= aMax.y && aMin.z <= bMax.z && bMin.z <= aMax.z;
+        }
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
         {
