@@ -9,9 +9,11 @@ using DRARITEC.EntitySystem.States;
 using DRARITEC.NodeQuestSystem.Quests;
 using DRARITEC.NodeQuestSystem.Quests.Model;
 using DRARITEC.ElreVex.Core.Saves;
+using DRARITEC.ScenesSystem;
 using Player;
 using UnityEngine;
 using UnityEngine.AI;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -21,7 +23,7 @@ namespace Game.Tests
     /// <summary>
     /// The hub's entities come from the locations data on a first start, each running its initial state graph and
     /// moved by the go-to-point node; a touch on the NPC shows its dialog and a touch on the pebble collects it into
-    /// the HUD's panel.
+    /// the HUD's panel. In the swamp, Tig arrives inside the special action's sphere and its hint shows.
     /// </summary>
     public class EntityLocationTests : GameRunTests
     {
@@ -92,6 +94,21 @@ namespace Game.Tests
             Commands.Execute("touch " + Npc);
             GamePlayer.Run(30);
             Assert.Contains("Have you seen the pebbles", string.Join("|", hud.GetComponentsInChildren<Text>().Select(t => t.text)));
+        }
+
+        [Fact]
+        public void TheSpecialActionShowsItsHintToTigInItsSphere()
+        {
+            Object.FindObjectOfType<GameController>().LoadLocation(SceneId.LOC_Swamp, EntityIDs.Tig);
+            GamePlayer.RunUntil(() => SceneManager.GetActiveScene().name == "LOC_Swamp" && HudShown(), 1500);
+            GamePlayer.Run(30);
+
+            var action = (SpecialActionController)Entity(EntityIDs.SpecialAction);
+            Assert.IsType<SpecialActionActive_Component>(action.CurrentStateScript);
+            // Tig arrives inside the action's sphere, the hint shows.
+            var hint = action.GetComponentInChildren<CanvasGroup>();
+            Assert.Equal(1f, hint.alpha);
+            Assert.True(hint.interactable);
         }
 
         private static BaseEntityController Entity(EntityIDs id)
