@@ -23,12 +23,13 @@ namespace Game.Tests
     /// <summary>
     /// The hub's entities come from the locations data on a first start, each running its initial state graph and
     /// moved by the go-to-point node; a touch on the NPC shows its dialog and a touch on the pebble collects it into
-    /// the HUD's panel. In the swamp, Tig arrives inside the special action's sphere and its hint shows.
+    /// the HUD's panel. In the swamp, Tig arrives inside the special action's sphere, its hint shows and its button opens the picker.
     /// </summary>
     public class EntityLocationTests : GameRunTests
     {
         private const string Pebble = "SCENE/Entities/Pebble(Clone)";
         private const string Npc = "SCENE/Entities/NPCGeneric(Clone)";
+        private const string SpecialActionButton = "SCENE/Entities/SpecialAction(Clone)/Canvas/_button";
 
         public EntityLocationTests()
         {
@@ -97,7 +98,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheSpecialActionShowsItsHintToTigInItsSphere()
+        public void TheSpecialActionShowsItsHintToTigInItsSphereAndItsButtonOpensThePicker()
         {
             Object.FindObjectOfType<GameController>().LoadLocation(SceneId.LOC_Swamp, EntityIDs.Tig);
             GamePlayer.RunUntil(() => SceneManager.GetActiveScene().name == "LOC_Swamp" && HudShown(), 1500);
@@ -109,6 +110,14 @@ namespace Game.Tests
             var hint = action.GetComponentInChildren<CanvasGroup>();
             Assert.Equal(1f, hint.alpha);
             Assert.True(hint.interactable);
+
+            // Tig is not Leo, whom the action needs and who is not bought: the picker opens on Leo, with his info.
+            Commands.Execute("tap " + SpecialActionButton);
+            GamePlayer.Run(5);
+            Assert.Contains("CharactersScreen", GamePlayer.VisibleWindows);
+            GameObject leoInfo = Object.FindObjectOfType<SelectCharacterWindow>().transform.Find("LeoInfo").gameObject;
+            GamePlayer.RunUntil(() => leoInfo.activeInHierarchy, 90);
+            Assert.True(leoInfo.activeInHierarchy);
         }
 
         private static BaseEntityController Entity(EntityIDs id)

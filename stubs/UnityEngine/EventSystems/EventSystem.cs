@@ -1,7 +1,7 @@
 // Stands in for Unity's EventSystem and its input module. There is no screen to raycast: a press is
 // aimed at a GameObject through the entry points below (tests and checks call them) and passed on
 // as the engine does: down to the first handler up the hierarchy, up to the pressed object, click
-// when the press is released over the same click handler. A target that is inactive, whose own
+// when the press is released over the same click handler; a handler's exception is logged. A target that is inactive, whose own
 // Graphic takes no raycasts, or that sits under a CanvasGroup blocking raycasts is not hit.
 using System;
 using UnityEngine.UI;
@@ -116,7 +116,15 @@ namespace UnityEngine.EventSystems
             {
                 if (c is T handler && CanReceive(c))
                 {
-                    call(handler);
+                    // As the engine's ExecuteEvents does, a handler's exception is logged and the event goes on.
+                    try
+                    {
+                        call(handler);
+                    }
+                    catch (Exception e)
+                    {
+                        Debug.LogException(e);
+                    }
                 }
             }
         }
