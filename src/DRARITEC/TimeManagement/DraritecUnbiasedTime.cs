@@ -1,24 +1,21 @@
 using System;
-using System.Diagnostics;
+using UnityEngine.Android;
 
 namespace DRARITEC.TimeManagement
 {
     /// <summary>
     /// UTC time that the user cannot shift by changing the device clock while the game runs: the
-    /// clock is read once, then advanced by a monotonic stopwatch.
+    /// device's own clock, which keeps moving while the game is away.
     /// </summary>
     public class DraritecUnbiasedTime
     {
         private static DraritecUnbiasedTime _instance;
 
-        private readonly DateTime _startUtc = DateTime.UtcNow;
-        private readonly Stopwatch _elapsed = Stopwatch.StartNew();
-
         public static DraritecUnbiasedTime Instance => _instance ?? (_instance = new DraritecUnbiasedTime());
 
         public DateTime Now()
         {
-            return _startUtc + _elapsed.Elapsed;
+            return DeviceClock.UtcNow;
         }
     }
 }

@@ -39,7 +39,9 @@ namespace UnityEngine
         internal static void Advance()
         {
             frameCount++;
-            _realExtra += Math.Max(0.0, _frameWatch.Elapsed.TotalSeconds - 1.0 / 30.0);
+            double extra = Math.Max(0.0, _frameWatch.Elapsed.TotalSeconds - 1.0 / 30.0);
+            _realExtra += extra;
+            Android.DeviceClock.Advance(1.0 / 30.0 + extra);
             _frameWatch.Restart();
             unscaledDeltaTime = FrameLength;
             _unscaledTime += 1.0 / 30.0;
