@@ -31,9 +31,10 @@ namespace Game.Tests
             game.LoadLocation(SceneId.LOC_Swamp, Energy().PlayableCharId, Vector3.zero, Quaternion.identity);
             GamePlayer.RunUntil(() => false, 30);
             Assert.True(GamePlayer.RunUntil(HudShown, 600) < 600);
+            float before = Energy().CurrentEnergy;
             GamePlayer.Run(90);
             Assert.Equal(EnergyState.Spending, Energy().CurrentState);
-            Assert.InRange(Energy().CurrentEnergy, full - 4, full - 2);
+            Assert.InRange(Energy().CurrentEnergy, before - 30, before - 20);
 
             // The breaker looks every 1.5 s of the wall clock, so frames run until that much real time has passed too.
             Assert.True(GamePlayer.RunUntil(TiredShown, 100000) < 100000);
@@ -45,13 +46,14 @@ namespace Game.Tests
             float rested = Energy().CurrentEnergy;
             GamePlayer.Run(90);
             Assert.Equal(EnergyState.Restoring, Energy().CurrentState);
-            Assert.InRange(Energy().CurrentEnergy, rested + 2, rested + 4);
+            Assert.InRange(Energy().CurrentEnergy, rested + 20, rested + 30);
 
             rested = Energy().CurrentEnergy;
             Commands.Execute("focus off");
             DeviceClock.MoveOn(TimeSpan.FromSeconds(3.5));
             Commands.Execute("focus on");
-            Assert.Equal(rested + 3, Energy().CurrentEnergy);
+            // Whole points for the 3.5 s away and the part of a second since the last tick, at 0.1 s a point.
+            Assert.InRange(Energy().CurrentEnergy, rested + 34, rested + 46);
         }
 
         [Fact]
@@ -74,13 +76,15 @@ namespace Game.Tests
             GamePlayer.Run(60);
             Assert.Equal(EnergyState.Spending, Energy().CurrentState);
             Assert.True(Energy().CurrentEnergy < paused);
+            GamePlayer.Run(60);
 
             float saved = Energy().CurrentEnergy;
             GamePlayer.Stop();
-            DeviceClock.MoveOn(TimeSpan.FromSeconds(4.5));
+            DeviceClock.MoveOn(TimeSpan.FromSeconds(5));
             GamePlayer.Start();
             GamePlayer.RunUntil(() => Energy() != null, 30);
-            Assert.Equal(saved + 4, Energy().CurrentEnergy);
+            // Whole points for the 5 s away and the start's first frames, at 0.1 s a point.
+            Assert.InRange(Energy().CurrentEnergy, saved + 50, saved + 70);
         }
 
         private static CharacterEnergyData Energy()
