@@ -142,7 +142,7 @@ namespace Game.Tests
         }
 
         private static string AlertText() =>
-            GameObject.Find("Canvas/AlertWindow(Clone)/_messageText").GetComponent<Text>().text;
+            GameObject.Find("Canvas/AlertWindow(Clone)/Message").GetComponent<Text>().text;
 
         private static void AssertAllLocked()
         {

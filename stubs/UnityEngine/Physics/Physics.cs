@@ -1,7 +1,7 @@
 // Stands in for UnityEngine.Physics: raycasts against the world bounds of the enabled colliders
 // on active objects (slab test); a ray starting inside a box does not hit it. Each fixed step, a trigger collider
-// and another collider whose world bounds overlap, one of the two with a Rigidbody, get OnTriggerEnter once, and
-// OnTriggerExit when they part.
+// and another collider whose world bounds overlap, one of the two with a Rigidbody, get OnTriggerEnter once, then
+// OnTriggerStay each step, and OnTriggerExit when they part.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -32,9 +32,9 @@ namespace UnityEngine
                     }
                 }
             }
-            foreach (var (trigger, other) in now.Where(p => !_contacts.Contains(p)).ToArray())
+            foreach (var (trigger, other) in now.ToArray())
             {
-                Notify(trigger, other, "OnTriggerEnter");
+                Notify(trigger, other, _contacts.Contains((trigger, other)) ? "OnTriggerStay" : "OnTriggerEnter");
             }
             foreach (var (trigger, other) in _contacts.Where(p => !now.Contains(p) && p.trigger != null && p.other != null).ToArray())
             {
