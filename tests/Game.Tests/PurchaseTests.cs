@@ -22,6 +22,7 @@ namespace Game.Tests
     public class PurchaseTests : GameRunTests, IDisposable
     {
         private const int MaxFrames = 1500;
+        private const string CharacterWindow = "Canvas/SelectCharacterWindow(Clone)/";
         private const string OfferButton = "Canvas/GameHUD(Clone)/_chanceOfferButton/_button";
         private static readonly EntityIDs[] PaidCharacters = { EntityIDs.Cuba, EntityIDs.Redyara, EntityIDs.Mila, EntityIDs.Martik };
 
@@ -53,13 +54,29 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void BuyOnALockedCharacterEndsCancelledWithTheCharacterStillLocked()
+        {
+            StartUntilHud();
+            BuyInCharacterWindow();
+            Assert.Equal(Localization.Get("PURCHASE_FAILED"), AlertText());
+            AssertAllLocked();
+            Assert.Equal(0, _server.Validations);
+
+            EventSystem.Tap(GameObject.Find("Canvas/AlertWindow(Clone)/Close"));
+            GamePlayer.Run(20);
+            EventSystem.Tap(GameObject.Find("Canvas/MainOfferCuba(Clone)/CloseBtn"));
+            GamePlayer.Run(20);
+            Assert.Equal("CharactersScreen", GamePlayer.VisibleWindows);
+            Assert.NotNull(GameObject.Find(CharacterWindow + "Buy"));
+        }
+
+        [Fact]
         public void PaidStoreAnswerIsRefusedByValidationAndTheCharacterStaysLocked()
         {
             StartUntilHud();
-            ReachOfferStageAndRestart();
             BillingService.PurchaseAnswer = PurchaseAnswer.Pay;
 
-            BuyOnChanceOffer();
+            BuyInCharacterWindow();
             Assert.Equal(1, _server.Validations);
             Assert.Single(BillingService.OwnedPurchases);
             Assert.Equal(Localization.Get("PURCHASE_FAILED"), AlertText());
@@ -130,6 +147,19 @@ namespace Game.Tests
             GamePlayer.Stop();
             StartUntilHud();
             GamePlayer.Run(30);
+        }
+
+        private static void BuyInCharacterWindow()
+        {
+            EventSystem.Tap(GameObject.Find("Canvas/GameHUD(Clone)/CharButton"));
+            GamePlayer.Run(20);
+            EventSystem.Tap(GameObject.Find(CharacterWindow + "Carousel/Cuba/Button"));
+            GamePlayer.Run(20);
+            EventSystem.Tap(GameObject.Find(CharacterWindow + "Buy"));
+            GamePlayer.Run(60);
+            Assert.Contains("MainOfferCuba", GamePlayer.VisibleWindows);
+            EventSystem.Tap(GameObject.Find("Canvas/MainOfferCuba(Clone)/_mainPanel/_confirmButton"));
+            GamePlayer.RunUntil(() => GamePlayer.VisibleWindows.Contains("AlertWindow"), 300);
         }
 
         private static void BuyOnChanceOffer()
