@@ -76,5 +76,24 @@ namespace Game.Tests
             Assert.Equal(EntityIDs.Tig, characters.CurrentCharacterId);
             Assert.Equal(EntityIDs.None, characters.PreviousCharacterId);
         }
+            [Fact]
+        public void OutsideTheHubTheSwapRespawnsTheCharacterBehindTheFader()
+        {
+            var characters = StartUntilHub();
+            DRARITEC.ElreVex.PlayerPrefsKeys.ZPlayerPrefs.SetInt(PlayerPrefKey.PurchaseLeo, 1);
+            Object.FindObjectOfType<GameController>().LoadLocation(DRARITEC.ScenesSystem.SceneId.LOC_Swamp);
+            GamePlayer.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "LOC_Swamp" && HudShown(), MaxFrames);
+            Assert.True(HudShown());
+            var tig = characters.CurrentCharController;
+            Assert.Equal(EntityIDs.Tig, tig.EntityId);
+
+            PickInWindow(EntityIDs.Leo);
+            Tap(Window + "Confirm");
+            Assert.Contains("ChangeCharFader", GamePlayer.VisibleWindows);
+            Assert.Same(tig, characters.CurrentCharController);
+            GamePlayer.RunUntil(() => !GamePlayer.VisibleWindows.Contains("ChangeCharFader"), MaxFrames);
+            Assert.Equal(EntityIDs.Leo, characters.CurrentCharController.EntityId);
+            Assert.True(tig == null);
+        }
     }
 }

@@ -1,5 +1,6 @@
 // Stands in for Carousel Pro's Carousel: a row of items of which one is selected; a new selection scrolls into
-// place over ScrollTime of game time, then calls back.
+// place over ScrollTime of game time, then calls back. Before the carousel is first shown, or when the item is
+// already in place, there is nothing to scroll and the call back comes at once.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -12,6 +13,7 @@ namespace Sidema.CarouselPro
         public float ScrollTime = 0.3f;
         private float _scrollLeft;
         private Action _onSelected;
+        private bool _shown;
 
         public int SelectedIndex { get; private set; }
 
@@ -19,9 +21,21 @@ namespace Sidema.CarouselPro
 
         public void SetSelection(int index, Action onComplete)
         {
+            if (!_shown || index == SelectedIndex)
+            {
+                SelectedIndex = index;
+                _onSelected = null;
+                onComplete();
+                return;
+            }
             SelectedIndex = index;
             _scrollLeft = ScrollTime;
             _onSelected = onComplete;
+        }
+
+        private void Start()
+        {
+            _shown = true;
         }
 
         private void Update()
