@@ -160,11 +160,15 @@ namespace Game.Tests
             Assert.True(HudShown());
         }
 
-        // Taps Feofan when the quest waits for it, then runs until the rating question comes.
+        // Taps Feofan when the quest waits for it, closes Leo's screen that comes at its end, then runs until the
+        // rating question comes.
         private static void FinishQuest()
         {
             GamePlayer.Run(60);
             Commands.Execute("touch " + Feofan);
+            GamePlayer.RunUntil(() => GamePlayer.VisibleWindows == "PurchaseScreenLeo", 1500);
+            Assert.Null(AlertManager.Open);
+            Tap("Canvas/PurchaseScreenLeo(Clone)/CloseBtn");
             GamePlayer.RunUntil(() => AlertManager.Open != null, 1500);
         }
 

@@ -137,7 +137,7 @@ namespace Game.Tests
             Object.FindObjectOfType<GameMain>().Container.Resolve<ChanceOfferController>();
 
         // Taps Feofan when QUEST1 waits for it, which takes the quest to the offer's stage; the offer counts that
-        // stage from the next start.
+        // stage from the next start, where the quest ends and Leo's screen comes, to be closed.
         private void ReachOfferStageAndRestart()
         {
             GamePlayer.Run(60);
@@ -145,8 +145,11 @@ namespace Game.Tests
             GamePlayer.Run(60);
             Assert.False(ChanceOffer.IsCurrentlyShowing);
             GamePlayer.Stop();
-            StartUntilHud();
+            GamePlayer.Start();
+            GamePlayer.RunUntil(() => GamePlayer.VisibleWindows == "PurchaseScreenLeo", MaxFrames);
+            EventSystem.Tap(GameObject.Find("Canvas/PurchaseScreenLeo(Clone)/CloseBtn"));
             GamePlayer.Run(30);
+            Assert.True(HudShown());
         }
 
         private static void BuyInCharacterWindow()

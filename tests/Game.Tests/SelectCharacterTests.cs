@@ -50,8 +50,11 @@ namespace Game.Tests
         public void AnOwnedCharacterConfirmedInTheWindowIsKeptAfterRestart()
         {
             var characters = StartUntilHub();
-            // What Leo's quest does when it unlocks him.
-            DRARITEC.ElreVex.PlayerPrefsKeys.ZPlayerPrefs.SetInt(PlayerPrefKey.PurchaseLeo, 1);
+            // QUEST1 ends at Feofan's tap and starts Leo's quest, whose screen unlocks him.
+            GamePlayer.Run(60);
+            Commands.Execute("touch SCENE/Entities/Feofan(Clone)");
+            GamePlayer.RunUntil(() => GamePlayer.VisibleWindows == "PurchaseScreenLeo", MaxFrames);
+            Tap("Canvas/PurchaseScreenLeo(Clone)/CloseBtn");
             PickInWindow(EntityIDs.Leo);
             Assert.True(Active("Confirm"));
             Tap(Window + "Confirm");
