@@ -1,17 +1,13 @@
 // The device's input for the Player: typed commands, one a line, each carried out between frames through the
 // stand-ins' own entry points (EventSystem, EasyTouch, Input, the app's focus and pause, the alert dialogs).
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Cinemachine;
-using DRARITEC.ElreVex.BundleSystem;
 using DRARITEC.ElreVex.Controllers;
-using DRARITEC.UI;
 using HedgehogTeam.EasyTouch;
 using UnityEngine;
 using UnityEngine.Android;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
 
@@ -138,11 +134,7 @@ namespace Player
         // with their live virtual cameras, the open dialog and the scheduled notifications.
         private static void Show()
         {
-            var ui = Object.FindObjectOfType<BaseUIController>();
-            IEnumerable<Component> windows = (ui == null ? Enumerable.Empty<Component>() : ui.OpenedWindows
-                    .Where(w => w != null && !w.IsWindowHided && w.gameObject.activeInHierarchy))
-                .Concat(Object.FindObjectsOfType<PreGameWindow>().Where(w => !w.IsHided));
-            foreach (Component window in windows)
+            foreach (Component window in GamePlayer.VisibleWindowObjects)
             {
                 Console.Out.WriteLine("Window " + Path(window.transform));
                 foreach (Text text in window.GetComponentsInChildren<Text>().Where(t => !string.IsNullOrEmpty(t.text)))

@@ -1,6 +1,7 @@
 // The Player's start, shared by the program and the tests: resets the engine, loads the first scene and runs frames,
 // printing what a screen would show: each scene as it loads and the visible windows whenever they change.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using DRARITEC.ElreVex.BundleSystem;
 using DRARITEC.UI;
@@ -21,19 +22,20 @@ namespace Player
             set => UnityEngine.Logger.KeptOn = value;
         }
 
-        // The windows a screen would show now, bottom to top.
-        public static string VisibleWindows
+        // The windows a screen would show now: the boot scene's, then the game's, bottom to top.
+        public static IEnumerable<Component> VisibleWindowObjects
         {
             get
             {
                 var ui = Object.FindObjectOfType<BaseUIController>();
-                var windows = ui == null ? Enumerable.Empty<string>() : ui.OpenedWindows
-                    .Where(w => w != null && !w.IsWindowHided && w.gameObject.activeInHierarchy)
-                    .Select(w => w.WindowId.ToString());
-                var boot = Object.FindObjectsOfType<PreGameWindow>().Where(w => !w.IsHided).Select(w => w.name);
-                return string.Join(", ", boot.Concat(windows));
+                IEnumerable<Component> windows = ui == null ? Enumerable.Empty<Component>() : ui.OpenedWindows
+                    .Where(w => w != null && !w.IsWindowHided && w.gameObject.activeInHierarchy);
+                return Object.FindObjectsOfType<PreGameWindow>().Where(w => !w.IsHided).Concat(windows);
             }
         }
+
+        public static string VisibleWindows
+            => string.Join(", ", VisibleWindowObjects.Select(w => w is BaseWindow window ? window.WindowId.ToString() : w.name));
 
         // Resets all engine state and asks for the first scene; it loads on the first frame.
         public static void Start()
