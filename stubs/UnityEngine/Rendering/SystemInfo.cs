@@ -8,12 +8,15 @@ namespace UnityEngine
     {
         static SystemInfo()
         {
-            PlayerLoop.Resetting += () =>
-            {
-                processorCount = 8;
-                systemMemorySize = 4096;
-                graphicsDeviceType = GraphicsDeviceType.OpenGLES3;
-            };
+            Reset();
+            PlayerLoop.Resetting += Reset;
+        }
+
+        private static void Reset()
+        {
+            processorCount = 8;
+            systemMemorySize = 4096;
+            graphicsDeviceType = GraphicsDeviceType.OpenGLES3;
         }
 
         public const string unsupportedIdentifier = "n/a";
@@ -22,14 +25,14 @@ namespace UnityEngine
         public static OperatingSystemFamily operatingSystemFamily => OperatingSystemFamily.Other;
         public static string processorType => "ARM64 FP ASIMD AES";
         public static int processorFrequency => 2000;
-        public static int processorCount { get; set; } = 8;
-        public static int systemMemorySize { get; set; } = 4096;
+        public static int processorCount { get; set; }
+        public static int systemMemorySize { get; set; }
         public static int graphicsMemorySize => 1024;
         public static string graphicsDeviceName => "Stand-in GPU";
         public static string graphicsDeviceVendor => "Stand-in";
         public static int graphicsDeviceID => 0;
         public static int graphicsDeviceVendorID => 0;
-        public static GraphicsDeviceType graphicsDeviceType { get; set; } = GraphicsDeviceType.OpenGLES3;
+        public static GraphicsDeviceType graphicsDeviceType { get; set; }
         public static string graphicsDeviceVersion => "OpenGL ES 3.2";
         public static int graphicsShaderLevel => 50;
         public static bool graphicsMultiThreaded => true;
