@@ -1,9 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
+using DRARITEC.ElreVex.Core.Saves;
 using DRARITEC.ElreVex.UI;
 using DRARITEC.UI;
 using Player;
+using Xunit;
 using Object = UnityEngine.Object;
 
 namespace Game.Tests
@@ -30,6 +32,28 @@ namespace Game.Tests
             {
                 Directory.Delete(DataPath, true);
             }
+        }
+
+        /// <summary>
+        /// Starts the game through the Player and runs until its first location shows the HUD.
+        /// </summary>
+        protected static void StartUntilHud()
+        {
+            GamePlayer.Start();
+            GamePlayer.RunUntil(HudShown, 1500);
+            Assert.True(HudShown());
+        }
+
+        /// <summary>
+        /// Starts the game through the Player and runs until the save controller has loaded the saves.
+        /// </summary>
+        protected static GameSaveController StartUntilSavesLoaded()
+        {
+            GamePlayer.Start();
+            GamePlayer.RunUntil(() => Object.FindObjectOfType<GameSaveController>() != null, 1500);
+            var saves = Object.FindObjectOfType<GameSaveController>();
+            Assert.NotNull(saves);
+            return saves;
         }
 
         /// <summary>

@@ -153,13 +153,6 @@ namespace Game.Tests
             Assert.Empty(UnityNotificationManager.Notifications);
         }
 
-        private void StartUntilHud()
-        {
-            GamePlayer.Start();
-            GamePlayer.RunUntil(HudShown, 1500);
-            Assert.True(HudShown());
-        }
-
         // Taps Feofan when the quest waits for it, closes Leo's screen that comes at its end, then runs until the
         // rating question comes.
         private static void FinishQuest()

@@ -183,13 +183,6 @@ namespace Game.Tests
             Assert.All(PaidCharacters, c => Assert.False(Purchases.IsPurchased(c)));
         }
 
-        private void StartUntilHud()
-        {
-            GamePlayer.Start();
-            GamePlayer.RunUntil(HudShown, MaxFrames);
-            Assert.True(HudShown());
-        }
-
         public new void Dispose()
         {
             _server.Dispose();

@@ -105,13 +105,6 @@ namespace Game.Tests
             return Object.FindObjectOfType<GameMain>().Container;
         }
 
-        private static GameSaveController StartUntilSavesLoaded()
-        {
-            GamePlayer.Start();
-            GamePlayer.RunUntil(() => Object.FindObjectOfType<GameSaveController>() != null, MaxFrames);
-            return Object.FindObjectOfType<GameSaveController>();
-        }
-
         private static void Save(GameSaveController saves)
         {
             bool saved = false;

@@ -17,9 +17,7 @@ namespace Game.Tests
 
         private static ILeoAndTigCharController StartUntilHub()
         {
-            GamePlayer.Start();
-            GamePlayer.RunUntil(HudShown, MaxFrames);
-            Assert.True(HudShown());
+            StartUntilHud();
             return Object.FindObjectOfType<GameMain>().Container.Resolve<ILeoAndTigCharController>();
         }
 

@@ -17,13 +17,12 @@ namespace Game.Tests
 {
     public class SettingsTests : GameRunTests
     {
-        private const int MaxFrames = 1500;
         private const string Settings = "Canvas/SettingsWindow(Clone)/";
 
         [Fact]
         public void MuteAndLanguageChosenInSettingsSurviveRestartAndLinksOpenLocalizedUrls()
         {
-            StartUntilHud();
+            StartUntilHubHud();
             OpenSettings();
             Assert.Equal("Settings", TextAt("Title"));
             Assert.False(MasterAudio.PlaylistsMuted);
@@ -52,7 +51,7 @@ namespace Game.Tests
             GamePlayer.Run(5);
             GamePlayer.Stop();
 
-            StartUntilHud();
+            StartUntilHubHud();
             Assert.True(MasterAudio.PlaylistsMuted);
             Assert.False(MasterAudio.MixerMuted);
             Assert.Equal("Russian", Localization.TextLanguage);
@@ -71,7 +70,7 @@ namespace Game.Tests
             Environment.SetEnvironmentVariable("GAME_SYSTEM_LANGUAGE", "Portuguese");
             try
             {
-                StartUntilHud();
+                StartUntilHubHud();
             }
             finally
             {
@@ -91,7 +90,7 @@ namespace Game.Tests
             Application.platform = RuntimePlatform.IPhonePlayer;
             try
             {
-                StartUntilHud();
+                StartUntilHubHud();
 
                 GameObject named = OpenGate(out GameObject other);
                 Hold(other, 5);
@@ -136,12 +135,10 @@ namespace Game.Tests
             GamePlayer.Run(5);
         }
 
-        private void StartUntilHud()
+        private static void StartUntilHubHud()
         {
-            GamePlayer.Start();
-            GamePlayer.RunUntil(HudShown, MaxFrames);
+            StartUntilHud();
             Assert.Equal("LOC_Hub", SceneManager.GetActiveScene().name);
-            Assert.True(HudShown());
         }
 
         private static void OpenSettings()

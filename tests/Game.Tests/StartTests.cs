@@ -82,15 +82,6 @@ namespace Game.Tests
             return listener;
         }
 
-        private static GameSaveController StartUntilSavesLoaded()
-        {
-            GamePlayer.Start();
-            GamePlayer.RunUntil(() => Object.FindObjectOfType<GameSaveController>() != null, MaxFrames);
-            var saves = Object.FindObjectOfType<GameSaveController>();
-            Assert.NotNull(saves);
-            return saves;
-        }
-
         private void RunUntilHubWithHud()
         {
             GamePlayer.RunUntil(() => HudShown() && File.Exists(Path.Combine(DataPath, "GameSave.txt")), MaxFrames);
