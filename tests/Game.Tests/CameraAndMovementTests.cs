@@ -60,12 +60,17 @@ namespace Game.Tests
             Commands.Execute(HoldOnGroundAhead);
             AssertAt(Arrival, character.transform);
 
+            // The live camera follows the character at its offset, so the held point stays ahead of him.
             input.SetInputTypeEnabled(UserInputType.PlayerMovementInput, true);
+            Vector3 offset = Camera.main.transform.position - character.transform.position;
             Commands.Execute(HoldOnGroundAhead);
-            AssertAt(Arrival + new Vector3(0f, 0f, 2f), character.transform);
+            GamePlayer.Run(5);
+            Vector3 walked = character.transform.position;
+            Assert.True(walked.z > Arrival.z + 1f);
             GamePlayer.Run(30);
-            AssertAt(Arrival + new Vector3(0f, 0f, 2f), character.transform);
+            AssertAt(walked, character.transform);
             Assert.True(CinemachineCore.Instance.IsLive(RigCamera("MainCamera")));
+            AssertAt(character.transform.position + offset, Camera.main.transform);
         }
 
         [Fact]
@@ -75,16 +80,16 @@ namespace Game.Tests
             Assert.True(CinemachineCore.Instance.IsLive(RigCamera("MainCamera")));
             Assert.False(CinemachineCore.Instance.IsLive(RigCamera("ModifierCamera")));
 
-            Commands.Execute("hold " + Rig + "CameraModifier 60");
-            AssertAt(GameObject.Find(Rig + "CameraModifier").transform.position, character.transform);
+            Commands.Execute("hold " + Rig + "CameraModifier 30");
+            Assert.True(Vector3.Distance(GameObject.Find(Rig + "CameraModifier").transform.position, character.transform.position) < 1f);
             Assert.True(CinemachineCore.Instance.IsLive(RigCamera("ModifierCamera")));
             Assert.False(CinemachineCore.Instance.IsLive(RigCamera("MainCamera")));
             AssertAt(RigCamera("ModifierCamera").transform.position, Camera.main.transform);
         }
 
         // The screen point, through the swamp's player camera, of the ground two steps ahead of the arrival point,
-        // held for two seconds.
-        private const string HoldOnGroundAhead = "hold 960 644 60";
+        // held for half a second.
+        private const string HoldOnGroundAhead = "hold 960 644 15";
         private static readonly Vector3 Arrival = new Vector3(2f, 0f, -3f);
         private const string Rig = "SCENE/Entities/PlayerCameraRig(Clone)/";
 

@@ -1,5 +1,6 @@
 // Stands in for Cinemachine's CinemachineVirtualCamera: keeps the offset to its Follow target that it had when
-// it first saw that target, and turns toward its LookAt target.
+// it first saw that target, and turns toward its LookAt target. A child of a manager camera (mixing, blend list)
+// with no Follow of its own follows its parent's.
 using UnityEngine;
 
 namespace Cinemachine
@@ -13,20 +14,21 @@ namespace Cinemachine
 
         public override Transform Follow
         {
-            get { return m_Follow; }
+            get { return m_Follow != null || ParentCamera == null ? m_Follow : ParentCamera.Follow; }
             set { m_Follow = value; }
         }
 
         internal override void UpdateState()
         {
-            if (m_Follow != null)
+            Transform follow = Follow;
+            if (follow != null)
             {
-                if (_offsetTarget != m_Follow)
+                if (_offsetTarget != follow)
                 {
-                    _offsetTarget = m_Follow;
-                    _followOffset = transform.position - m_Follow.position;
+                    _offsetTarget = follow;
+                    _followOffset = transform.position - follow.position;
                 }
-                transform.position = m_Follow.position + _followOffset;
+                transform.position = follow.position + _followOffset;
             }
             if (m_LookAt != null && m_LookAt.position != transform.position)
             {
