@@ -102,6 +102,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void OkClosesLeosScreenOnlyOnceItsDisappearAnimationHasEnded()
+        {
+            StartUntilHud();
+            GamePlayer.Run(60);
+            Commands.Execute("touch SCENE/Entities/Feofan(Clone)");
+            GamePlayer.RunUntil(() => GamePlayer.VisibleWindows == "PurchaseScreenLeo", MaxFrames);
+
+            EventSystem.Tap(GameObject.Find("Canvas/PurchaseScreenLeo(Clone)/_okButton"));
+            GamePlayer.Run(25);
+            Assert.Equal("PurchaseScreenLeo", GamePlayer.VisibleWindows);
+            GamePlayer.Run(10);
+            Assert.Equal("GameHUD", GamePlayer.VisibleWindows);
+        }
+
+        [Fact]
         public void RestoreEndsAsTheStoreSays()
         {
             StartUntilHud();

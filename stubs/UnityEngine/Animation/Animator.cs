@@ -1,9 +1,10 @@
-// Stands in for Unity's Animator. There are no clips, layers or transitions: parameters are kept by
-// hash and read back (a trigger stays set until reset), Play enters a state by name or hash at the
-// next update, and a state lasts StateLength seconds of game time at speed 1, its normalizedTime
-// growing past 1 as it repeats. The StateMachineBehaviours of its controller (the stand-in's own,
-// attached through AddBehaviour) sit on every state: OnStateExit and OnStateEnter when a state is
-// entered, OnStateUpdate each frame.
+// Stands in for Unity's Animator. There are no clips or layers: parameters are kept by hash and read
+// back (a trigger stays set until a state of the controller takes it), Play enters a state by name or
+// hash at the next update, as does a controller state's trigger or the end of the state before it, and
+// a state lasts StateLength seconds of game time at speed 1, its normalizedTime growing past 1 as it
+// repeats. Each animator gets its own copies of its controller states' StateMachineBehaviours, which
+// hear of their own state only: OnStateExit and OnStateEnter when it is left and entered,
+// OnStateUpdate each frame in it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,7 +16,7 @@ namespace UnityEngine
     {
         private const float StateLength = 1f;
 
-        [NonSerialized] private List<StateMachineBehaviour> _behaviours = new List<StateMachineBehaviour>();
+        [NonSerialized] private List<(int state, StateMachineBehaviour behaviour)> _behaviours;
         [NonSerialized] private Dictionary<int, float> _parameters = new Dictionary<int, float>();
         [NonSerialized] private int _stateHash;
         [NonSerialized] private int? _pendingHash;
@@ -24,6 +25,8 @@ namespace UnityEngine
         public float speed { get; set; } = 1f;
 
         public bool applyRootMotion { get; set; }
+
+        public RuntimeAnimatorController runtimeAnimatorController { get; set; }
 
         public int layerCount => 1;
 
@@ -89,25 +92,39 @@ namespace UnityEngine
         {
         }
 
-        public T[] GetBehaviours<T>() where T : StateMachineBehaviour => _behaviours.OfType<T>().ToArray();
+        public T[] GetBehaviours<T>() where T : StateMachineBehaviour => Behaviours.Select(b => b.behaviour).OfType<T>().ToArray();
 
-        public void AddBehaviour(StateMachineBehaviour behaviour)
-        {
-            _behaviours.Add(behaviour);
-        }
+        private AnimatorControllerState[] States => runtimeAnimatorController?.states ?? new AnimatorControllerState[0];
+
+        private List<(int state, StateMachineBehaviour behaviour)> Behaviours => _behaviours ??= States
+            .SelectMany(s => s.behaviours.Select(b => (StringToHash(s.name), Instantiate(b)))).ToList();
+
+        private StateMachineBehaviour[] BehavioursOf(int stateHash)
+            => Behaviours.Where(b => b.state == stateHash).Select(b => b.behaviour).ToArray();
 
         private void Update()
         {
+            var current = States.FirstOrDefault(s => StringToHash(s.name) == _stateHash);
+            var triggered = States.FirstOrDefault(s => s.trigger.Length > 0 && GetBool(s.trigger));
+            if (triggered != null)
+            {
+                SetBool(triggered.trigger, false);
+                Play(triggered.name);
+            }
+            else if (current != null && current.next.Length > 0 && _stateTime >= StateLength)
+            {
+                Play(current.next);
+            }
             if (_pendingHash.HasValue)
             {
                 var previous = GetCurrentAnimatorStateInfo(0);
-                foreach (var behaviour in _behaviours.ToArray())
+                foreach (var behaviour in BehavioursOf(_stateHash))
                 {
                     behaviour.OnStateExit(this, previous, 0);
                 }
                 _stateHash = _pendingHash.Value;
                 _pendingHash = null;
-                foreach (var behaviour in _behaviours.ToArray())
+                foreach (var behaviour in BehavioursOf(_stateHash))
                 {
                     behaviour.OnStateEnter(this, GetCurrentAnimatorStateInfo(0), 0);
                 }
@@ -116,7 +133,7 @@ namespace UnityEngine
             {
                 _stateTime += Time.deltaTime * speed;
             }
-            foreach (var behaviour in _behaviours.ToArray())
+            foreach (var behaviour in BehavioursOf(_stateHash))
             {
                 behaviour.OnStateUpdate(this, GetCurrentAnimatorStateInfo(0), 0);
             }
