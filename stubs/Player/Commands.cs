@@ -16,7 +16,7 @@ namespace Player
     public static class Commands
     {
         public const string Help = "frames N | tap PATH | touch PATH | touch X Y | hold PATH N | hold X Y N | swipe X1 Y1 X2 Y2"
-                                   + " | pinch D | key NAME"
+                                   + " | pinch D | key NAME | type PATH TEXT"
                                    + " | focus off|on | pause on|off | pick ok|cancel|neutral | show";
 
         // Carries out one line; what can't be carried out is printed and the run goes on.
@@ -80,6 +80,14 @@ namespace Player
                 case "key" when args.Length == 1 && Enum.TryParse(args[0], true, out KeyCode key):
                     Input.SetKeyDown(key);
                     GamePlayer.Run(1);
+                    return null;
+                case "type" when args.Length > 1:
+                    InputField field = GameObject.Find(args[0])?.GetComponent<InputField>();
+                    if (field == null)
+                    {
+                        return "no input field: " + args[0];
+                    }
+                    field.text = string.Join(" ", args.Skip(1));
                     return null;
                 case "focus" when rest == "on" || rest == "off":
                     PlayerLoop.ApplicationFocus(rest == "on");

@@ -37,13 +37,13 @@ namespace Player
         public static string VisibleWindows
             => string.Join(", ", VisibleWindowObjects.Select(w => w is BaseWindow window ? window.WindowId.ToString() : w.name));
 
-        // Resets all engine state and asks for the first scene; it loads on the first frame.
-        public static void Start()
+        // Resets all engine state and asks for the first scene (or the one named); it loads on the first frame.
+        public static void Start(string scene = SceneRoots.FirstScene)
         {
             PlayerLoop.Reset();
             _windows = "";
             SceneManager.SceneBuilder = Build;
-            SceneManager.LoadScene(SceneRoots.FirstScene);
+            SceneManager.LoadScene(scene);
         }
 
         // Runs frames until Application.Quit or, when frames is not negative, that many frames; returns the count run.

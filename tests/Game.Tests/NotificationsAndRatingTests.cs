@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using DRARITEC.ElreVex.Core;
 using DRARITEC.ElreVex.Core.Energy;
 using DRARITEC.EntitySystem;
@@ -10,7 +9,6 @@ using Player;
 using UnityEngine;
 using UnityEngine.Android;
 using UnityEngine.EventSystems;
-using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -124,25 +122,15 @@ namespace Game.Tests
         [Fact]
         public void TestScreenSchedulesANotificationWhoseActionCancelsIt()
         {
-            StartUntilHud();
-            var screen = new GameObject("NotificationsTest");
-            var window = screen.AddComponent<TestWindow>();
-            Set(window, "notificationsManger", screen.AddComponent<ExtendedNotificationsManger>());
-            Set(window, "timerText", Part<InputField>(screen, "Timer"));
-            Set(window, "simpleNotificationButton", Part<Button>(screen, "Simple"));
-            Set(window, "bigIconNotificationButton", Part<Button>(screen, "BigIcon"));
-            Set(window, "actionsNotificationButton", Part<Button>(screen, "Actions"));
-            Set(window, "clearAllNotificationButton", Part<Button>(screen, "ClearAll"));
-            foreach (string slider in new[] { "rSlider", "gSlider", "bSlider", "aSlider" })
-            {
-                Set(window, slider, Part<Slider>(screen, slider));
-            }
-            Set(window, "colorImage", Part<Image>(screen, "Color"));
+            GamePlayer.Start("NotificationsTest");
             GamePlayer.Run(2);
+            Commands.Execute("type TestWindow(Clone)/Timer soon");
+            Tap("TestWindow(Clone)/Simple");
+            Assert.Empty(UnityNotificationManager.Notifications);
 
-            screen.transform.Find("Timer").GetComponent<InputField>().text = "120";
+            Commands.Execute("type TestWindow(Clone)/Timer 120");
             DateTime earliest = DateTime.Now.AddSeconds(119);
-            Tap("NotificationsTest/Actions");
+            Tap("TestWindow(Clone)/Actions");
             LocalNotification notification = Assert.Single(UnityNotificationManager.Notifications);
             Assert.Equal("The notification with actions", notification.Message);
             Assert.True(notification.FireTime >= earliest);
@@ -197,18 +185,6 @@ namespace Game.Tests
             Assert.NotNull(target);
             EventSystem.Tap(target);
             GamePlayer.Run(5);
-        }
-
-        private static T Part<T>(GameObject parent, string name) where T : Component
-        {
-            var part = new GameObject(name);
-            part.transform.SetParent(parent.transform, false);
-            return part.AddComponent<T>();
-        }
-
-        private static void Set(object target, string field, object value)
-        {
-            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
         }
     }
 }

@@ -117,8 +117,7 @@ namespace Game.Tests
         [Fact]
         public void PurchasingDemoScreenInitsAgainstTheStoreAndItsBuyEndsUnpaid()
         {
-            PlayerLoop.Reset();
-            Object.Instantiate(Resources.Load<GameObject>("Demo/DemoScreen"));
+            GamePlayer.Start("PurchasingDemo");
             GamePlayer.Run(5);
             Button buy = GameObject.Find("DemoScreen(Clone)/BuyNonConsumable").GetComponent<Button>();
             Assert.Equal("Buy com.fenbemex.musicgirls.fullversion ($0.99)", buy.GetComponentInChildren<Text>().text);
