@@ -8,6 +8,7 @@ using DRARITEC.ElreVex.Controllers;
 using HedgehogTeam.EasyTouch;
 using UnityEngine;
 using UnityEngine.Android;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
 
@@ -16,7 +17,7 @@ namespace Player
     public static class Commands
     {
         public const string Help = "frames N | tap PATH | touch PATH | touch X Y | hold PATH N | hold X Y N | swipe X1 Y1 X2 Y2"
-                                   + " | pinch D | key NAME"
+                                   + " | pinch D | slide PATH VALUE | key NAME"
                                    + " | focus off|on | pause on|off | pick ok|cancel|neutral | show";
 
         // Carries out one line; what can't be carried out is printed and the run goes on.
@@ -77,6 +78,8 @@ namespace Player
                 case "pinch" when args.Length == 1 && float.TryParse(args[0], NumberStyles.Float, CultureInfo.InvariantCulture, out float delta):
                     EasyTouch.Feed(EasyTouch.EvtType.On_Pinch, new Vector2(Screen.width / 2f, Screen.height / 2f), default, 2, delta);
                     return null;
+                case "slide" when args.Length > 1 && float.TryParse(args[args.Length - 1], NumberStyles.Float, CultureInfo.InvariantCulture, out float slid):
+                    return Slide(string.Join(" ", args.Take(args.Length - 1)), slid);
                 case "key" when args.Length == 1 && Enum.TryParse(args[0], true, out KeyCode key):
                     Input.SetKeyDown(key);
                     GamePlayer.Run(1);
@@ -120,6 +123,20 @@ namespace Player
                 GamePlayer.Run(1);
             }
             EasyTouch.Feed(EasyTouch.EvtType.On_TouchUp, point);
+        }
+
+        // A drag on a slider to the point of that value along it, from its left edge.
+        private static string Slide(string path, float value)
+        {
+            Slider slider = GameObject.Find(path)?.GetComponent<Slider>();
+            if (slider == null)
+            {
+                return "no slider at: " + path;
+            }
+            var rect = (RectTransform)slider.transform;
+            float along = (value - slider.minValue) / (slider.maxValue - slider.minValue);
+            EventSystem.Drag(slider.gameObject, new Vector2(along * (rect.offsetMax.x - rect.offsetMin.x), 0f));
+            return null;
         }
 
         private static bool TryPoint(string[] args, int at, out Vector2 point)

@@ -37,9 +37,9 @@ namespace Game.Tests
             // The hub's own button is off while the hub is loaded.
             Assert.False(GameObject.Find(DebugPath + "_locHubBtn").GetComponent<Button>().interactable);
 
-            GameObject.Find(DebugPath + "_speedSlider").GetComponent<Slider>().value = 2f;
+            Commands.Execute("slide " + DebugPath + "_speedSlider 2");
             Assert.Equal(2f, Time.timeScale);
-            GameObject.Find(DebugPath + "_speedSlider").GetComponent<Slider>().value = 1f;
+            Commands.Execute("slide " + DebugPath + "_speedSlider 1");
 
             Commands.Execute("tap " + DebugPath + "_locSwampBtn");
             Assert.True(GamePlayer.RunUntil(() => HudShown() && SceneManager.GetActiveScene().name == "LOC_Swamp", MaxFrames) < MaxFrames);
@@ -54,6 +54,18 @@ namespace Game.Tests
             Commands.Execute("key BackQuote");
             GamePlayer.Run(1);
             Assert.DoesNotContain("DebugWindow", GamePlayer.VisibleWindows);
+        }
+
+        [Fact]
+        public void DebugWindowsSendSavesDumpsTheCurrentSave()
+        {
+            StartUntilHud();
+            Commands.Execute("key BackQuote");
+            Commands.Execute("tap " + DebugPath + "_sendSavesBtn");
+
+            string dump = File.ReadAllText(Directory.GetFiles(DataPath, "PLAYER_SAVE_*.txt", SearchOption.AllDirectories).Single());
+            Assert.Contains("PlayerState", dump);
+            Assert.Equal(File.ReadAllText(Path.Combine(DataPath, "GameSave.txt")), dump);
         }
 
         [Fact]
@@ -200,9 +212,8 @@ namespace Game.Tests
             GamePlayer.Run(150);
             Assert.True(fxFinished);
 
-            var receivers = GameObject.Find("SCENE/ShadowReceivers").transform;
-            Assert.Equal(1, receivers.childCount);
-            var receiver = receivers.GetChild(0).GetComponent<global::FastShadowReceiver.MeshShadowReceiver>();
+            var receiver = client.GetComponent<ShadowClientController>().MeshShadowReceiver;
+            Assert.Same(GameObject.Find("SCENE/ShadowReceivers").transform, receiver.transform.parent);
             Assert.Same(client.GetComponent<Projector>(), receiver.unityProjector);
             Assert.Equal(8, receiver.gameObject.layer);
             Assert.True(receiver.gameObject.activeSelf);

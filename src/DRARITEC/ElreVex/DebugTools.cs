@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using DRARITEC.ElreVex.Core;
+using DRARITEC.ElreVex.Core.Saves;
 using DRARITEC.ElreVex.PlayerPrefsKeys;
 using UnityEngine;
 
@@ -26,7 +27,7 @@ namespace DRARITEC.ElreVex
             Directory.CreateDirectory(path);
 
             //player save
-            var playerSave = PlayerPrefsKeys.PlayerPrefs.GetString(PlayerPrefKey.GameSaves);
+            var playerSave = File.Exists(GameSaveController.SaveFilePath) ? File.ReadAllText(GameSaveController.SaveFilePath) : "";
             File.WriteAllText(path + "/PLAYER_SAVE_" + dateStr + ".txt", playerSave, Encoding.UTF8);
             //settings
             var playerSettings = PlayerPrefsKeys.ZPlayerPrefs.GetString(PlayerPrefKey.GameSettings);

@@ -1,5 +1,6 @@
 // Stands in for UnityEngine.Time: game time advanced by the player loop, 1/30 s a frame on every machine.
 // realtimeSinceStartup also counts the real time spent within the current frame (a busy-wait loop sees it move).
+// The time scale is logged when set.
 using System;
 using System.Diagnostics;
 
@@ -33,7 +34,11 @@ namespace UnityEngine
         public static float timeScale
         {
             get => _timeScale;
-            set => _timeScale = Mathf.Max(0f, value);
+            set
+            {
+                _timeScale = Mathf.Max(0f, value);
+                Debug.Log($"[Time] Time scale {_timeScale}");
+            }
         }
 
         internal static void Advance()

@@ -54,9 +54,9 @@ namespace UnityEngine.EventSystems
             PointerUp(PointerDown(target));
         }
 
-        public static void Drag(GameObject target, Vector2 delta)
+        public static void Drag(GameObject target, Vector2 position)
         {
-            var data = new PointerEventData(null) { delta = delta, dragging = true, rawPointerPress = target };
+            var data = new PointerEventData(null) { position = position, dragging = true, rawPointerPress = target };
             if (IsHit(target))
             {
                 data.pointerDrag = ExecuteHierarchy<IDragHandler>(target, h => h.OnDrag(data));

@@ -1,10 +1,13 @@
 // Stands in for Unity's Slider: value kept within min/max (rounded with wholeNumbers);
-// onValueChanged is raised whenever the value changes, also through a new min/max.
+// onValueChanged is raised whenever the value changes, also through a new min/max. A drag on an active, interactable
+// slider sets the value under the pointer, whose position (no screen) is taken from the slider's left edge across its width.
 using UnityEngine.Events;
+using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-    public class Slider : Selectable
+    [RequireComponent(typeof(RectTransform))]
+    public class Slider : Selectable, IDragHandler
     {
         private float _minValue;
         private float _maxValue = 1f;
@@ -35,6 +38,15 @@ namespace UnityEngine.UI
         {
             get { return _value; }
             set { Set(value); }
+        }
+
+        public void OnDrag(PointerEventData eventData)
+        {
+            if (eventData.button == PointerEventData.InputButton.Left && IsActive() && IsInteractable())
+            {
+                var rect = (RectTransform)transform;
+                value = Mathf.Lerp(_minValue, _maxValue, eventData.position.x / (rect.offsetMax.x - rect.offsetMin.x));
+            }
         }
 
         private void Set(float input)

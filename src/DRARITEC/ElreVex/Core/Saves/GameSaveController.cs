@@ -60,6 +60,7 @@ namespace DRARITEC.ElreVex.Core.Saves
         private const string BackupSaveFileName = "BackupGameSave.txt";
         private static string _saveFilePath;
         private static string _backupSaveFilePath;
+        public static string SaveFilePath => _saveFilePath;
         private Coroutine _scheduledSaveCoroutine;
 
         public override void Awake()
