@@ -14,7 +14,8 @@ namespace Game.Tests
 {
     /// <summary>
     /// Travel from the hub to the swamp and back: each location's scene from its bundle, the character at the
-    /// location's position, the location's playlist and voice groups; the portal's popup; no travel while saving.
+    /// location's position, the location's playlist and voice groups; the portal's popup; no travel while saving; the
+    /// debug window's buttons to the other locations.
     /// </summary>
     public class TravelTests : GameRunTests
     {
@@ -80,6 +81,25 @@ namespace Game.Tests
             GamePlayer.Run(60);
             Assert.Equal("LOC_Swamp", SceneManager.GetActiveScene().name);
             Assert.Contains("GoHUBConfirmScreen", GamePlayer.VisibleWindows);
+        }
+
+        [Fact]
+        public void TheDebugWindowsButtonsReachEachLocationWithTheCharacterAtItsArrivalPoint()
+        {
+            StartUntilHud();
+            foreach (var (button, scene, arrival) in new[]
+            {
+                ("_locGladeBtn", "LOC_ExampleQuest1", new Vector3(0, 0, 2)),
+                ("_locHolmolesBtn", "LOC_Holmoles", new Vector3(-2, 0, 0)),
+                ("_locCliffsBtn", "LOC_Cliffs", new Vector3(3, 0, 1)),
+                ("_locTutorBtn", "LOC_Tutorial", new Vector3(0, 0, -2)),
+            })
+            {
+                Commands.Execute("key BackQuote");
+                Commands.Execute("tap Canvas/DebugWindow(Clone)/" + button);
+                Assert.True(RunUntilLocationShown(scene));
+                Assert.Equal(arrival, Tig().transform.localPosition);
+            }
         }
 
         private static void StartInTheSwamp()
