@@ -71,6 +71,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TouchOnALockedCharacterInTheHubOpensItsOfferOnlyOverTheHudAndItsBuyLeavesItLocked()
+        {
+            StartUntilHud();
+            Commands.Execute("touch SCENE/Entities/Cuba(Clone)");
+            GamePlayer.Run(30);
+            Commands.Execute("touch SCENE/Entities/Mila(Clone)");
+            GamePlayer.Run(30);
+            Assert.Equal("MainOfferCuba", GamePlayer.VisibleWindows);
+
+            BuyOnCubasOffer();
+            Assert.Equal(Localization.Get("PURCHASE_FAILED"), AlertText());
+            AssertAllLocked();
+        }
+
+        [Fact]
         public void PaidStoreAnswerIsRefusedByValidationAndTheCharacterStaysLocked()
         {
             StartUntilHud();
@@ -160,6 +175,11 @@ namespace Game.Tests
             GamePlayer.Run(20);
             EventSystem.Tap(GameObject.Find(CharacterWindow + "Buy"));
             GamePlayer.Run(60);
+            BuyOnCubasOffer();
+        }
+
+        private static void BuyOnCubasOffer()
+        {
             Assert.Contains("MainOfferCuba", GamePlayer.VisibleWindows);
             EventSystem.Tap(GameObject.Find("Canvas/MainOfferCuba(Clone)/_mainPanel/_confirmButton"));
             GamePlayer.RunUntil(() => GamePlayer.VisibleWindows.Contains("AlertWindow"), 300);

@@ -1,6 +1,6 @@
 // Part of the engine stand-in: the one JSON form of assets (Resources, bundles) and of JsonUtility.
 //   ScriptableObject or engine asset (VideoClip...): {"type": "Full.Type.Name", "name"?: "...", "fields": {...}}
-//   prefab:           {"name", "active"?, "tag"?, "layer"?, "components": [{"type", "fields"}], "children": [...]}
+//   prefab:           {"name", "active"?, "tag"?, "layer"?, "components": [{"type", "enabled"?, "fields"}], "children": [...]}
 //                     a Transform's fields are position, rotation (euler angles, or a quaternion with w), scale.
 // Fields follow the engine's rules: public and [SerializeField] fields (inherited too) of serializable types;
 // [Serializable] classes and structs and engine structs (Vector3, Color...) as objects, lists and arrays as arrays,
@@ -139,6 +139,10 @@ namespace UnityEngine
                 Component component = go.Components.FirstOrDefault(c => c.GetType() == type && !used.Contains(c))
                     ?? go.AddComponent(type);
                 used.Add(component);
+                if (component is Behaviour b && item.TryGetProperty("enabled", out JsonElement enabled))
+                {
+                    b.enabled = enabled.GetBoolean();
+                }
                 if (component is Transform t && item.TryGetProperty("fields", out JsonElement tf))
                 {
                     ReadTransform(t, tf);
