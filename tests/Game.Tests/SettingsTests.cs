@@ -4,6 +4,7 @@ using System.Linq;
 using DarkTonic.MasterAudio;
 using DRARITEC.ElreVex.Core;
 using DRARITEC.ElreVex.Core.Settings;
+using DRARITEC.ElreVex.SoundLocalization;
 using Player;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -61,6 +62,22 @@ namespace Game.Tests
             Assert.False(GameObject.Find(Settings + "_musicToggle").GetComponent<Toggle>().isOn);
         }
 
+        [Fact]
+        public void LanguageTogglesAreOneGroupThatKeepsTheActiveOneOn()
+        {
+            StartUntilHubHud();
+            OpenSettings();
+            Tap(Settings + "_engLanguage");
+            Assert.Equal(new[] { false, true }, LanguageToggles());
+            Assert.Equal("Settings", TextAt("Title"));
+
+            Tap(Settings + "_rusLanguage");
+            Assert.Equal(new[] { true, false }, LanguageToggles());
+            Tap(Settings + "_engLanguage");
+            Assert.Equal(new[] { false, true }, LanguageToggles());
+            Assert.Equal("English", Localization.TextLanguage);
+        }
+
         [Theory]
         [InlineData("pt_BR", "Portuguese")]
         [InlineData("pt_PT", "English")]
@@ -80,6 +97,8 @@ namespace Game.Tests
             GameSettings settings = Object.FindObjectOfType<GameMain>().Container.Resolve<GameSettingsController>().GameSettings;
             Assert.Equal(language, settings.TextLocalization);
             Assert.Equal(language, Localization.TextLanguage);
+            Assert.Equal("VO_Global_" + language, Object.FindObjectOfType<GameMain>().Container.Resolve<SoundLocalizationManager>()
+                .GlobalSoundGroup.Groups.Single().Name);
             OpenSettings();
             Assert.Equal(Localization.Get("SETTINGS_TITLE"), TextAt("Title"));
         }
@@ -154,6 +173,9 @@ namespace Game.Tests
             Assert.NotNull(target);
             EventSystem.Tap(target);
         }
+
+        private static bool[] LanguageToggles()
+            => new[] { "_rusLanguage", "_engLanguage" }.Select(t => GameObject.Find(Settings + t).GetComponent<Toggle>().isOn).ToArray();
 
         private static string TextAt(string path) => GameObject.Find(Settings + path).GetComponent<Text>().text;
     }
