@@ -1,4 +1,5 @@
 using System.Linq;
+using DarkTonic.MasterAudio;
 using DRARITEC.ElreVex.Core.Saves;
 using DRARITEC.ElreVex.Quests;
 using DRARITEC.NodeQuestSystem.Quests;
@@ -47,6 +48,28 @@ namespace Game.Tests
             Assert.Null(DialogText());
         }
 
+        [Fact]
+        public void DialogStaysUntilItsVoiceClipEndsAndSpeaksTheChosenLanguage()
+        {
+            GamePlayer.Start();
+            GamePlayer.RunUntil(() => Voice() != null, 1500);
+            Assert.Equal("Feofan_Hello_EN", Voice().name);
+            // The English greeting's clip is 2.5 s: 75 frames.
+            GamePlayer.Run(73);
+            Assert.Equal("Hello! Tap me when you are ready.", DialogText());
+            GamePlayer.Run(30);
+            Assert.Null(DialogText());
+
+            Commands.Execute("tap Canvas/GameHUD(Clone)/_settingsButton");
+            GamePlayer.Run(5);
+            Commands.Execute("tap Canvas/SettingsWindow(Clone)/_rusLanguage");
+            Commands.Execute("tap Canvas/SettingsWindow(Clone)/CloseBtn");
+            GamePlayer.Run(30);
+            Commands.Execute("touch " + Feofan);
+            GamePlayer.RunUntil(() => Voice() != null, 300);
+            Assert.Equal("Feofan_Thanks_RU", Voice().name);
+        }
+
         private static bool RunUntilDialog(string text)
         {
             GamePlayer.RunUntil(() => DialogText() == text, 1500);
@@ -59,6 +82,12 @@ namespace Game.Tests
             var ui = Object.FindObjectOfType<BaseUIController>();
             BaseWindow window = ui?.OpenedWindows.FirstOrDefault(w => w.WindowId == WindowId.DialogWindow && !w.IsWindowHided);
             return window?.GetComponentsInChildren<Text>().Select(t => t.text).FirstOrDefault(t => !string.IsNullOrEmpty(t));
+        }
+
+        // The voice line playing, if any.
+        private static SoundGroupVariation Voice()
+        {
+            return Object.FindObjectsOfType<SoundGroupVariation>().FirstOrDefault(v => v.GroupName == "Voice" && v.IsPlaying);
         }
 
         private static QuestStages Stage()

@@ -40,7 +40,7 @@ namespace Game.Tests
             Commands.Execute("tap " + PopupOk);
             Assert.True(RunUntilLocationShown("LOC_Hub"));
             Assert.Equal("HubMusic", MasterAudio.OnlyPlaylistController.PlaylistName);
-            Assert.Equal(new[] { "VO_Global_English", "VO_Hub_English" }, VoiceGroups());
+            Assert.Equal(new[] { "VO_Global_English", "Voice" }, VoiceGroups());
             Assert.Equal(SceneId.LOC_Hub, Saved().CurrentLocation);
         }
 

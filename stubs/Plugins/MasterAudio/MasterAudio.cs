@@ -1,5 +1,5 @@
-// Stands in for Master Audio's MasterAudio: sound groups played by name, each play a SoundGroupVariation that
-// "finishes" after its clip's length in game time, the playlist, and the muted flags. The static API works with
+// Stands in for Master Audio's MasterAudio: sound groups played by name, each play (logged) a SoundGroupVariation
+// that "finishes" after its clip's length in game time, the playlist, and the muted flags. The static API works with
 // or without a MasterAudio object in the scene (without one it makes a hidden one kept across scenes).
 using System.Collections.Generic;
 using System.Linq;
@@ -130,7 +130,9 @@ namespace DarkTonic.MasterAudio
                 go.transform.position = source.position;
             }
             var variation = go.AddComponent<SoundGroupVariation>();
-            variation.Begin(Instance, sType, delay + (data?.Length ?? DefaultClipLength));
+            float length = data?.Length ?? DefaultClipLength;
+            Debug.Log($"[MasterAudio] '{sType}' plays '{name}' ({length} s)");
+            variation.Begin(Instance, sType, delay + length);
             Instance._playing.Add(variation);
             if (Instance.enableMusicDucking)
             {

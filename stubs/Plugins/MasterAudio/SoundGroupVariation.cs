@@ -1,5 +1,5 @@
 // Stands in for Master Audio's SoundGroupVariation: one playing sound, named after its variation. It counts its
-// clip's time in game time (not while paused) and raises SoundFinished when it ends or is stopped.
+// clip's time in game time (not while paused) and raises SoundFinished (logged) when it ends or is stopped.
 using UnityEngine;
 
 namespace DarkTonic.MasterAudio
@@ -36,6 +36,7 @@ namespace DarkTonic.MasterAudio
                 return;
             }
             IsPlaying = false;
+            Debug.Log($"[MasterAudio] '{name}' ended");
             _owner.Finished(this);
             SoundFinished?.Invoke();
             Destroy(gameObject);
