@@ -101,6 +101,8 @@ namespace Game.Tests
         {
             GamePlayer.Start();
             GamePlayer.RunUntil(() => HudShown() && File.Exists(SaveFile), MaxFrames);
+            // The HUD shows as QUEST1's greeting closes; the quest sets its waiting stage a frame later.
+            GamePlayer.Run(5);
             Assert.True(HudShown());
             return Object.FindObjectOfType<GameMain>().Container;
         }
