@@ -1,5 +1,8 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using DRARITEC.ElreVex.Core;
 using DRARITEC.ElreVex.Core.Energy;
 using DRARITEC.ElreVex.UI;
@@ -33,7 +36,7 @@ namespace Game.Tests
             float before = Energy().CurrentEnergy;
             GamePlayer.Run(90);
             Assert.Equal(EnergyState.Spending, Energy().CurrentState);
-            Assert.InRange(Energy().CurrentEnergy, before - 30, before - 20);
+            Assert.InRange(Energy().CurrentEnergy, before - 3, before - 2);
 
             // The breaker looks every 1.5 s of the wall clock, so frames run until that much real time has passed too.
             Assert.True(GamePlayer.RunUntil(() => Tired() != null, 100000) < 100000);
@@ -64,24 +67,59 @@ namespace Game.Tests
 
             ToLocation(SceneId.LOC_Hub);
             float rested = Energy().CurrentEnergy;
-            GamePlayer.Run(60);
+            GamePlayer.Run(360);
             Assert.Equal(EnergyState.Restoring, Energy().CurrentState);
-            Assert.InRange(Energy().CurrentEnergy, rested + 10, rested + 20);
+            Assert.InRange(Energy().CurrentEnergy, rested + 0.9f, rested + 1.1f);
 
             rested = Energy().CurrentEnergy;
             Commands.Execute("focus off");
-            DeviceClock.MoveOn(TimeSpan.FromSeconds(1.5));
+            DeviceClock.MoveOn(TimeSpan.FromSeconds(18));
             Commands.Execute("focus on");
-            // Whole points for the time away and the part of a second since the last tick, at 0.1 s a point.
-            Assert.InRange(Energy().CurrentEnergy, rested + 14, rested + 26);
+            // Whole points for the time away and the part of a second since the last tick, at 12 s a point.
+            Assert.Equal(rested + 1, Energy().CurrentEnergy);
 
             float saved = Energy().CurrentEnergy;
             GamePlayer.Stop();
-            DeviceClock.MoveOn(TimeSpan.FromSeconds(2.5));
+            DeviceClock.MoveOn(TimeSpan.FromSeconds(30));
             GamePlayer.Start();
             GamePlayer.RunUntil(() => Energy() != null, 30);
             // Whole points for the time away and the start's first frames.
-            Assert.InRange(Energy().CurrentEnergy, saved + 25, saved + 40);
+            Assert.Equal(saved + 2, Energy().CurrentEnergy);
+        }
+
+        [Fact]
+        public void EnergyReachesZeroFromAValueThatIsNotAMultipleOfTheSpendStep()
+        {
+            StartUntilHud();
+            ToLocation(SceneId.LOC_Swamp);
+            GamePlayer.Run(300);
+            ToLocation(SceneId.LOC_Hub);
+            float rested = Energy().CurrentEnergy;
+            Assert.NotEqual(0f, rested % Object.FindObjectOfType<EnergyController>().EnergyConfig.SpendEnergyPerSecond);
+
+            ToLocation(SceneId.LOC_Swamp);
+            Assert.True(GamePlayer.RunUntil(() => Tired() != null, 100000) < 100000);
+            Assert.True(Energy().IsSleep);
+        }
+
+        [Fact]
+        public void ARestartInItsOwnProcessOnTheSameDataFolderRestoresForTheTimeBetween()
+        {
+            StartUntilHud();
+            ToLocation(SceneId.LOC_Swamp);
+            GamePlayer.Run(300);
+            GamePlayer.Stop();
+
+            // The Player starts again on the same data folder, in a process and with a device clock of its own.
+            var start = new ProcessStartInfo("dotnet", $"\"{Path.Combine(AppContext.BaseDirectory, "Player.dll")}\" --log --frames 60")
+            {
+                RedirectStandardOutput = true
+            };
+            using Process player = Process.Start(start);
+            string log = player.StandardOutput.ReadToEnd();
+            player.WaitForExit();
+            Match points = Regex.Match(log, @"RestoringPoints for charId Tig, restoringPoints (\S+)");
+            Assert.True(double.Parse(points.Groups[1].Value) >= 0, points.Value);
         }
 
         private static void ToLocation(SceneId location)

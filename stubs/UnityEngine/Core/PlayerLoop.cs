@@ -60,7 +60,8 @@ namespace UnityEngine
             }
         }
 
-        // Ends the player as the engine does: OnApplicationQuit, then every object destroyed, then PlayerPrefs kept.
+        // Ends the player as the engine does: OnApplicationQuit, then every object destroyed, then PlayerPrefs and the
+        // device clock's time kept.
         public static void Shutdown()
         {
             QuitRequested = true;
@@ -70,6 +71,7 @@ namespace UnityEngine
                 DestroyNow(go);
             }
             PlayerPrefs.Save();
+            Android.DeviceClock.Save();
         }
 
         public static void ApplicationFocus(bool focus) => Send("OnApplicationFocus", focus, true);
@@ -89,6 +91,7 @@ namespace UnityEngine
             Time.Reset();
             SceneManager.Reset();
             PlayerPrefs.Reset();
+            Android.DeviceClock.Load();
             Resources.Reset();
             Application.Reset();
             Debug.unityLogger.logEnabled = true;
