@@ -7,7 +7,6 @@ using DRARITEC.EntitySystem;
 using DRARITEC.ScenesSystem;
 using Player;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -102,7 +101,7 @@ namespace Game.Tests
             GamePlayer.Start();
             Assert.True(GamePlayer.RunUntil(HudShown, MaxFrames) < MaxFrames);
             Object.FindObjectOfType<GameController>().LoadLocation(SceneId.LOC_Swamp, EntityIDs.Tig);
-            Assert.True(GamePlayer.RunUntil(() => HudShown() && SceneManager.GetActiveScene().name == "LOC_Swamp", MaxFrames) < MaxFrames);
+            Assert.True(GamePlayer.RunUntil(() => LocationShown("LOC_Swamp"), MaxFrames) < MaxFrames);
             var character = Object.FindObjectOfType<PlayableCharController>();
             AssertAt(Arrival, character.transform);
             return character;

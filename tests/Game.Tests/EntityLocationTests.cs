@@ -13,7 +13,6 @@ using DRARITEC.ScenesSystem;
 using Player;
 using UnityEngine;
 using UnityEngine.AI;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -101,7 +100,7 @@ namespace Game.Tests
         public void TheSpecialActionShowsItsHintToTigInItsSphereAndItsButtonOpensThePicker()
         {
             Object.FindObjectOfType<GameController>().LoadLocation(SceneId.LOC_Swamp, EntityIDs.Tig);
-            GamePlayer.RunUntil(() => SceneManager.GetActiveScene().name == "LOC_Swamp" && HudShown(), 1500);
+            GamePlayer.RunUntil(() => LocationShown("LOC_Swamp"), 1500);
             GamePlayer.Run(30);
 
             var action = (SpecialActionController)Entity(EntityIDs.SpecialAction);

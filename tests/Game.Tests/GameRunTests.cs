@@ -5,6 +5,7 @@ using DRARITEC.ElreVex.Core.Saves;
 using DRARITEC.ElreVex.UI;
 using DRARITEC.UI;
 using Player;
+using UnityEngine.SceneManagement;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -65,5 +66,10 @@ namespace Game.Tests
             return ui != null && ui.OpenedWindows.Any(w => w.WindowId == WindowId.GameHUD && !w.IsWindowHided)
                    && ui.OpenedWindows.All(w => w.WindowId != WindowId.LoaderScreen);
         }
+
+        /// <summary>
+        /// That location's scene is the active one and shows the HUD.
+        /// </summary>
+        protected static bool LocationShown(string scene) => SceneManager.GetActiveScene().name == scene && HudShown();
     }
 }

@@ -59,7 +59,7 @@ namespace Game.Tests
             GamePlayer.Start();
             GamePlayer.RunUntil(HudShown, MaxFrames);
             Object.FindObjectOfType<GameController>().LoadLocation(SceneId.LOC_Tutorial, EntityIDs.None, Vector3.zero, Quaternion.identity);
-            GamePlayer.RunUntil(() => SceneManager.GetActiveScene().name == "LOC_Tutorial" && HudShown(), MaxFrames);
+            GamePlayer.RunUntil(() => LocationShown("LOC_Tutorial"), MaxFrames);
             var optimizer = GameObject.Find("SCENE").GetComponent<ResolutionOptimizer>();
             GamePlayer.RunUntil(() => optimizer.enabled, MaxFrames);
             Assert.True(optimizer.enabled);

@@ -47,7 +47,7 @@ namespace Game.Tests
             var game = container.Resolve<GameController>();
             game.LoadLocation(SceneId.LOC_Tutorial, EntityIDs.Leo, Vector3.zero, Quaternion.identity);
             var saves = container.Resolve<GameSaveController>();
-            GamePlayer.RunUntil(() => SceneManager.GetActiveScene().name == "LOC_Tutorial" && HudShown() && saves.IsSaveEnabled, MaxFrames);
+            GamePlayer.RunUntil(() => LocationShown("LOC_Tutorial") && saves.IsSaveEnabled, MaxFrames);
             Save(saves);
             GamePlayer.Stop();
 

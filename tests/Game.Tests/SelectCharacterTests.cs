@@ -83,7 +83,7 @@ namespace Game.Tests
             var characters = StartUntilHub();
             DRARITEC.ElreVex.PlayerPrefsKeys.ZPlayerPrefs.SetInt(PlayerPrefKey.PurchaseLeo, 1);
             Object.FindObjectOfType<GameController>().LoadLocation(DRARITEC.ScenesSystem.SceneId.LOC_Swamp);
-            GamePlayer.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "LOC_Swamp" && HudShown(), MaxFrames);
+            GamePlayer.RunUntil(() => LocationShown("LOC_Swamp"), MaxFrames);
             Assert.True(HudShown());
             var tig = characters.CurrentCharController;
             Assert.Equal(EntityIDs.Tig, tig.EntityId);

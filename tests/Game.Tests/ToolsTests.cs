@@ -15,7 +15,6 @@ using DRARITEC.SafeArea;
 using DRARITEC.Unity;
 using Player;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -42,7 +41,7 @@ namespace Game.Tests
             Commands.Execute("slide " + DebugPath + "_speedSlider 1");
 
             Commands.Execute("tap " + DebugPath + "_locSwampBtn");
-            Assert.True(GamePlayer.RunUntil(() => HudShown() && SceneManager.GetActiveScene().name == "LOC_Swamp", MaxFrames) < MaxFrames);
+            Assert.True(GamePlayer.RunUntil(() => LocationShown("LOC_Swamp"), MaxFrames) < MaxFrames);
             Assert.DoesNotContain("DebugWindow", GamePlayer.VisibleWindows);
 
             // The swamp's HUD opens the window again; a second press within half a second is ignored, a later one

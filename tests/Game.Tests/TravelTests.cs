@@ -114,9 +114,9 @@ namespace Game.Tests
 
         private static bool RunUntilLocationShown(string scene)
         {
-            GamePlayer.RunUntil(() => SceneManager.GetActiveScene().name == scene && HudShown(), MaxFrames);
+            GamePlayer.RunUntil(() => LocationShown(scene), MaxFrames);
             GamePlayer.Run(30);
-            return SceneManager.GetActiveScene().name == scene && HudShown();
+            return LocationShown(scene);
         }
 
         private static void WalkTo(Vector3 point)
