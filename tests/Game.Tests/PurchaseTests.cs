@@ -149,13 +149,17 @@ namespace Game.Tests
         {
             GamePlayer.Start("PurchasingDemo");
             GamePlayer.Run(5);
-            Button buy = GameObject.Find("DemoScreen(Clone)/BuyNonConsumable").GetComponent<Button>();
-            Assert.Equal("Buy com.fenbemex.musicgirls.fullversion ($0.99)", buy.GetComponentInChildren<Text>().text);
+            foreach (string name in new[] { "Consumable", "NonConsumable", "Subscription" })
+            {
+                Button buy = GameObject.Find("DemoScreen(Clone)/Buy" + name).GetComponent<Button>();
+                Assert.Matches(@"^Buy com\.fenbemex\.musicgirls\.\w+ \(\$0\.99\)$", buy.GetComponentInChildren<Text>().text);
 
-            EventSystem.Tap(buy.gameObject);
-            GamePlayer.RunUntil(() => !IAPManager.Instance.PurchaseInProgress, 300);
-            Assert.False(IAPManager.Instance.PurchaseInProgress);
-            Assert.True(buy.interactable);
+                EventSystem.Tap(buy.gameObject);
+                GamePlayer.RunUntil(() => !IAPManager.Instance.PurchaseInProgress, 300);
+                Assert.False(IAPManager.Instance.PurchaseInProgress);
+                Assert.True(buy.interactable);
+            }
+            Assert.Equal(3, IAPManager.Instance.GetProducts().Count());
             Assert.DoesNotContain(IAPManager.Instance.GetProducts(), p => p.IsPurchased);
         }
 

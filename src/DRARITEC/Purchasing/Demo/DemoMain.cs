@@ -56,8 +56,8 @@ namespace DRARITEC.Purchasing.Demo
             IAPManager.Instance.PurchaseRestored += this.PurchaseRestored;
             IAPManager.Instance.InitSucceeded += this.OnInitSucceeded;
 
-            // Only the non-consumable and subscription products are passed to Init.
-            IAPManager.Instance.Init(this.appId, new ProductInfo(NonConsumableProductId, ProductType.NonConsumable), 
+            IAPManager.Instance.Init(this.appId, new ProductInfo(ConsumableProductId, ProductType.Consumable),
+                new ProductInfo(NonConsumableProductId, ProductType.NonConsumable), 
                 new ProductInfo(SubscriptionProductId, ProductType.Subscription));
 
             // Purchased products get a disabled button, so the green disabled color marks them as
