@@ -109,8 +109,19 @@ namespace Game.Tests
             ToLocation(SceneId.LOC_Swamp);
             GamePlayer.Run(300);
             GamePlayer.Stop();
+            AssertRestartRestoresNonNegative();
 
-            // The Player starts again on the same data folder, in a process and with a device clock of its own.
+            // A run that loses focus and is then ended from outside, with no shutdown of its own.
+            StartUntilHud();
+            ToLocation(SceneId.LOC_Swamp);
+            GamePlayer.Run(300);
+            Commands.Execute("focus off");
+            AssertRestartRestoresNonNegative();
+        }
+
+        // The Player starts again on the same data folder, in a process and with a device clock of its own.
+        private static void AssertRestartRestoresNonNegative()
+        {
             var start = new ProcessStartInfo("dotnet", $"\"{Path.Combine(AppContext.BaseDirectory, "Player.dll")}\" --log --frames 60")
             {
                 RedirectStandardOutput = true

@@ -1,7 +1,8 @@
 // Stands in for the device's own clock (the wall clock at the program's start, then the monotonic time since boot):
 // it moves on with the player loop's time, 1/30 s a frame plus the real time a slow frame takes, kept across
 // restarts of the game, and by the time a test says the device spent away from the game (MoveOn). It never goes
-// back: the time a run reached is kept in its data folder when the player ends, and a start there goes on from it.
+// back: the time a run reached is kept in its data folder whenever PlayerPrefs are saved, and a start there goes on
+// from it.
 using System;
 using System.Globalization;
 using System.IO;

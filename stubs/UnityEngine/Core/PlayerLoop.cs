@@ -60,8 +60,8 @@ namespace UnityEngine
             }
         }
 
-        // Ends the player as the engine does: OnApplicationQuit, then every object destroyed, then PlayerPrefs and the
-        // device clock's time kept.
+        // Ends the player as the engine does: OnApplicationQuit, then every object destroyed, then PlayerPrefs (and with
+        // them the device clock's time) kept.
         public static void Shutdown()
         {
             QuitRequested = true;
@@ -71,7 +71,6 @@ namespace UnityEngine
                 DestroyNow(go);
             }
             PlayerPrefs.Save();
-            Android.DeviceClock.Save();
         }
 
         public static void ApplicationFocus(bool focus) => Send("OnApplicationFocus", focus, true);

@@ -1,5 +1,6 @@
 // Stands in for UnityEngine.PlayerPrefs: keys kept in memory and persisted as one JSON file
-// (PlayerPrefs.json in Application.persistentDataPath) on Save and when the player ends.
+// (PlayerPrefs.json in Application.persistentDataPath) on Save and when the player ends. Each Save keeps the device
+// clock's time too, as the game keeps its timestamps here and an app can be ended from outside at any moment.
 using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
@@ -55,6 +56,7 @@ namespace UnityEngine
             {
                 File.WriteAllText(FilePath, JsonSerializer.Serialize(_values));
             }
+            Android.DeviceClock.Save();
         }
 
         internal static void Reset() => _values = null;
