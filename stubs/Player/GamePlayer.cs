@@ -22,14 +22,16 @@ namespace Player
             set => UnityEngine.Logger.KeptOn = value;
         }
 
-        // The windows a screen would show now: the boot scene's, then the game's, bottom to top.
+        // The windows a screen would show now: the boot scene's, then the game's, bottom to top; in a test screen's own
+        // scene, which has no UI controller, its screen.
         public static IEnumerable<Component> VisibleWindowObjects
         {
             get
             {
                 var ui = Object.FindObjectOfType<BaseUIController>();
-                IEnumerable<Component> windows = ui == null ? Enumerable.Empty<Component>() : ui.OpenedWindows
-                    .Where(w => w != null && !w.IsWindowHided && w.gameObject.activeInHierarchy);
+                IEnumerable<Component> windows = ui == null
+                    ? Object.FindObjectsOfType<RectTransform>().Where(t => t.parent == null && t.gameObject.activeInHierarchy)
+                    : ui.OpenedWindows.Where(w => w != null && !w.IsWindowHided && w.gameObject.activeInHierarchy);
                 return Object.FindObjectsOfType<PreGameWindow>().Where(w => !w.IsHided).Concat(windows);
             }
         }
