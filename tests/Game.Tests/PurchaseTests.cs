@@ -149,10 +149,10 @@ namespace Game.Tests
         {
             GamePlayer.Start("PurchasingDemo");
             GamePlayer.Run(5);
-            foreach (string name in new[] { "Consumable", "NonConsumable", "Subscription" })
+            foreach (var (name, product) in new[] { ("Consumable", "consumable"), ("NonConsumable", "fullversion"), ("Subscription", "subscriptionbase") })
             {
                 Button buy = GameObject.Find("DemoScreen(Clone)/Buy" + name).GetComponent<Button>();
-                Assert.Matches(@"^Buy com\.fenbemex\.musicgirls\.\w+ \(\$0\.99\)$", buy.GetComponentInChildren<Text>().text);
+                Assert.Equal($"Buy com.fenbemex.musicgirls.{product} ($0.99)", buy.GetComponentInChildren<Text>().text);
 
                 EventSystem.Tap(buy.gameObject);
                 GamePlayer.RunUntil(() => !IAPManager.Instance.PurchaseInProgress, 300);
