@@ -303,7 +303,7 @@ namespace DRARITEC.BundleSystem.Utils
         /* Get the Date/Time a File was Created */
         public string GetFileCreatedDateTime(string fileName)
         {
-            // Returns the raw response text, or an empty string after an error.
+            // Returns the server's timestamp as text, or an empty string after an error.
             try
             {
                 /* Create an FTP Request */
@@ -324,8 +324,8 @@ namespace DRARITEC.BundleSystem.Utils
                 StreamReader ftpReader = new StreamReader(ftpStream);
                 /* Store the Raw Response */
                 string fileInfo = null;
-                /* Read the Full Response Stream */
-                try { fileInfo = ftpReader.ReadToEnd(); }
+                /* Read the Timestamp from the Response */
+                try { fileInfo = ftpResponse.LastModified.ToString(); }
                 catch (Exception ex) { Debug.LogErrorFormat("FTP error: {0}", ex.ToString()); }
                 /* Resource Cleanup */
                 ftpReader.Close();
@@ -343,7 +343,7 @@ namespace DRARITEC.BundleSystem.Utils
         /* Get the Size of a File */
         public string GetFileSize(string fileName)
         {
-            // Returns the raw response text rather than a number, or an empty string after an
+            // Returns the size as text rather than a number, or an empty string after an
             // error.
             try
             {
@@ -365,8 +365,8 @@ namespace DRARITEC.BundleSystem.Utils
                 StreamReader ftpReader = new StreamReader(ftpStream);
                 /* Store the Raw Response */
                 string fileInfo = null;
-                /* Read the Full Response Stream */
-                try { while (ftpReader.Peek() != -1) { fileInfo = ftpReader.ReadToEnd(); } }
+                /* Read the Size from the Response */
+                try { fileInfo = ftpResponse.ContentLength.ToString(); }
                 catch (Exception ex) { Debug.LogErrorFormat("FTP error: {0}", ex.ToString()); }
                 /* Resource Cleanup */
                 ftpReader.Close();
