@@ -20,11 +20,7 @@ namespace Game.Tests
         [Fact]
         public void WithoutNetworkTheAlertShowsAndRetryDownloadsOnceTheCdnIsBack()
         {
-            var bundle = File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "scene_start"));
-            // The config a former start saved; its remote start bundle is no longer in the cache.
-            Directory.CreateDirectory(DataPath);
-            File.WriteAllText(Path.Combine(DataPath, BundlesConfig.FileName), "{\"BundleModels\": [{\"BundleName\": \"scene_start\", "
-                + "\"Remote\": true, \"Hash\": \"0123456789abcdef0123456789abcdef\", \"BytesCount\": " + bundle.Length + "}]}");
+            var bundle = WriteConfigOfARemoteStartBundleNotCached();
             using var answer = new ManualResetEventSlim();
             using var cdn = StartTests.ServeOnLoopback(path =>
             {
@@ -55,6 +51,18 @@ namespace Game.Tests
             EventSystem.Tap(GameObject.Find("PreGameBundleManager/PlayWindow/RetryButton"));
             GamePlayer.RunUntil(() => SceneManager.GetActiveScene().name == "_Start", 10);
             Assert.Equal("_Start", SceneManager.GetActiveScene().name);
+        }
+
+        [Fact]
+        public void ABundleTheCdnDoesNotHaveShowsTheRetryAlert()
+        {
+            WriteConfigOfARemoteStartBundleNotCached();
+            using var cdn = StartTests.ServeOnLoopback(path => null, out int port);
+            Environment.SetEnvironmentVariable("GAME_HOSTS", $"cdn.bundles.example=127.0.0.1:{port},8.8.8.8=127.0.0.1:{port}");
+
+            GamePlayer.Start();
+            GamePlayer.RunUntil(() => GamePlayer.VisibleWindows == "AlertWindow", 200);
+            Assert.Equal("AlertWindow", GamePlayer.VisibleWindows);
         }
 
         [Fact]
@@ -133,6 +141,16 @@ namespace Game.Tests
             }
             server.Kill();
             throw new InvalidOperationException("the FTP server did not start");
+        }
+
+        // The config a former start saved; its remote start bundle is no longer in the cache. Returns the bundle.
+        private byte[] WriteConfigOfARemoteStartBundleNotCached()
+        {
+            var bundle = File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "scene_start"));
+            Directory.CreateDirectory(DataPath);
+            File.WriteAllText(Path.Combine(DataPath, BundlesConfig.FileName), "{\"BundleModels\": [{\"BundleName\": \"scene_start\", "
+                + "\"Remote\": true, \"Hash\": \"0123456789abcdef0123456789abcdef\", \"BytesCount\": " + bundle.Length + "}]}");
+            return bundle;
         }
     }
 }

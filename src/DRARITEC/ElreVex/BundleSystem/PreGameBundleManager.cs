@@ -170,11 +170,15 @@ namespace DRARITEC.ElreVex.BundleSystem
 
                 // Downloaded bundles are unloaded at once; this pass only fills the cache, and the
                 // scenes load them later.
+                _isDownloading = true;
+
                 _downloading = _bundleDownloader.LoadFromCacheOrDownloadAsync(url, bundlesToDownload, onProgressChanged)
                     .Do(bundle => bundle.Unload(true))
-                    .DoOnCompleted(onCompleted).Subscribe();
-
-                _isDownloading = true;
+                    .DoOnCompleted(onCompleted).Subscribe(_ => { }, e =>
+                    {
+                        Debug.LogError($"[BundleManager]: Bundles download error: {url}  {e}");
+                        AfterDispose();
+                    });
 
             }
             else
