@@ -100,6 +100,13 @@ namespace DRARITEC.ElreVex.Controllers
         public void DeactivateHint()
         {
             _isActive = false;
+            _isVisible = false;
+
+            if (_entityHiglighter != null)
+            {
+                _entityHiglighter.constant = false;
+                HighlightersKeeper.Remove(this);
+            }
 
             if (_hintInstance != null)
             {
