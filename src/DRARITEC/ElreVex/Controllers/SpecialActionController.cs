@@ -179,9 +179,6 @@ namespace DRARITEC.ElreVex.Controllers
 
 		private void OnTriggerExit(Collider other)
 		{
-			if (!UserInputController.IsInputTypeEnabled(UserInputType.PlayerSceneInteraction))
-				return;
-
 			BaseEntityController entityController = other.GetComponent<BaseEntityController>();
 			if (entityController is PlayableCharController && _isHintVisible)
 			{
