@@ -104,9 +104,6 @@ namespace DRARITEC.ElreVex.Controllers
 
 		private void OnTriggerExit(Collider other)
 		{
-			if (!UserInputController.IsInputTypeEnabled(UserInputType.PlayerSceneInteraction))
-				return;
-
 			if (!_isInitialized)
 				return;
 
@@ -117,7 +114,8 @@ namespace DRARITEC.ElreVex.Controllers
 			if (entityController != null && EntitiesInTrigger.Contains(entityController))
 			{
 				EntitiesInTrigger.Remove(entityController);
-				EntitiesController.ReportTriggerEntityExit(this, EntitiesInTrigger);
+				if (UserInputController.IsInputTypeEnabled(UserInputType.PlayerSceneInteraction))
+					EntitiesController.ReportTriggerEntityExit(this, EntitiesInTrigger);
 			}
 		}
 	}
