@@ -124,6 +124,7 @@ namespace DRARITEC.ElreVex.Core.Energy
                     // characters missing from the save are created with full energy.
                     Load();
                     CheckDataKeeper();
+                    Save();
                     CurrentCharacterController.CurrentCharacterChanged += OnCurrentCharacterChanged;
                     UiController.WindowOpened += OnWindowOpened;
                     UiController.WindowClosed += OnWindowClosed;
@@ -192,7 +193,7 @@ namespace DRARITEC.ElreVex.Core.Energy
                 SetEnergyState(PreviousCharacterEnergyData, EnergyState.Restoring);
             }
             
-            SetEnergyState(CurrentCharacterEnergyData, CurrentCharacterEnergyData.IsSleep ? EnergyState.Restoring : EnergyState.Spending);
+            SetEnergyState(CurrentCharacterEnergyData, CurrentCharacterEnergyData?.IsSleep == true ? EnergyState.Restoring : EnergyState.Spending);
             // This can override the state just set, for a restoring location or an open pausing
             // window.
             CheckEnergyPauseByUi();
