@@ -189,7 +189,7 @@ namespace DRARITEC.ElreVex.Core.Entities
                     playableChar.gameObject.transform.localPosition = localPosition;
                 }
                 
-                if (localRotation != default(Quaternion))
+                if (!localRotation.Equals(default(Quaternion)))
                 {
                     playableChar.gameObject.transform.localRotation = localRotation;
                 }
