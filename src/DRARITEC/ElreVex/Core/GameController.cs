@@ -182,6 +182,7 @@ namespace DRARITEC.ElreVex.Core
             if (intialPosition == null)
             {
                 Debug.LogError("[GameController] LoadLocation - can't get InitialPosition for location " + sceneId);
+                GameSaveController.IsSaveEnabled = true;
                 return;
             }
             
@@ -226,6 +227,7 @@ namespace DRARITEC.ElreVex.Core
             if (sceneModel == null)
             {
                 Debug.LogError("[GameController] Can't find scene " + location);
+                GameSaveController.IsSaveEnabled = true;
                 return;
             }
             
