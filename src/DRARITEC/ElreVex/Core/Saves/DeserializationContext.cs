@@ -1,5 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
+using System.Globalization;
 using UnityEngine;
 using System.Collections.Generic;
 
@@ -129,11 +130,11 @@ namespace DRARITEC.ElreVex.Core.Saves
 
         public float ReadFloat(string key)
         {
-            // float.TryParse uses the current culture, so under a comma-decimal locale a value
-            // like 1.5 may fail or misparse. A failure is logged and read as 0.
+            // float.TryParse uses the invariant culture, so the dot is always the decimal
+            // separator. A failure is logged and read as 0.
             var primitive = ReadPrimitive(key, @"-?[0-9]*\.?[0-9]+(?:[eE][-+]?[0-9]+)?");
             
-            if (float.TryParse(primitive, out var result))
+            if (float.TryParse(primitive, NumberStyles.Float, CultureInfo.InvariantCulture, out var result))
             {
                 return result;
             }
@@ -153,9 +154,8 @@ namespace DRARITEC.ElreVex.Core.Saves
         
         public Vector3 ReadVector3(string key)
         {
-            // Always expects a key, so it cannot read a bare element; a Vector3 list element fails
-            // here because the key is empty.
-            var regex = new Regex($"\\G\"{key}\":{{");
+            // An empty key reads a bare element, as used for Vector3 list elements.
+            var regex = string.IsNullOrEmpty(key) ? new Regex("\\G\\{") : new Regex($"\\G\"{key}\":{{");
             var match = regex.Match(Json, Index);
             if (!match.Success)
                 throw new Exception("Can't parse json");
@@ -175,7 +175,7 @@ namespace DRARITEC.ElreVex.Core.Saves
         
         public Quaternion ReadQuaternion(string key)
         {
-            var regex = new Regex($"\\G\"{key}\":{{");
+            var regex = string.IsNullOrEmpty(key) ? new Regex("\\G\\{") : new Regex($"\\G\"{key}\":{{");
             var match = regex.Match(Json, Index);
             if (!match.Success)
                 throw new Exception("Can't parse json");
