@@ -134,8 +134,8 @@ namespace DRARITEC.ElreVex.Core.Saves
                         action();
                     }
 
-                    // The busy flag is cleared only on success; an error in serializing or writing
-                    // leaves it set.
+                    // The busy flag is cleared here on success; an error in serializing or writing
+                    // clears it in the error handler.
                     IsCurrentlySaving = false;
 
                     // A Save call made during this write started a waiting coroutine; that
@@ -148,7 +148,11 @@ namespace DRARITEC.ElreVex.Core.Saves
                         Save();
                     }
                 })
-                .DoOnError(Debug.LogError)
+                .DoOnError(ex =>
+                {
+                    Debug.LogError(ex);
+                    IsCurrentlySaving = false;
+                })
                 .Subscribe();
         }
 
