@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using DRARITEC.ElreVex.Controllers;
@@ -6,6 +7,7 @@ using DRARITEC.ElreVex.Core.Saves;
 using DRARITEC.ElreVex.Models;
 using DRARITEC.EntitySystem;
 using DRARITEC.EntitySystem.Controllers;
+using DRARITEC.EntitySystem.Models;
 using DRARITEC.EntitySystem.States;
 using DRARITEC.NodeQuestSystem;
 using DRARITEC.NodeQuestSystem.Quests;
@@ -57,6 +59,31 @@ namespace Game.Tests
             Assert.Equal(EntitiesStates.Wolf_Hit, cache.GetEntity(wolf.BaseModel.EntitiyGuid).CurrentState);
             Assert.IsType<ItemModel>(Assert.Single(cache.Inventory.Items, i => i.EntitiyGuid == "Berrys_1"));
             Assert.Equal(QuestStages.QUEST1_Stage1, cache.Quests.Single(q => q.QuestId == QuestIDs.QUEST1).QuestStage);
+        }
+
+        [Fact]
+        public void APositionSavedUnderACommaDecimalCultureIsReadBack()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Container container = StartToHud();
+                var feofanInHub = GameObject.Find("SCENE/Entities/Feofan(Clone)").GetComponent<BaseEntityController>();
+                feofanInHub.transform.localPosition = new Vector3(1.5f, 0f, 2.25f);
+                feofanInHub.UpdatePositionInfo();
+                Save(container.Resolve<GameSaveController>());
+                GamePlayer.Stop();
+
+                GameState save = StartUntilSavesLoaded().LastSave;
+                EntityFullModel feofan = save.LocationsState.SelectMany(l => l.EntitiesOnLocation).Single(e => e.EntitiyGuid == "HUB_Feofan");
+                Assert.Equal(new Vector3(1.5f, 0f, 2.25f), feofan.LocalPosition);
+            }
+            finally
+            {
+                CultureInfo.DefaultThreadCurrentCulture = null;
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Globalization;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -20,8 +21,8 @@ namespace DRARITEC.ElreVex.Core.Saves
         }
 
         /// <summary>
-        /// Numbers go through the current culture. A comma decimal separator in a float would break
-        /// the JSON and the reader.
+        /// Ints go through the current culture. Floats are written with the invariant culture so the
+        /// decimal separator is always a dot.
         /// </summary>
         public void Write(string key, int value)
         {
@@ -48,7 +49,7 @@ namespace DRARITEC.ElreVex.Core.Saves
             StringBuilder.Append(key);
             StringBuilder.Append('\"');
             StringBuilder.Append(':');
-            StringBuilder.Append(value);
+            StringBuilder.Append(value.ToString(CultureInfo.InvariantCulture));
         }
 
         /// <summary>
@@ -74,11 +75,11 @@ namespace DRARITEC.ElreVex.Core.Saves
             StringBuilder.Append(':');
                 StringBuilder.Append('{');
                 StringBuilder.Append("\"x\":");
-                StringBuilder.Append(value.x);
+                StringBuilder.Append(value.x.ToString(CultureInfo.InvariantCulture));
                 StringBuilder.Append(",\"y\":");
-                StringBuilder.Append(value.y);
+                StringBuilder.Append(value.y.ToString(CultureInfo.InvariantCulture));
                 StringBuilder.Append(",\"z\":");
-                StringBuilder.Append(value.z);
+                StringBuilder.Append(value.z.ToString(CultureInfo.InvariantCulture));
                 StringBuilder.Append('}');
         }
 
@@ -90,13 +91,13 @@ namespace DRARITEC.ElreVex.Core.Saves
             StringBuilder.Append(':');
                 StringBuilder.Append('{');
                 StringBuilder.Append("\"x\":");
-                StringBuilder.Append(value.x);
+                StringBuilder.Append(value.x.ToString(CultureInfo.InvariantCulture));
                 StringBuilder.Append(",\"y\":");
-                StringBuilder.Append(value.y);
+                StringBuilder.Append(value.y.ToString(CultureInfo.InvariantCulture));
                 StringBuilder.Append(",\"z\":");
-                StringBuilder.Append(value.z);
+                StringBuilder.Append(value.z.ToString(CultureInfo.InvariantCulture));
                 StringBuilder.Append(",\"w\":");
-                StringBuilder.Append(value.w);
+                StringBuilder.Append(value.w.ToString(CultureInfo.InvariantCulture));
                 StringBuilder.Append('}');
         }
 
@@ -216,7 +217,7 @@ namespace DRARITEC.ElreVex.Core.Saves
                 }
                 else if (obj is float)
                 {
-                    StringBuilder.Append((float)Convert.ToDouble(obj));
+                    StringBuilder.Append(((float)Convert.ToDouble(obj)).ToString(CultureInfo.InvariantCulture));
                 }
                 else if (obj is string)
                 {
@@ -226,13 +227,20 @@ namespace DRARITEC.ElreVex.Core.Saves
                 }
                 else if (obj is Vector3)
                 {
-                    // Vector3 and Quaternion elements go through ToString, which gives text such
-                    // as (1.0, 2.0, 3.0). That is not the {"x":..} shape that ReadList expects.
-                    StringBuilder.Append((Vector3)(object)obj);
+                    // Vector3 and Quaternion elements are written in the {"x":..} shape that
+                    // ReadList expects.
+                    var v = (Vector3)(object)obj;
+                    StringBuilder.Append("{\"x\":").Append(v.x.ToString(CultureInfo.InvariantCulture));
+                    StringBuilder.Append(",\"y\":").Append(v.y.ToString(CultureInfo.InvariantCulture));
+                    StringBuilder.Append(",\"z\":").Append(v.z.ToString(CultureInfo.InvariantCulture)).Append('}');
                 }
                 else if (obj is Quaternion)
                 {
-                    StringBuilder.Append((Quaternion)(object)obj);
+                    var q = (Quaternion)(object)obj;
+                    StringBuilder.Append("{\"x\":").Append(q.x.ToString(CultureInfo.InvariantCulture));
+                    StringBuilder.Append(",\"y\":").Append(q.y.ToString(CultureInfo.InvariantCulture));
+                    StringBuilder.Append(",\"z\":").Append(q.z.ToString(CultureInfo.InvariantCulture));
+                    StringBuilder.Append(",\"w\":").Append(q.w.ToString(CultureInfo.InvariantCulture)).Append('}');
                 }
                 else
                 {
