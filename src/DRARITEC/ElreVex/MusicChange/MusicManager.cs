@@ -182,7 +182,7 @@ namespace DRARITEC.ElreVex.MusicChange
                 PrevSoundGroup = CurrentSoundGroup;
             }
             DynamicSoundGroupCreator soundGroupPrefab = GetSoundGroup(sceneId);
-            CurrentSoundGroup = GameObject.Instantiate(soundGroupPrefab);
+            CurrentSoundGroup = soundGroupPrefab != null ? GameObject.Instantiate(soundGroupPrefab) : null;
         }
     }
 }
