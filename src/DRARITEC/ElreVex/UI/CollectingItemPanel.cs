@@ -195,9 +195,14 @@ namespace DRARITEC.ElreVex.UI
         /// </summary>
         private void CollectItem(EntityFullModel entityFullModel)
         {
+            if (!IsCollectingActive)
+            {
+                return;
+            }
+
             CollectItemSlot currentSlot = null;
 
-            if (_slotIndex < _itemSlots.Count)
+            if (_slotIndex >= 0 && _slotIndex < _itemSlots.Count)
             {
                 currentSlot = _itemSlots[_slotIndex];
             }
@@ -205,6 +210,11 @@ namespace DRARITEC.ElreVex.UI
             {
                 // Past the last slot, falls back to the first unfilled one, which can be null.
                 currentSlot = CurrentSlot;
+            }
+
+            if (currentSlot == null)
+            {
+                return;
             }
 
             // The screen position is read before Kill removes the entity from the scene, and a
@@ -297,9 +307,9 @@ namespace DRARITEC.ElreVex.UI
 
             var vectorEndStart = endPoint - startPoint;
             var distance = vectorEndStart.magnitude;
-            // Vector3.Angle is unsigned (0..180), so the rotation angle is always 0 or negative,
-            // whichever side the target is on.
-            var angle = -Vector3.Angle(new Vector3(1, 0, 0), vectorEndStart);
+            // Vector2.SignedAngle is signed (-180..180), so the rotation follows the side the
+            // target is on.
+            var angle = Vector2.SignedAngle(Vector2.right, vectorEndStart);
 
             var rotation = Quaternion.Euler(0, 0, angle);
 
