@@ -34,6 +34,8 @@ namespace DRARITEC.ElreVex.UI
 
         private string _getItemSound = "SnakesTarget";
 
+        private IDisposable _tapSubscription;
+
         public override void OnBackButtonAction()
         {
         }
@@ -51,7 +53,7 @@ namespace DRARITEC.ElreVex.UI
             {
                 // The tap handler is attached only after tapDelaySeconds, so the tap that
                 // triggered the pickup cannot close the popup at once.
-                Observable.Timer(TimeSpan.FromSeconds(tapDelaySeconds)).Subscribe((x) =>
+                _tapSubscription = Observable.Timer(TimeSpan.FromSeconds(tapDelaySeconds)).Subscribe((x) =>
                 {
                     EasyTouch.On_OverUIElement += OnTap;
                 });
@@ -88,8 +90,9 @@ namespace DRARITEC.ElreVex.UI
         {
             if (closeOnTap)
             {
-                // If the window closes before the tap delay ends, the timer still attaches OnTap
-                // afterwards.
+                // Cancels a pending tap timer, so OnTap is not attached after the window closes.
+                _tapSubscription?.Dispose();
+                _tapSubscription = null;
                 EasyTouch.On_OverUIElement -= OnTap;
             }
             
