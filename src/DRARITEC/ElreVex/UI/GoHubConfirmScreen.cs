@@ -35,6 +35,8 @@ namespace DRARITEC.ElreVex.UI
 
         private const SceneId HubSceneId = SceneId.LOC_Hub;
 
+        private IDisposable _okTimer;
+
         public override void OnBackButtonAction()
         {
             OnCancelAction();
@@ -50,6 +52,8 @@ namespace DRARITEC.ElreVex.UI
         {
             _okBtn.onClick.RemoveAllListeners();
             _cancelBtn.onClick.RemoveAllListeners();
+            _okTimer?.Dispose();
+            _okTimer = null;
         }
 
         protected override void OnHideAction(bool isHided)
@@ -84,10 +88,15 @@ namespace DRARITEC.ElreVex.UI
             }
 
             // The same checks run again after 0.2 s because the state can change during the delay,
-            // for example a pickup starting. Repeated taps before the timer fires each schedule
-            // their own load.
-            Observable.Timer(TimeSpan.FromSeconds(.2)).DoOnCompleted(() =>
+            // for example a pickup starting. Repeated taps before the timer fires are ignored.
+            if (_okTimer != null)
             {
+                return;
+            }
+
+            _okTimer = Observable.Timer(TimeSpan.FromSeconds(.2)).DoOnCompleted(() =>
+            {
+                _okTimer = null;
                 if (!LocationLoadedChecker.IsLocationLoaded() || CollectItemsWrapper.CollectionAnimationIsPlaying || GameSaveController.IsCurrentlySaving)
                 {
                     return;
