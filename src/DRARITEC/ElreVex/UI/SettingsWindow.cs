@@ -108,7 +108,7 @@ namespace DRARITEC.ElreVex.UI
 
             // The restore button is always hidden here, even though a click handler is still
             // attached below.
-            _restoreButton.gameObject.SetActive(false);
+            if (_restoreButton != null) _restoreButton.gameObject.SetActive(false);
 
             if (_policyButton != null)
             {
@@ -178,13 +178,13 @@ namespace DRARITEC.ElreVex.UI
                 if (field.FieldType == typeof(Button))
                 {
                     var button = (Button)field.GetValue(this);
-                    button.onClick.RemoveAllListeners();
+                    if (button != null) button.onClick.RemoveAllListeners();
                 }
 
                 if (field.FieldType == typeof(Toggle))
                 {
                     var toggle = (Toggle)field.GetValue(this);
-                    toggle.onValueChanged.RemoveAllListeners();
+                    if (toggle != null) toggle.onValueChanged.RemoveAllListeners();
                 }
             }
         }
