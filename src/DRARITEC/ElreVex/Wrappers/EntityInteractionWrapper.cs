@@ -24,10 +24,12 @@ namespace DRARITEC.ElreVex.Wrappers
         [Dependency] public HighlightersKeeper    HighlightersKeeper   { get; set; }
         
         /// <summary>
-        /// Only the last highlighter touched is kept, so SetHighlightOverlay affects that one
-        /// entity alone.
+        /// The last highlighter touched. Every highlighter of a currently interactive entity is
+        /// kept in _interactiveHighlighters, and SetHighlightOverlay affects all of them.
         /// </summary>
         private Highlighter _highliter; 
+
+        private readonly HashSet<Highlighter> _interactiveHighlighters = new HashSet<Highlighter>();
 
         public void OnInjected()
         {
@@ -134,13 +136,19 @@ namespace DRARITEC.ElreVex.Wrappers
 
                 if (isInteractive)
                 {
-                    // The wrapper itself is registered, not the entity. Several interactive
-                    // entities therefore add the same object more than once.
-                    HighlightersKeeper.Add(this);
+                    // The wrapper itself is registered, not the entity, once while any of its
+                    // entities is interactive.
+                    if (_interactiveHighlighters.Add(_highliter) && _interactiveHighlighters.Count == 1)
+                    {
+                        HighlightersKeeper.Add(this);
+                    }
                 }
                 else
                 {
-                    HighlightersKeeper.Remove(this);
+                    if (_interactiveHighlighters.Remove(_highliter) && _interactiveHighlighters.Count == 0)
+                    {
+                        HighlightersKeeper.Remove(this);
+                    }
                 }
 
                 // The constant highlight marks the object as interactive for as long as the flag
@@ -151,9 +159,12 @@ namespace DRARITEC.ElreVex.Wrappers
 
         public void SetHighlightOverlay(bool state)
         {
-            if (_highliter != null)
+            foreach (Highlighter highlighter in _interactiveHighlighters)
             {
-                _highliter.overlay = state;
+                if (highlighter != null)
+                {
+                    highlighter.overlay = state;
+                }
             }
         }
     }
