@@ -123,7 +123,7 @@ namespace DRARITEC.EntitySystem.Controllers
             
             Debug.Log("[BaseEntityController]: Set State queue: Enqueue saving - " + _setStateActions.Count);
             // Запускаем обработку, если есть что в очереди
-            if (_setStateActions.Count == 1)
+            if (_setStateActions.Count == 1 && !IsCurrentlyChangeState)
             {
                 Action nextAction = _setStateActions.Dequeue();
                 nextAction();
@@ -139,9 +139,8 @@ namespace DRARITEC.EntitySystem.Controllers
         /// <param name="isImmediate">Нужно ли проигрывать одноименный стейт на объекте из модели?</param>
         public void SetStateAction(EntitiesStates state = EntitiesStates.None, bool isImmediate = false, Action onComplete = null)
         {
-            // Cleared in SetStateActionComplete and, when the state is undefined, here. The early
-            // returns on a type-lookup failure or a rethrown exception leave it set and never call
-            // the completion, so the queue stops advancing.
+            // Cleared in SetStateActionComplete and, when the state is undefined or an exception is
+            // rethrown, here. A rethrow never calls the completion, so queued requests wait.
             IsCurrentlyChangeState = true;
 
             if (!Enum.IsDefined(typeof(EntitiesStates), state))
@@ -170,6 +169,7 @@ namespace DRARITEC.EntitySystem.Controllers
                 catch (Exception e)
                 {
                     Debug.LogError("[BaseEntityController]: OnEntityStateChanged error: for " + gameObject.name + " error: " + e);
+                    IsCurrentlyChangeState = false;
                     throw;
                 }
 
@@ -194,13 +194,13 @@ namespace DRARITEC.EntitySystem.Controllers
                 EntitiesStates useState;
                 
                 EntityDataModel dataModel = EntitySystemTools.GetDataModelById(_entityId);
-                EntityStatePair initialStatePair = dataModel.States.FirstOrDefault(x => x.IsInitialState);
+                EntityStatePair initialStatePair = dataModel?.States.FirstOrDefault(x => x.IsInitialState);
                 if (initialStatePair != null)
                 {
                     //Получаем установочный стейт из isInitial полей
                     useState = EntitySystemTools.GetEntityState(_entityId, initialStatePair);
                 }
-                else if (dataModel.States.FirstOrDefault() != null)
+                else if (dataModel?.States.FirstOrDefault() != null)
                 {
                     //Если все поля isInitial выключены, берем первый стейт вообще
                     useState = EntitySystemTools.GetEntityState(_entityId, dataModel.States.FirstOrDefault());
@@ -241,6 +241,7 @@ namespace DRARITEC.EntitySystem.Controllers
             catch (Exception e)
             {
                 Debug.LogError("[BaseEntityController]: OnEntityStateChanged error: for " + gameObject.name + " error: " + e);
+                IsCurrentlyChangeState = false;
                 throw;
             }
 
@@ -254,8 +255,8 @@ namespace DRARITEC.EntitySystem.Controllers
             {
                 Debug.LogErrorFormat("[BaseEntityController]: Can't get State Type for state {0}, entityId {1}, GUID {2}, \n error: {3}",
                     BaseModel.CurrentState, _entityId, BaseModel.EntitiyGuid, e);
-                // Returns without SetStateActionComplete, so the onComplete callback and any
-                // queued requests do not run.
+                // Completes the request so the onComplete callback and any queued requests still run.
+                SetStateActionComplete(onComplete);
                 return;
             }
 
@@ -276,6 +277,7 @@ namespace DRARITEC.EntitySystem.Controllers
             catch (Exception e)
             {
                 Debug.LogError("[BaseEntityController]: Can't add state " + type + "error: " + e);
+                IsCurrentlyChangeState = false;
                 throw;
             }
 
@@ -296,8 +298,8 @@ namespace DRARITEC.EntitySystem.Controllers
         /// </summary>
         private void SetStateActionComplete(Action onComplete)
         {
-            IsCurrentlyChangeState = false;
             onComplete?.Invoke();
+            IsCurrentlyChangeState = false;
 
             // Если в очереди есть элементы, берем следующий
             if (_setStateActions.Count > 0)
