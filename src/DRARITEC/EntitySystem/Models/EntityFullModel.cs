@@ -56,6 +56,7 @@ namespace DRARITEC.EntitySystem.Models {
         /// </summary>
         public EntityFullModel PrepareForSave() {
             var clone = Clone();
+            clone.DataModel = DataModel.Clone();
             var serializableComponents = new List<BaseComponent>();
             foreach (var comp in clone.DataModel.Components) {
                 if (!comp.DontSerialize) {
