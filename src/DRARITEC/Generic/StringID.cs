@@ -18,6 +18,9 @@ namespace DRARITEC.Generic {
 
 	    readonly Entry _id;
 
+		// A default-initialised id has no entry and is treated as the empty id.
+		Entry Id { get { return _id ?? NullEntry; } }
+
         public StringID(string str) {
 	        // Null becomes the empty key. Example: " Foo" and "foo" both map to the key "foo".
 	        string lcStr = str?.ToLower(CultureInfo.InvariantCulture).Trim() ?? string.Empty;
@@ -36,38 +39,38 @@ namespace DRARITEC.Generic {
 		}
 
 		public override int GetHashCode() {
-			return _id.GetHashCode();
+			return Id.GetHashCode();
 		}
 
-		public bool IsEmpty() { return ReferenceEquals(_id, NullEntry); }
-		public bool IsNotEmpty() { return !ReferenceEquals(_id, NullEntry); }
+		public bool IsEmpty() { return ReferenceEquals(Id, NullEntry); }
+		public bool IsNotEmpty() { return !ReferenceEquals(Id, NullEntry); }
 
 		public bool Equals(StringID other) {
-			return ReferenceEquals(_id, other._id);
+			return ReferenceEquals(Id, other.Id);
 		}
 
 		public override bool Equals(object other) {
-			return other is StringID && ReferenceEquals(_id, ((StringID)other)._id);
+			return other is StringID && ReferenceEquals(Id, ((StringID)other).Id);
 		}
 
 		public static bool operator == (StringID id1, StringID id2) {
-			return ReferenceEquals(id1._id, id2._id);
+			return ReferenceEquals(id1.Id, id2.Id);
 		}
 
 		public static bool operator != (StringID id1, StringID id2) {
-			return !ReferenceEquals(id1._id, id2._id);
+			return !ReferenceEquals(id1.Id, id2.Id);
 		}
 
 	    public int CompareTo(StringID other) {
-			return String.Compare(_id.LowcaseStr, other._id.LowcaseStr, StringComparison.InvariantCultureIgnoreCase);
+			return String.Compare(Id.LowcaseStr, other.Id.LowcaseStr, StringComparison.InvariantCultureIgnoreCase);
 		}
 
         public override string ToString() {
-            return _id.OrigStr;
+            return Id.OrigStr;
 		}
 
 		public string ToLowcaseString() {
-			return _id.LowcaseStr;
+			return Id.LowcaseStr;
 		}
 
 		public static implicit operator StringID(string str) {
@@ -75,7 +78,7 @@ namespace DRARITEC.Generic {
 		}
 
 		public static implicit operator string(StringID id) {
-			return id._id.OrigStr;
+			return id.Id.OrigStr;
 		}
 
 	    public static int RegistrySize() { return Registry.Count; }
