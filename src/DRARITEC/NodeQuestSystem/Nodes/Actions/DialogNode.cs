@@ -66,6 +66,10 @@ namespace DRARITEC.NodeQuestSystem.Nodes.Actions
         {
             base.Refresh();
 
+            // Dialogs can be null in older data, so the list is created before sizing the states.
+            if (QuestData.Dialogs == null)
+                QuestData.Dialogs = new List<DialogData>();
+
             // Lists are rebuilt only when missing or empty, so they are sized from the dialog
             // count at that moment.
             if (_characterSearchState == null || _characterSearchState.Count == 0)
