@@ -61,6 +61,8 @@ namespace DRARITEC.NodeQuestSystem.Nodes.Adders
 
             if (GUILayout.Button("Add input knob"))
             {
+                if (AdvancedKnobs == null)
+                    AdvancedKnobs = new List<AdvancedKnob>();
                 // The knob is created as a dynamic connection port, which is what
                 // RecreateConnections rebuilds the list from.
                 AdvancedKnobs.Add(new AdvancedKnob()
