@@ -289,6 +289,7 @@ namespace DRARITEC.NodeQuestSystem.Nodes.Comparators
             // its container.
             var index = QuestData.ConditionContainers.FindIndex(x => x.ContainerGuid == view.ConditionContainer.ContainerGuid);
             QuestData.ConditionContainers.Move(index, MoveDirection.Up);
+            _containerViews.Move(index, MoveDirection.Up);
             if (dynamicConnectionPorts != null)
             {
                 dynamicConnectionPorts.Move(index, MoveDirection.Up);
@@ -302,6 +303,7 @@ namespace DRARITEC.NodeQuestSystem.Nodes.Comparators
                 return;
             var index = QuestData.ConditionContainers.FindIndex(x => x.ContainerGuid == view.ConditionContainer.ContainerGuid);
             QuestData.ConditionContainers.Move(index, MoveDirection.Down);
+            _containerViews.Move(index, MoveDirection.Down);
             if (dynamicConnectionPorts != null)
             {
                 dynamicConnectionPorts.Move(index, MoveDirection.Down);
