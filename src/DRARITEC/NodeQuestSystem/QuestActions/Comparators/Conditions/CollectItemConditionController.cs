@@ -48,9 +48,9 @@ namespace DRARITEC.NodeQuestSystem.QuestActions.Comparators.Conditions
             }
             else
             {
-                // Enough items: every match is removed, even past Count; with 3 matches and Count
-                // 2 all 3 are removed.
-                foreach (var item in itemList)
+                // Enough items: only Count matches are removed; with 3 matches and Count
+                // 2 the third is kept.
+                foreach (var item in itemList.Take(ConditionData.Count))
                 {
                     InventoryCacheController.RemoveItemFromInventory(item);
                 }
