@@ -52,22 +52,22 @@ namespace DRARITEC.NodeQuestSystem.QuestActions.Comparators.Conditions
 
         private void CheckTriggerData(EntityFullModel trigger, List<EntityFullModel> entitiesInTrigger)
         {
-            // The id comparison is not gated by UseTriggerGuid, so a trigger matching TriggerId
-            // passes even when guid matching is on.
+            // The id comparison applies only when guid matching is off.
             var needTriggerCheck = (ConditionData.UseTriggerGuid && trigger.EntitiyGuid == ConditionData.TriggerGuid) ||
-                                   (trigger.DataModel.EntityId == ConditionData.TriggerId);
+                                   (!ConditionData.UseTriggerGuid && trigger.DataModel.EntityId == ConditionData.TriggerId);
 
             if (!needTriggerCheck)
                 return;
 
-            // Any of the three tests suffices; the plain EntityId test always applies, whatever
-            // the flags.
+            // Any of the three tests suffices; the plain EntityId test applies only when neither
+            // flag is set.
             var needEntityCheck =
                 (ConditionData.UsePlayerCurrentCharacter &&
                  entitiesInTrigger.FirstOrDefault(x => x.DataModel.EntityId == CurrentCharacterController.CurrentCharacterId) != null) ||
                 (ConditionData.UseEntityGuid &&
                  entitiesInTrigger.FirstOrDefault(x => x.EntitiyGuid == ConditionData.EntityGuid) != null) ||
-                entitiesInTrigger.FirstOrDefault(x => x.DataModel.EntityId == ConditionData.EntityId) != null;
+                (!ConditionData.UsePlayerCurrentCharacter && !ConditionData.UseEntityGuid &&
+                 entitiesInTrigger.FirstOrDefault(x => x.DataModel.EntityId == ConditionData.EntityId) != null);
 
             if (!needEntityCheck)
                 return;
