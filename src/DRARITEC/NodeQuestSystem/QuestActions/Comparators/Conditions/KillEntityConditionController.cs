@@ -43,6 +43,8 @@ namespace DRARITEC.NodeQuestSystem.QuestActions.Comparators.Conditions
         public override void CheckFirstpassConditionState()
         {
             base.CheckFirstpassConditionState();
+            if (ConditionData.IsAll && _entitiesCount <= 0)
+                CheckForAmount();
         }
 
         public override void Subscribe()
