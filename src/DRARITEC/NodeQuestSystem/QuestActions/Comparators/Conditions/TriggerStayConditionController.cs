@@ -116,9 +116,12 @@ namespace DRARITEC.NodeQuestSystem.QuestActions.Comparators.Conditions
             }
 
             List<BaseEntityController> entitiesInTrigger = (trigger as ITriggerController).EntitiesInTrigger;
-            // The polled check knows only guid and id selection; IsAnyEntity and the current
-            // character are ignored here.
-            int curEntityCount = ConditionData.UseEntityGuid? 
+            // The polled check follows the same selector priority as stay events: any entity,
+            // then the current character, then entity guid, then entity id.
+            int curEntityCount = ConditionData.IsAnyEntity? entitiesInTrigger.Count :
+                ConditionData.UsePlayerCurrentCharacter?
+                entitiesInTrigger.Count(x => x.BaseModel.DataModel.EntityId == CurrentCharacterController.CurrentCharacterId) :
+                ConditionData.UseEntityGuid? 
                 entitiesInTrigger.Count(x => x.BaseModel.EntitiyGuid == ConditionData.EntityGuid) : 
                 entitiesInTrigger.Count(x => x.BaseModel.DataModel.EntityId == ConditionData.EntityId);
             // Assigned both ways, so a flagged condition can fall back to unfulfilled when
