@@ -56,9 +56,12 @@ namespace DRARITEC.NodeQuestSystem.QuestActions.EntitySystem
             var controllers = new List<BaseEntityController>();
             if (QuestData.UseGuid)
             {
-                // With a guid, the lookup may return null; the DestroyPrevEntities loop then
-                // dereferences it.
-                controllers.Add(EntitiesController.GetEntityOnLocation(QuestData.SpawnerGuid));
+                // With a guid, the lookup may return null; such a result is not added to the list.
+                var guidController = EntitiesController.GetEntityOnLocation(QuestData.SpawnerGuid);
+                if (guidController != null)
+                {
+                    controllers.Add(guidController);
+                }
             }
             else
             {
