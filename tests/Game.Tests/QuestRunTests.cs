@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using DarkTonic.MasterAudio;
 using DRARITEC.ElreVex.Core.Saves;
@@ -68,6 +69,24 @@ namespace Game.Tests
             Commands.Execute("touch " + Feofan);
             GamePlayer.RunUntil(() => Voice() != null, 300);
             Assert.Equal("Feofan_Thanks_RU", Voice().name);
+        }
+
+        [Fact]
+        public void ASavedQuestWithoutItsCanvasLeavesTheOtherQuestsRunningAndSavingOn()
+        {
+            string saveFile = Path.Combine(DataPath, "GameSave.txt");
+            GamePlayer.Start();
+            GamePlayer.RunUntil(() => File.Exists(saveFile), 1500);
+            GamePlayer.Stop();
+            // QUEST3 has no canvas among the quests.
+            File.WriteAllText(saveFile, File.ReadAllText(saveFile).Replace("\"PlayerQuests\":[",
+                "\"PlayerQuests\":[{\"QuestId\":2,\"QuestStage\":0,\"QuestState\":0,\"IsRunnable\":true},"));
+
+            GamePlayer.Start();
+            Assert.True(RunUntilDialog("Hello! Tap me when you are ready."));
+            var saves = Object.FindObjectOfType<GameSaveController>();
+            GamePlayer.RunUntil(() => saves.IsSaveEnabled, 300);
+            Assert.True(saves.IsSaveEnabled);
         }
 
         private static bool RunUntilDialog(string text)

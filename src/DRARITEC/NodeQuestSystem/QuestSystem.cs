@@ -285,6 +285,12 @@ namespace DRARITEC.NodeQuestSystem
 
         private Quest InitQuestSync(QuestSystemCanvasType questCanvas)
         {
+            if (questCanvas == null)
+            {
+                Debug.LogError("[QuestSystem] InitQuestSync - QuestCanvas is null");
+                return null;
+            }
+
             // If the id is already in _quests, the existing quest is returned instead of building
             // a second one, so each id has at most one Quest.
             Quest existing = _quests.FirstOrDefault(x => x.QuestData.QuestId == questCanvas.QuestId);
@@ -421,7 +427,7 @@ namespace DRARITEC.NodeQuestSystem
                 QuestSystemCanvasType canvas = _questsInResources.FirstOrDefault(x => x.QuestId == questData.QuestId);
                 Quest quest = _quests.FirstOrDefault(x => x.QuestData.QuestId == questData.QuestId);
                 // The canvas can be null if no resource matches the saved id. InitQuestSync then
-                // dereferences it.
+                // logs an error and builds nothing.
                 if (quest == null)
                     initializers.Add(InitQuestAsync(canvas));
             }
@@ -447,11 +453,12 @@ namespace DRARITEC.NodeQuestSystem
             {
                 QuestSystemCanvasType canvas = _questsInResources.FirstOrDefault(x => x.QuestId == questId);
                 // The lookup inside the callback returns null if InitQuestSync failed, and
-                // InvokeQuestExecution then dereferences it.
+                // execution is then skipped.
                 InitQuestAsync(canvas).DoOnCompleted(() =>
                 {
                     Quest initiatedQuest = _quests.FirstOrDefault(x => x.QuestData.QuestId == questId);
-                    InvokeQuestExecution(initiatedQuest, stage);
+                    if (initiatedQuest != null)
+                        InvokeQuestExecution(initiatedQuest, stage);
                     if (onComplete != null)
                         onComplete();
                 }).Subscribe();
