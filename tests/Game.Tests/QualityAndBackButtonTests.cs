@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using DRARITEC.ElreVex;
@@ -35,6 +36,33 @@ namespace Game.Tests
             Back();
             EventSystem.Tap(GameObject.Find("Canvas/ConfirmScreen(Clone)/_yesButton"));
             Assert.True(PlayerLoop.QuitRequested);
+        }
+
+        [Fact]
+        public void BackBeforeAnyWindowOpensDoesNothing()
+        {
+            GamePlayer.KeepLog = true;
+            var exceptions = new List<string>();
+            try
+            {
+                GamePlayer.Start();
+                Application.logMessageReceived += (message, stack, type) =>
+                {
+                    if (type == LogType.Exception)
+                    {
+                        exceptions.Add(message);
+                    }
+                };
+                GamePlayer.RunUntil(() => Object.FindObjectOfType<BaseUIController>() != null, MaxFrames);
+                Assert.Empty(Object.FindObjectOfType<BaseUIController>().OpenedWindows);
+
+                Back();
+                Assert.Empty(exceptions);
+            }
+            finally
+            {
+                GamePlayer.KeepLog = false;
+            }
         }
 
         [Theory]

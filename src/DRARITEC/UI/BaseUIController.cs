@@ -206,18 +206,17 @@ namespace DRARITEC.UI
             }
 
             // Open() triggers DoVisibilityChanging through the report call. BlockOnOpen and
-            // HideOnOpen are applied after that, and they use the first window with this id, which
-            // may not be the one just made.
+            // HideOnOpen are applied after that, to the window just made.
             wnd.Open();
 
             if (BlockOnOpen)
             {
-                BlockWindow(windowId, true);
+                wnd.Block(true);
             }
 
             if (HideOnOpen)
             {
-                HideWindow(windowId, true);
+                wnd.Hide(true);
             }
 
             return wnd;
@@ -226,7 +225,7 @@ namespace DRARITEC.UI
 
         public virtual void CloseWindow(BaseWindow window)
         {
-            CloseWindow(window.WindowId);
+            window.Close();
         }
 
         public virtual void CloseWindow(WindowId windowId)
@@ -392,12 +391,12 @@ namespace DRARITEC.UI
 
             if (LastWindow != null && !IsCovered(LastWindow))
             {
-                HideWindow(LastWindow.WindowId, false);
+                LastWindow.Hide(false);
             }
 
             if (LastPopup != null && !IsCovered(LastPopup))
             {
-                HideWindow(LastPopup.WindowId, false);
+                LastPopup.Hide(false);
                 OpenPopupFader();
             }
 
@@ -691,8 +690,11 @@ namespace DRARITEC.UI
         void OnBackButtonDown()
         {
             // Goes to the last entry of any type, even a hidden one. With no windows open,
-            // LastUiInList is null and this throws.
-            LastUiInList.OnBackButtonAction();
+            // nothing happens.
+            if (LastUiInList != null)
+            {
+                LastUiInList.OnBackButtonAction();
+            }
         }
 
         public void DoWindowAction(WindowAction action, WindowId windowId)
