@@ -198,11 +198,11 @@ namespace DRARITEC.UI
         {
             IsWindowHided = isHided;
 
-            // Hiding also stops input. Unhiding turns input back on even when the window is
+            // Hiding also stops input. Unhiding turns input back on only when the window is not
             // blocked.
             Canvas.alpha = isHided ? 0 : 1;
-            Canvas.blocksRaycasts = !isHided;
-            Canvas.interactable = !isHided;
+            Canvas.blocksRaycasts = !isHided && !IsWindowBlocked;
+            Canvas.interactable = !isHided && !IsWindowBlocked;
 
             OnHideAction(isHided);
             OnHide(isHided);
@@ -213,9 +213,9 @@ namespace DRARITEC.UI
         {
             IsWindowBlocked = isBlocked;
 
-            // Unblocking turns raycasts back on even when the window is hidden.
-            Canvas.interactable = !isBlocked;
-            Canvas.blocksRaycasts = !isBlocked;
+            // Unblocking turns raycasts back on only when the window is not hidden.
+            Canvas.interactable = !isBlocked && !IsWindowHided;
+            Canvas.blocksRaycasts = !isBlocked && !IsWindowHided;
 
             OnBlockAction(isBlocked);
             OnBlock(isBlocked);
