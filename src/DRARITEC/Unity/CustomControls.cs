@@ -51,7 +51,7 @@ namespace DRARITEC.Unity {
             if (displayedOptions == null || !displayedOptions.Any()) {
                 // Outside the editor this only shows a label and returns the input unchanged.
                 GUILayout.Label("Список пустой", options);
-                return default(T);
+                return selectedItem;
             }
 
             var selectedIndex = displayedOptions.IndexOf(selectedItem);
