@@ -237,12 +237,12 @@ namespace DRARITEC.Unity.DebugUtils {
             height = Mathf.Max(0, height - radius * 2f);
             
             var matShape = Matrix4x4.TRS(position, rotation, Vector3.one * radius);
-            // EdgeCount 16 gives 9 steps per half, 18 points; the step is π/9, so half turns meet
+            // EdgeCount 16 gives 9 points per half, 18 points; the step is π/8, so half turns meet
             // the straight sides.
             var angleSteps = EdgeCount / 2 + 1;
             var pointCount = angleSteps * 2;
             var points = new Vector3[pointCount];
-            var angleStep = Mathf.PI / angleSteps;            
+            var angleStep = Mathf.PI / (angleSteps - 1);            
             // Divided by radius because the matrix scales everything by radius; radius 0 gives
             // NaN.
             var offset = new Vector2(0, height / 2 / radius);
@@ -257,7 +257,7 @@ namespace DRARITEC.Unity.DebugUtils {
             // Continuing i past angleSteps sweeps the angle from π to 2π, so the lower arc follows
             // the upper one.
             for (var i = angleSteps; i < pointCount; i++) {
-                var a = i * angleStep;
+                var a = (i - 1) * angleStep;
                 var point = new Vector2(Mathf.Cos(a), Mathf.Sin(a)) + offset;
                 points[i] = matShape.MultiplyPoint3x4(point);
             }
