@@ -144,9 +144,9 @@ namespace DRARITEC.Unity
 					}
 				}
 
-				foreach (var a in _cachedAnimators)
+				foreach (var ca in _cachedAnimations)
 				{
-					a.enabled = false;
+					ca.Stop();
 				}
 
 				foreach(var a in _cachedAnimators)

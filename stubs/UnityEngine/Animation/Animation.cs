@@ -25,6 +25,8 @@ namespace UnityEngine
             return _playing;
         }
 
+        public void Stop() => _playing = false;
+
         public IEnumerator GetEnumerator() => (State != null ? new[] { State } : new AnimationState[0]).GetEnumerator();
 
         private AnimationState State
