@@ -50,6 +50,9 @@ namespace DRARITEC.YamlParcer
 		/// <returns></returns>
 		public static object Parce(System.Type typeObj, object node)
 		{
+			// enum
+			if (typeObj.IsEnum) return System.Enum.Parse(typeObj, node.ToString());
+
 			// primitive
 			if (FieldIsPrimitive(typeObj)) return System.Convert.ChangeType(node, typeObj);
 
@@ -152,7 +155,7 @@ namespace DRARITEC.YamlParcer
 			foreach (System.Collections.Generic.KeyValuePair<object, object> val in (Dictionary<object, object>)node)
 			{
 				object key = Parce(keyType, val.Key);
-				object value = Parce(val.Value.GetType(), val.Value);
+				object value = Parce(valType, val.Value);
 				
 				addMethodInfo.Invoke(instance, new object[] { key, value });
 			}
@@ -172,7 +175,7 @@ namespace DRARITEC.YamlParcer
 		{
 			// String is grouped with primitives so that Convert.ChangeType turns scalar nodes into
 			// the field's type.
-			return fieldType.IsPrimitive || fieldType == typeof(string);
+			return fieldType.IsPrimitive || fieldType.IsEnum || fieldType == typeof(decimal) || fieldType == typeof(string);
 		}
 
 		/// <summary>
