@@ -195,7 +195,10 @@ public static class EntitySystemTools
             return null;
         }
 
-        // Throws if no data model exists for the id, because dataModel is then null.
+        // Returns null if no data model exists for the id.
+        if (dataModel == null)
+            return null;
+
         EntityStatePair pair =
             dataModel.States.FirstOrDefault(x => x.State == state);
 
