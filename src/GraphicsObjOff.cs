@@ -85,12 +85,27 @@ public class GraphicsObjOff: uScriptLogic
         }
         if ( null == this.local_5_UnityEngine_GameObject || !m_RegisteredForEvents )
         {
-            this.local_5_UnityEngine_GameObject = UnityEngine.GameObject.Find("Graphics2");
+            this.local_5_UnityEngine_GameObject = FindIncludingInactive("Graphics2");
         }
         if ( this.local_5_UnityEngine_GameObject_previous != this.local_5_UnityEngine_GameObject || !m_RegisteredForEvents )
         {
             this.local_5_UnityEngine_GameObject_previous = this.local_5_UnityEngine_GameObject;
         }
+    }
+    
+    /// <summary>
+    /// Matches by name like GameObject.Find, preferring an active object, but also returns an
+    /// inactive scene object when no active one has that name.
+    /// </summary>
+    private static UnityEngine.GameObject FindIncludingInactive(string name)
+    {
+        UnityEngine.GameObject found = UnityEngine.GameObject.Find(name);
+        if ( null != found ) return found;
+        foreach ( UnityEngine.GameObject go in UnityEngine.Resources.FindObjectsOfTypeAll<UnityEngine.GameObject>() )
+        {
+            if ( go.name == name && go.scene.IsValid() ) return go;
+        }
+        return null;
     }
     
     /// <summary>

@@ -115,11 +115,11 @@ namespace UnityEngine
 
         public static Object[] FindObjectsOfType(Type type) => FindAll(type).ToArray();
 
-        private static IEnumerable<Object> FindAll(Type type)
+        internal static IEnumerable<Object> FindAll(Type type, bool includeInactive = false)
         {
             foreach (GameObject go in PlayerLoop.GameObjects.ToArray())
             {
-                if (!go.activeInHierarchy)
+                if (!includeInactive && !go.activeInHierarchy)
                 {
                     continue;
                 }

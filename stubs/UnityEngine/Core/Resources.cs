@@ -59,6 +59,8 @@ namespace UnityEngine
                 .ToArray();
         }
 
+        public static T[] FindObjectsOfTypeAll<T>() where T : Object => Object.FindAll(typeof(T), true).Cast<T>().ToArray();
+
         public static AsyncOperation UnloadUnusedAssets()
         {
             var operation = new AsyncOperation();

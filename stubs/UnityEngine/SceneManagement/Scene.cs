@@ -15,6 +15,8 @@ namespace UnityEngine.SceneManagement
 
         public string name { get; }
 
+        public bool IsValid() => handle != 0;
+
         public GameObject[] GetRootGameObjects()
         {
             int h = handle;
