@@ -12,6 +12,8 @@ namespace UnityUi.Localization
         [SerializeField]
         private string _localizedKey;
 
+        private string _baseText;
+
         public string Key
         {
             get { return _localizedKey; }
@@ -26,11 +28,12 @@ namespace UnityUi.Localization
         private void ChangeText()
         {
             var text = this.GetComponent<Text>();
-            // With _append the translation goes after the current text, separated by a space;
+            if (_baseText == null) _baseText = text.text;
+            // With _append the translation goes after the original text, separated by a space;
             // otherwise it replaces the text. The key is trimmed so stray whitespace in it does
             // not break the lookup.
             text.text = _append
-                ? (text.text + " " + Localization.Get(this._localizedKey.Trim()))
+                ? (_baseText + " " + Localization.Get(this._localizedKey.Trim()))
                 : (text.text = Localization.Get(this._localizedKey.Trim()));//search for trailing whitespace
         }
 
