@@ -28,7 +28,7 @@ public class uScriptAct_CharGoToPoint : uScriptLogic
     public delegate void uScriptEventHandler(object sender, EventArgs args);
 
     /// <summary>
-    /// Each call adds another DestinationReached subscription; it is removed only once arrival
+    /// Each call keeps a single DestinationReached subscription; it is removed only once arrival
     /// matching this character is seen.
     /// </summary>
     public void In([FriendlyName("Character gameobject", "На этом GO должен быть комопонент-наследник ICharController")]
@@ -51,6 +51,7 @@ public class uScriptAct_CharGoToPoint : uScriptLogic
         // The controller must also be a BaseEntityController, otherwise the guid comparison on
         // arrival throws.
         _charEntityController = _charController as BaseEntityController;
+        _charController.DestinationReached -= OnDestinationReached;
         _charController.DestinationReached += OnDestinationReached;
         _charController.RunToPoint(point, isTeleport, stoppingDistance);
     }
