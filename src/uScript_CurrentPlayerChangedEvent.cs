@@ -43,10 +43,10 @@ public class uScript_CurrentPlayerChangedEvent : uScriptEvent
         DiResolverForUScript diResolverForUScript = GetComponent<DiResolverForUScript>();
         Container container = diResolverForUScript.GetContainer();
         ILocationController locationController = container.Resolve<ILocationController>();
-        // FirstOrDefault yields null when the character is not on this location, and the next line
-        // would then throw.
+        // FirstOrDefault yields null when the character is not on this location, and the player
+        // is then passed as null.
         var baseEntityController = locationController.EntitiesOnLocation.FirstOrDefault(x => x.BaseModel.DataModel.EntityId == charId);
-        var currentPlayer = baseEntityController.gameObject;
+        var currentPlayer = baseEntityController != null ? baseEntityController.gameObject : null;
 
         if(OnCurrentPlayerChanged != null)
         {
