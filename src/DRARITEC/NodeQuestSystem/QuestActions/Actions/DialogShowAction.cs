@@ -45,7 +45,7 @@ namespace DRARITEC.NodeQuestSystem.QuestActions.Actions
             // Subscribed before the empty check so every path goes through OnDialogSeqEnds, which
             // unsubscribes; an empty list finishes at once.
             ShowDialogWrapper.DialogSeqEnds += OnDialogSeqEnds;
-            if (QuestData.Dialogs.Count == 0)
+            if (QuestData.Dialogs == null || QuestData.Dialogs.Count == 0)
             {
                 OnDialogSeqEnds();
                 return;
