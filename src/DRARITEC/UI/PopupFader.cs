@@ -60,16 +60,16 @@ namespace DRARITEC.UI
             IsHided = isHided;
             // Hiding also stops raycasts, so clicks go through to whatever lies underneath.
             Canvas.alpha = isHided ? 0 : 1;
-            Canvas.blocksRaycasts = !isHided;
-            Canvas.interactable = !isHided;
+            Canvas.blocksRaycasts = !isHided && !IsBlocked;
+            Canvas.interactable = !isHided && !IsBlocked;
         }
 
         public void SetBlock(bool isBlocked)
         {
             IsBlocked = isBlocked;
             // Blocking leaves alpha alone: the fader stays visible but ignores input.
-            Canvas.interactable = !isBlocked;
-            Canvas.blocksRaycasts = !isBlocked;
+            Canvas.interactable = !isBlocked && !IsHided;
+            Canvas.blocksRaycasts = !isBlocked && !IsHided;
         }
 
         private void PopUpOnHided(bool b)
