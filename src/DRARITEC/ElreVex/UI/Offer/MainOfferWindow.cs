@@ -58,6 +58,8 @@ namespace DRARITEC.ElreVex.UI.Offer
 
         private bool _isShowingTrobber = true;
 
+        private System.IDisposable _showTimer;
+
         /// <summary>
         /// Back is ignored until the culling mask has been switched, so the mask is not restored
         /// from an unset backup.
@@ -109,7 +111,7 @@ namespace DRARITEC.ElreVex.UI.Offer
         {
             _videoPlayer.prepareCompleted -= OnPrepareCompleted;
 
-            Observable.Timer(System.TimeSpan.FromSeconds(1)).DoOnCompleted(() =>
+            _showTimer = Observable.Timer(System.TimeSpan.FromSeconds(1)).DoOnCompleted(() =>
             {
                 _trobberPanelCanvas.alpha = 0;
                 _trobberPanelCanvas.interactable = false;
@@ -219,6 +221,8 @@ namespace DRARITEC.ElreVex.UI.Offer
             // Uses the backup saved in SetCullingMask; _camera is only set when a camera brain was
             // found.
             _camera.cullingMask = _backupCameraCullingMask;
+            // A close within the second after the video is prepared cancels the pending show.
+            _showTimer?.Dispose();
 
             if (_videoPlayer != null)
             {
