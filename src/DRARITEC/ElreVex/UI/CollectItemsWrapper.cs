@@ -44,6 +44,8 @@ namespace DRARITEC.ElreVex.UI
 
 		private Highlighter _higlighter;
 
+		private readonly HashSet<Highlighter> _interactiveHighlighters = new HashSet<Highlighter>();
+
 		public bool CollectionAnimationIsPlaying
 		{
 			get
@@ -219,20 +221,26 @@ namespace DRARITEC.ElreVex.UI
 				entityController.InteractiveCollider.enabled = isInteractive;
 			}
 
-			// Holds only the most recent highlighter, so SetHighlightOverlay acts on the last item
-			// processed.
+			// Holds the most recent highlighter; every interactive item's highlighter is kept in
+			// _interactiveHighlighters, and SetHighlightOverlay acts on all of them.
 			_higlighter = entityController.gameObject.GetComponent<Highlighter>();
 			if (_higlighter != null)
 			{
 				if (isInteractive)
 				{
-					// The keeper stores this wrapper, not each item, so one add per highlighted
-					// item registers the same object several times.
-					HighlightersKeeper.Add(this);
+					// The keeper stores this wrapper, not each item, once while any item is
+					// interactive.
+					if (_interactiveHighlighters.Add(_higlighter) && _interactiveHighlighters.Count == 1)
+					{
+						HighlightersKeeper.Add(this);
+					}
 				}
 				else
 				{
-					HighlightersKeeper.Remove(this);
+					if (_interactiveHighlighters.Remove(_higlighter) && _interactiveHighlighters.Count == 0)
+					{
+						HighlightersKeeper.Remove(this);
+					}
 				}
 
 				_higlighter.constant = isInteractive;
@@ -241,7 +249,13 @@ namespace DRARITEC.ElreVex.UI
 
 		public void SetHighlightOverlay(bool state)
 		{
-			_higlighter.overlay = state;
+			foreach (Highlighter highlighter in _interactiveHighlighters)
+			{
+				if (highlighter != null)
+				{
+					highlighter.overlay = state;
+				}
+			}
 		}
 	}
 }
