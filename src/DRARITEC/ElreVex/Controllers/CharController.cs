@@ -260,6 +260,7 @@ namespace DRARITEC.ElreVex.Controllers
                 {
                     if (Vector3.Distance(transform.position, _navMeshAgent.destination) <= _navMeshAgent.stoppingDistance)
                     {
+                        Model.IsRunningToPoint = false;
                         OnDestinationReached();
                         return true;
                     }
