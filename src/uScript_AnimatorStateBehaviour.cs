@@ -31,8 +31,8 @@ public class uScript_AnimatorStateBehaviour : uScriptEvent
             return;
         }
 
-        var animator1 = animator.GetBehaviours<uScriptAnimatorBehaviour>().ToList();
-        if (animator1.Count == 0)
+        var animatorBehaviours = animator.GetBehaviours<uScriptAnimatorBehaviour>().ToList();
+        if (animatorBehaviours.Count == 0)
         {
             Debug.LogError("[uScript_AnimatorStateBehaviour] Can't get uScriptAnimatorBehaviours on " + gameObject);
             return;
@@ -40,7 +40,7 @@ public class uScript_AnimatorStateBehaviour : uScriptEvent
 
         // Every uScriptAnimatorBehaviour on the animator is wired, so enter and exit from any of
         // them reach this node; tell them apart by Behaviour ID.
-        foreach (var scriptAnimatorBehaviour in animator1)
+        foreach (var scriptAnimatorBehaviour in animatorBehaviours)
         {
             scriptAnimatorBehaviour.OnAnimatorStateEnter += OnAnimatorBehStateEnter;
             scriptAnimatorBehaviour.OnAnimatorStateExit += OnAnimatorBehStateExit;

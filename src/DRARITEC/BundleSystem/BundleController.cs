@@ -79,11 +79,11 @@ namespace DRARITEC.BundleSystem
             // This polls in a busy loop on the calling thread until the reply or the timeout. A
             // timeout of 0 fails unless the ping is already done.
             var ping = new Ping("8.8.8.8");
-            var currentTimeout = Time.realtimeSinceStartup;
+            var startTime = Time.realtimeSinceStartup;
             
             while (!ping.isDone)
             {
-                if (Time.realtimeSinceStartup - currentTimeout > timeout)
+                if (Time.realtimeSinceStartup - startTime > timeout)
                     return false;
             }
             

@@ -496,9 +496,9 @@ namespace DRARITEC.UI
             OnWindowBlocked(wnd, isBlocked);
         }
 
-        public void ReportWindowSetHide(BaseWindow wnd, bool isBlocked)
+        public void ReportWindowSetHide(BaseWindow wnd, bool isHided)
         {
-            OnWindowHided(wnd, isBlocked);
+            OnWindowHided(wnd, isHided);
         }
 
         public void ReportWindowOkPressed(BaseWindow wnd)

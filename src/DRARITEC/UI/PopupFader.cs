@@ -42,16 +42,16 @@ namespace DRARITEC.UI
             LinkedPopup.Hided += PopUpOnHided;
             LinkedPopup.Blocked += PopUpOnBlocked;
             
-            var fader = popUp.gameObject.GetComponent<FaderOverride>();
-            if (fader != null)
+            var faderOverride = popUp.gameObject.GetComponent<FaderOverride>();
+            if (faderOverride != null)
             {
                 // A null sprite keeps the default one, but the colour is always replaced, even
                 // with the default colour value.
-                if (fader.OverrideSprite != null)
+                if (faderOverride.OverrideSprite != null)
                 {
-                    _faderImage.sprite = fader.OverrideSprite;
+                    _faderImage.sprite = faderOverride.OverrideSprite;
                 }
-                _faderImage.color = fader.OverrideColor;
+                _faderImage.color = faderOverride.OverrideColor;
             }
         }
 

@@ -14,8 +14,8 @@ namespace UnityUi.Localization
 
         bool IsBrazil()
         {
-            var unityPlayer = new AndroidJavaClass("java.util.Locale");
-            var locale = unityPlayer.CallStatic<AndroidJavaObject>("getDefault");
+            var localeClass = new AndroidJavaClass("java.util.Locale");
+            var locale = localeClass.CallStatic<AndroidJavaObject>("getDefault");
             return locale.Call<string>("getCountry") == "BR";
         }
 
@@ -25,15 +25,15 @@ namespace UnityUi.Localization
         /// </summary>
         bool IsHindi()
         {
-            var unityPlayer = new AndroidJavaClass("java.util.Locale");
-            var locale = unityPlayer.CallStatic<AndroidJavaObject>("getDefault");
+            var localeClass = new AndroidJavaClass("java.util.Locale");
+            var locale = localeClass.CallStatic<AndroidJavaObject>("getDefault");
             return locale.Call<string>("getCountry") == "IN" && locale.Call<string>("getLanguage") == "hi";
         }
 
         bool IsMalay()
         {
-            var unityPlayer = new AndroidJavaClass("java.util.Locale");
-            var locale = unityPlayer.CallStatic<AndroidJavaObject>("getDefault");
+            var localeClass = new AndroidJavaClass("java.util.Locale");
+            var locale = localeClass.CallStatic<AndroidJavaObject>("getDefault");
             return locale.Call<string>("getCountry") == "MY" && locale.Call<string>("getLanguage") == "ms";
         }
 
@@ -45,8 +45,8 @@ namespace UnityUi.Localization
         // see https://developer.android.com/reference/java/util/Locale#public-constructors
         bool IsFilipino()
         {
-            var unityPlayer = new AndroidJavaClass("java.util.Locale");
-            var locale = unityPlayer.CallStatic<AndroidJavaObject>("getDefault");
+            var localeClass = new AndroidJavaClass("java.util.Locale");
+            var locale = localeClass.CallStatic<AndroidJavaObject>("getDefault");
             return locale.Call<string>("getCountry") == "PH" && locale.Call<string>("getLanguage") == "fil";
         }
 
@@ -55,8 +55,8 @@ namespace UnityUi.Localization
             var language = Application.systemLanguage.ToString();
             print("Current system language is " + language);
 
-            var unityPlayer = new AndroidJavaClass("java.util.Locale");
-            var locale = unityPlayer.CallStatic<AndroidJavaObject>("getDefault");
+            var localeClass = new AndroidJavaClass("java.util.Locale");
+            var locale = localeClass.CallStatic<AndroidJavaObject>("getDefault");
             Debug.Log("Country: " + locale.Call<string>("getCountry"));
             Debug.Log("Language: " + locale.Call<string>("getLanguage"));
 

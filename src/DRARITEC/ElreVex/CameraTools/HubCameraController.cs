@@ -75,9 +75,9 @@ namespace DRARITEC.ElreVex.CameraTools {
         private void Start() {
             base.Awake();
 
-            CinemachineBrain vcam = GetComponent<CinemachineBrain>();
+            CinemachineBrain brain = GetComponent<CinemachineBrain>();
             
-            if (vcam == null) {
+            if (brain == null) {
                 Debug.LogError("Cinemachine Brain not found");
                 return;
             }
@@ -87,7 +87,7 @@ namespace DRARITEC.ElreVex.CameraTools {
                 return;
             }
             
-            _followObject = vcam.ActiveVirtualCamera.Follow;
+            _followObject = brain.ActiveVirtualCamera.Follow;
             PrepareZoomLevels();
             MoveToDefaultPosition(false);
 

@@ -135,15 +135,15 @@ namespace DRARITEC.ElreVex.Core
             // The position stays at zero unless this is the first launch. Outside the tutorial the
             // player is always sent to the hub at zero position and rotation, with the current
             // character.
-            var vector3 = new Vector3();
+            var startPosition = new Vector3();
             if (isFirstLaunch)
             {
-                vector3 = InitialData.InitialPosition;
+                startPosition = InitialData.InitialPosition;
             }
             
             if (save.PlayerState.CurrentLocation == SceneId.LOC_Tutorial)
             {
-                LoadLocation(save.PlayerState.CurrentLocation, save.PlayerState.CurrentCharacter, vector3, new Quaternion());
+                LoadLocation(save.PlayerState.CurrentLocation, save.PlayerState.CurrentCharacter, startPosition, new Quaternion());
             }
             else
             {

@@ -20,14 +20,14 @@ namespace DRARITEC.ElreVex.UI
 
         public void ShowChangeCharFader(Action onComplete, float fadeInTime = 1f)
         {
-            var fader = OpenWindow(_changeCharFaderId);
-            var windowFader = fader as Fader;
+            var window = OpenWindow(_changeCharFaderId);
+            var fader = window as Fader;
             // If the window is not a Fader, this returns and onComplete is never called.
-            if (windowFader == null)
+            if (fader == null)
             {
                 return;
             }
-            windowFader.Show(fadeInTime).OnComplete(() =>
+            fader.Show(fadeInTime).OnComplete(() =>
             {
                 if (onComplete != null)
                     onComplete();

@@ -129,14 +129,14 @@ namespace DRARITEC.ElreVex.Views
 
             // NameToLayer returns a layer index, so it is shifted into a mask below. A missing
             // layer returns -1.
-            int layerMask = LayerMask.NameToLayer(LayerGround);
+            int groundLayer = LayerMask.NameToLayer(LayerGround);
             
             if (LookAlongVerticalDirection)
             {
                 Ray ray             = new Ray(transform.position, Vector3.down);
                 // The probe reaches 0.5 units below the pivot, and the first hit is used without
                 // sorting.
-                var rayCastHits     = Physics.RaycastAll(ray, 0.5f, 1 << layerMask);
+                var rayCastHits     = Physics.RaycastAll(ray, 0.5f, 1 << groundLayer);
 
                 if (rayCastHits.Length > 0)
                 {

@@ -215,8 +215,8 @@ namespace DRARITEC.EntitySystem.Controllers
                 return null;
             }
 
-            var entityModel = PrefabManager.GetEntityPrefab(entityData.EntityId);
-            GameObject gameObj = GameObject.Instantiate(entityModel);
+            var entityPrefab = PrefabManager.GetEntityPrefab(entityData.EntityId);
+            GameObject gameObj = GameObject.Instantiate(entityPrefab);
             BaseEntityController baseEntity = gameObj.GetComponent<BaseEntityController>();
             baseEntity.Init(entityData);
             gameObj.transform.SetParent(thePerentEntity.gameObject.transform);
@@ -273,8 +273,8 @@ namespace DRARITEC.EntitySystem.Controllers
                 return null;
             }
 
-            var entityModel = PrefabManager.GetEntityPrefab(entityData.EntityId);
-            GameObject gameObj = GameObject.Instantiate(entityModel);
+            var entityPrefab = PrefabManager.GetEntityPrefab(entityData.EntityId);
+            GameObject gameObj = GameObject.Instantiate(entityPrefab);
             baseEntity = gameObj.GetComponent<BaseEntityController>();
             // Init runs before the parent lookup because ParentGuid is read from the model that
             // Init has just applied, not from serializedModel.
@@ -340,8 +340,8 @@ namespace DRARITEC.EntitySystem.Controllers
                 }
             }
 
-            var entityModel = PrefabManager.GetEntityPrefab(entityData.EntityId);
-            GameObject gameObj = GameObject.Instantiate(entityModel);
+            var entityPrefab = PrefabManager.GetEntityPrefab(entityData.EntityId);
+            GameObject gameObj = GameObject.Instantiate(entityPrefab);
             BaseEntityController baseEntity = gameObj.GetComponent<BaseEntityController>();
             baseEntity.Init(entityData);
 
@@ -395,8 +395,8 @@ namespace DRARITEC.EntitySystem.Controllers
                 return null;
             }
 
-            var entityModel = PrefabManager.GetEntityPrefab(entityData.EntityId);
-            GameObject gameObj = GameObject.Instantiate(entityModel);
+            var entityPrefab = PrefabManager.GetEntityPrefab(entityData.EntityId);
+            GameObject gameObj = GameObject.Instantiate(entityPrefab);
             BaseEntityController baseEntity = gameObj.GetComponent<BaseEntityController>();
             baseEntity.Init(entityData);
 
@@ -557,8 +557,8 @@ namespace DRARITEC.EntitySystem.Controllers
                 return null;
             }
 
-            var entityModel = PrefabManager.GetEntityPrefab(entityData.EntityId);
-            GameObject gameObj = GameObject.Instantiate(entityModel);
+            var entityPrefab = PrefabManager.GetEntityPrefab(entityData.EntityId);
+            GameObject gameObj = GameObject.Instantiate(entityPrefab);
 
             gameObj.transform.SetParent(parentEntity.gameObject.transform);
             gameObj.transform.localPosition = entityFullModel.LocalPosition;

@@ -95,9 +95,9 @@ namespace DRARITEC.NodeQuestSystem.Canvas
 				NodeEditorCallbacks.OnSaveCanvas -= OnSaveCanvas;
 				NodeEditorCallbacks.OnLoadCanvas -= OnLoadCanvas;
 			}
-			catch (Exception message)
+			catch (Exception exception)
 			{
-				Debug.LogError(message);
+				Debug.LogError(exception);
 				throw;
 			}
 			NodeEditorCallbacks.OnSaveCanvas += OnSaveCanvas;

@@ -163,9 +163,9 @@ namespace DRARITEC.ElreVex.Core.Entities
             {
                 if (child.gameObject.GetComponent<BaseEntityController>() != null)
                 {
-                    var tmp = child.gameObject.GetComponent<BaseEntityController>();
-                    LocationController.EntitiesOnLocation.Add(tmp);
-                    GetStaticEntitiesOnLocation(tmp, false);
+                    var childEntity = child.gameObject.GetComponent<BaseEntityController>();
+                    LocationController.EntitiesOnLocation.Add(childEntity);
+                    GetStaticEntitiesOnLocation(childEntity, false);
                 }
             }
         }

@@ -74,10 +74,10 @@ namespace DRARITEC.ElreVex.UI.ChanceOffer {
             }
         }
 
-        private void OnQuestStageChanged(NodeQuestSystem.Quest arg1, NodeQuestSystem.Quests.QuestStages arg2) {
+        private void OnQuestStageChanged(NodeQuestSystem.Quest quest, NodeQuestSystem.Quests.QuestStages questStage) {
             // This fires only for the configured quest and stage. The handler unsubscribes itself,
             // so the pref is written once.
-            if (arg1.QuestData.QuestId == ChanceOfferSettings.QuestId && arg2 == ChanceOfferSettings.QuestStage) {
+            if (quest.QuestData.QuestId == ChanceOfferSettings.QuestId && questStage == ChanceOfferSettings.QuestStage) {
                 PlayerPrefs.SetInt(PlayerPrefKey.ChanceOfferQuestState, 1);
                 QuestSystem.QuestStageChanged -= OnQuestStageChanged;
             }

@@ -74,7 +74,7 @@ namespace DRARITEC.NodeQuestSystem.Nodes.Comparators
         protected override void CreateQuestData()
         {
             // New nodes default to an Equal comparison of 0 with 0.
-            SimpleComparatorData addToSkillData = new SimpleComparatorData()
+            SimpleComparatorData comparatorData = new SimpleComparatorData()
             {
                 Comment = "New Comparator",
                 Value = 0,
@@ -82,7 +82,7 @@ namespace DRARITEC.NodeQuestSystem.Nodes.Comparators
                 ValueToCompare = 0
             };
 
-            QuestData = addToSkillData;
+            QuestData = comparatorData;
         }
 
         protected override void SetNodeColor()

@@ -62,14 +62,14 @@ namespace DRARITEC.NodeQuestSystem.QuestActions.Comparators
         /// Call after Init: controllers are resolved per condition and must exist before
         /// CheckFirstPassAllConditions or SubscribeAllConditions do anything.
         /// </summary>
-        public void LateInit(ComparatorAction action, Quest questData)
+        public void LateInit(ComparatorAction action, Quest quest)
         {
             foreach (var cond in _conditionContainer.Conditions)
             {
-                var conCon = (BaseConditionController) Container.Resolve(cond.GetConditionController(), null);
-                _conditionControllers.Add(conCon);
-                conCon.ConditionFullfilled += CondControllerOnConditionFullfilled;
-                conCon.Init(cond, action, questData);
+                var conditionController = (BaseConditionController) Container.Resolve(cond.GetConditionController(), null);
+                _conditionControllers.Add(conditionController);
+                conditionController.ConditionFullfilled += CondControllerOnConditionFullfilled;
+                conditionController.Init(cond, action, quest);
             }
 
             foreach (var storableConditionController in StorableConditionControllers)

@@ -85,23 +85,23 @@ namespace DRARITEC.NodeQuestSystem.QuestActions.EntitySystem
 
         private void ChangeState()
         {
-            foreach (var questDatumKillIdPair in QuestData.EntityIdStatePairs)
+            foreach (var entityIdStatePair in QuestData.EntityIdStatePairs)
             {
                 // Without InSave only entities on the current location change, and nothing is
                 // written to the cache.
-                if (!questDatumKillIdPair.InSave)
+                if (!entityIdStatePair.InSave)
                 {
 
                     var entities = new List<BaseEntityController>();
-                    if (questDatumKillIdPair.UseGuid)
+                    if (entityIdStatePair.UseGuid)
                     {
-                        var ctrl = EntitiesController.GetEntityOnLocation(questDatumKillIdPair.Guid);
+                        var ctrl = EntitiesController.GetEntityOnLocation(entityIdStatePair.Guid);
                         if (ctrl == null)
                         {
                             UnityEngine.Debug.LogError("[SetEntityStateAction] Entity is null. \n " +
-                                                       "Guid: " + questDatumKillIdPair.Guid + "\n " +
-                                                       "Name: " + questDatumKillIdPair.GameObjectName + "\n " +
-                                                       "EntityId: " + questDatumKillIdPair.EntityId + "\n " +
+                                                       "Guid: " + entityIdStatePair.Guid + "\n " +
+                                                       "Name: " + entityIdStatePair.GameObjectName + "\n " +
+                                                       "EntityId: " + entityIdStatePair.EntityId + "\n " +
                                                        "Comment: " + QuestData.Comment);
                             // A missing entity by guid skips only this pair; the rest still apply.
                             continue;
@@ -111,15 +111,15 @@ namespace DRARITEC.NodeQuestSystem.QuestActions.EntitySystem
                     }
                     else
                     {
-                        entities = EntitiesController.GetEntitiesOnLocation(questDatumKillIdPair.EntityId);
+                        entities = EntitiesController.GetEntitiesOnLocation(entityIdStatePair.EntityId);
                     }
 
                     foreach (var entitiesController in entities)
                     {
                         if (entitiesController != null)
                         {
-                            entitiesController.SetStateScript(questDatumKillIdPair.EntitiesState,
-                                questDatumKillIdPair.IsImmediate);
+                            entitiesController.SetStateScript(entityIdStatePair.EntitiesState,
+                                entityIdStatePair.IsImmediate);
                         }
                         else
                         {
@@ -131,15 +131,15 @@ namespace DRARITEC.NodeQuestSystem.QuestActions.EntitySystem
                 else
                 {
                     var models = new List<EntityFullModel>();
-                    if (questDatumKillIdPair.UseGuid)
+                    if (entityIdStatePair.UseGuid)
                     {
                         // The cache lookup result is added even if null; the null check in the
                         // loop below logs and skips it.
-                        models.Add(EntitiesController.GetEntityFromCache(questDatumKillIdPair.Guid));
+                        models.Add(EntitiesController.GetEntityFromCache(entityIdStatePair.Guid));
                     }
                     else
                     {
-                        models.AddRange(EntitiesController.GetEntitiesFromCache(questDatumKillIdPair.EntityId));
+                        models.AddRange(EntitiesController.GetEntitiesFromCache(entityIdStatePair.EntityId));
                     }
 
                     foreach (var entity in models)
@@ -152,21 +152,21 @@ namespace DRARITEC.NodeQuestSystem.QuestActions.EntitySystem
                         // The cached model is written first, so the state holds even when the
                         // entity is not on this location; the live controller is updated too when
                         // present.
-                        entity.CurrentState = questDatumKillIdPair.EntitiesState;
-                        entity.RunStateImmediate = questDatumKillIdPair.IsImmediate;
+                        entity.CurrentState = entityIdStatePair.EntitiesState;
+                        entity.RunStateImmediate = entityIdStatePair.IsImmediate;
                         var entityController = EntitiesController.GetEntityOnLocation(entity.EntitiyGuid);
                         if (entityController != null)
                         {
-                            entityController.SetStateScript(questDatumKillIdPair.EntitiesState, 
-                                questDatumKillIdPair.IsImmediate);
+                            entityController.SetStateScript(entityIdStatePair.EntitiesState, 
+                                entityIdStatePair.IsImmediate);
                         }
                         else
                         {
                             UnityEngine.Debug.LogWarning("[SetEntityStateAction] Сущность на текущей локации отсутсвует!" +
                                                          "Изменения произойдут только в сейве. \n " +
-                                                         "Guid: " + questDatumKillIdPair.Guid + "\n " +
-                                                         "Name: " + questDatumKillIdPair.GameObjectName + "\n " +
-                                                         "EntityId: " + questDatumKillIdPair.EntityId + "\n " +
+                                                         "Guid: " + entityIdStatePair.Guid + "\n " +
+                                                         "Name: " + entityIdStatePair.GameObjectName + "\n " +
+                                                         "EntityId: " + entityIdStatePair.EntityId + "\n " +
                                                          "Comment: " + QuestData.Comment);
                         }
                     }

@@ -88,8 +88,8 @@ namespace DRARITEC.NodeQuestSystem.QuestActions.EntitySystem
                     var spawner = currentSceneSpawnerController as ISpawnerController;
                     // Each spawner gets the still-remaining count and returns how many it spawned;
                     // for example Count 5, first spawner returns 3, the second is asked for 2.
-                    var asd = spawner.SpawnItems(QuestData.EntityToSpawn, _entitiesToSpawnCount);
-                    _entitiesToSpawnCount -= asd;
+                    var spawnedCount = spawner.SpawnItems(QuestData.EntityToSpawn, _entitiesToSpawnCount);
+                    _entitiesToSpawnCount -= spawnedCount;
                 }
 
             }
