@@ -606,7 +606,7 @@ namespace DRARITEC.UI
         public virtual void ShowLoadingCircle()
         {
             // checkForOpen keeps the spinner from opening twice.
-            BaseWindow circle = OpenWindow(_loadingCircleId, true);
+            OpenWindow(_loadingCircleId, true);
         }
 
         public virtual void HideLoadingCircle()

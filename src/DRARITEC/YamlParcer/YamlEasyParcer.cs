@@ -96,7 +96,7 @@ namespace DRARITEC.YamlParcer
 				field.SetValue(ret, System.Convert.ChangeType(value, typeField));
 			}
 
-			return (object)ret;
+			return ret;
 		}
 
 		/// <summary>
@@ -152,7 +152,7 @@ namespace DRARITEC.YamlParcer
 			// dictionary.
 			if (addMethodInfo == null) return null;
 
-			foreach (System.Collections.Generic.KeyValuePair<object, object> val in (Dictionary<object, object>)node)
+			foreach (System.Collections.Generic.KeyValuePair<object, object> val in node)
 			{
 				object key = Parce(keyType, val.Key);
 				object value = Parce(valType, val.Value);

@@ -34,7 +34,7 @@ namespace UnityUi.Localization
             // not break the lookup.
             text.text = _append
                 ? (_baseText + " " + Localization.Get(this._localizedKey.Trim()))
-                : (text.text = Localization.Get(this._localizedKey.Trim()));//search for trailing whitespace
+                : Localization.Get(this._localizedKey.Trim());//search for trailing whitespace
         }
 
         private void OnDestroy()

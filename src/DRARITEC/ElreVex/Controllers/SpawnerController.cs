@@ -35,7 +35,7 @@ namespace DRARITEC.ElreVex.Controllers
             EntityDataModel model = EntitySystemTools.GetDataModelById(BaseModel.DataModel.EntityId);
             // Anchors come from the shared data model by entity id, not from this instance's
             // state.
-            _allAnchors = model.Components.OfType<TransformAnchorComponent>().ToList().ToList();
+            _allAnchors = model.Components.OfType<TransformAnchorComponent>().ToList();
             _avaliableAnchors = new List<TransformAnchorComponent>(_allAnchors);
 
             var allChildren = transform.GetChildren().ToList();

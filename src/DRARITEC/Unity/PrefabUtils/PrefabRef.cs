@@ -111,7 +111,7 @@ namespace DRARITEC.Unity.PrefabUtils
 
 		protected virtual GameObject CreateInstance()
 		{
-			var result = (GameObject)Instantiate (prefab, transform.position, transform.rotation);
+			var result = Instantiate (prefab, transform.position, transform.rotation);
 			if (result == null)
 			{
 				Debug.LogError(gameObject.GetPath() + " : can't create instance!");

@@ -95,8 +95,7 @@ namespace DRARITEC.ElreVex.Core.Input
                     if (NavMesh.SamplePosition(hit.point, out navMeshHit, NavMeshMaxDustance, NavMesh.AllAreas))
                     {
                         _isTouch = true;
-                        var worldPosition = navMeshHit.position;
-                        WorldPosition = worldPosition;
+                        WorldPosition = navMeshHit.position;
                     }
                     else
                     {

@@ -114,7 +114,7 @@ namespace DRARITEC.NodeQuestSystem.Nodes.Actions
         {
             _selectedStageSearchState.DisplayedOptions =
                 ((QuestStages[]) Enum.GetValues(typeof(QuestStages)))
-                .Cast<QuestStages>().Where(x => (x.ToString()
+                .Where(x => (x.ToString()
                     .Contains(QuestData.QuestToActivate.ToString()))).ToList();
         }
 

@@ -47,7 +47,7 @@ namespace DRARITEC.NodeQuestSystem.QuestActions.Actions
             
             // If SelectStage is off, the first enum stage whose name contains "Start" and the
             // quest's name is used. If none match, FirstOrDefault gives the enum's default value.
-            var startStage = ((QuestStages[])Enum.GetValues(typeof(QuestStages))).Cast<QuestStages>().FirstOrDefault(x => x.ToString().Contains("Start") && x.ToString().Contains(QuestData.QuestToActivate.ToString()));
+            var startStage = ((QuestStages[])Enum.GetValues(typeof(QuestStages))).FirstOrDefault(x => x.ToString().Contains("Start") && x.ToString().Contains(QuestData.QuestToActivate.ToString()));
 
             QuestSystem.StartQuest(OnAsyncOperationComplete, QuestData.QuestToActivate,  startStage);
         }
