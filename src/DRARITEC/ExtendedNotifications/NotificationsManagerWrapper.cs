@@ -54,7 +54,7 @@ namespace DRARITEC.ExtendedNotifications
         public Color titleColor;
 
         const string SmallIconName = "notify_icon_small";
-        const string BugIconName = "file";
+        const string BigIconName = "file";
 
         /// <summary>
         /// Set only in CreateRestoreEnergyNotifications once energy data exists. Without energy
@@ -221,7 +221,7 @@ namespace DRARITEC.ExtendedNotifications
                 else
                 {
                     long delaySec = (long)(c.EnergyToRecover * EnergyConfig.SecondsToRestoreEnergy);
-                    SetNotification(delaySec, Localization.Get(AppNameKey), Localization.Get(AllCharsEnergyRestoredKey), 6, NightFilter.Hard);
+                    SetNotification(delaySec, Localization.Get(AppNameKey), Localization.Get(AllCharsEnergyRestoredKey), (int)NotificationId.AllCharsEnergyRestored, NightFilter.Hard);
                 }
             }
         }
@@ -290,7 +290,7 @@ namespace DRARITEC.ExtendedNotifications
                 }
             }
 
-            var notification = new ExtendedLocalNotification(delaySec, title, message, titleColor, "notify_icon_small", "file", null, true, true, IosInterval.None) {id = id};
+            var notification = new ExtendedLocalNotification(delaySec, title, message, titleColor, SmallIconName, BigIconName, null, true, true, IosInterval.None) {id = id};
 
             NotificationsManger.CreateNotification(notification);
         }
