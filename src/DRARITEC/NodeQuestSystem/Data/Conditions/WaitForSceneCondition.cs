@@ -11,7 +11,7 @@ namespace DRARITEC.NodeQuestSystem.Data.Conditions
 		public SceneId SceneId;
 
 		/// <summary>
-		/// CheckSceneOnInit is a separate flag from SceneId; the shown code gives it no default.
+		/// CheckSceneOnInit is a separate flag from SceneId; it has no initializer, so it starts false.
 		/// </summary>
 		public bool CheckSceneOnInit;
 
