@@ -328,7 +328,7 @@ namespace DRARITEC.ElreVex.Wrappers
             }
         }
 
-        private void UserInputEnabled(bool isEnable)
+        private void SetUserInputEnabled(bool isEnable)
         {
             UserInputController.SetInputTypeEnabled(UserInputType.PlayerSceneInteraction, isEnable);
             UserInputController.SetInputTypeEnabled(UserInputType.SceneButtons, isEnable);
@@ -365,7 +365,7 @@ namespace DRARITEC.ElreVex.Wrappers
 
         public void ReportDialogShow()
         {
-            UserInputEnabled(false);
+            SetUserInputEnabled(false);
             IsCurrentlyShowingDialog = true;
         }
 
@@ -378,7 +378,7 @@ namespace DRARITEC.ElreVex.Wrappers
                 return;
             }
 
-            UserInputEnabled(true);
+            SetUserInputEnabled(true);
             IsCurrentlyShowingDialog = false;
         }
 
@@ -405,7 +405,7 @@ namespace DRARITEC.ElreVex.Wrappers
         private void OnSceneInited(SceneId sceneId)
         {
             // Scene input is re-enabled on every full location load.
-            UserInputEnabled(true);
+            SetUserInputEnabled(true);
 
             _dialogView = UiController.GetOpenedWindow<IDialogViewContainer>(false).DialogView;
 

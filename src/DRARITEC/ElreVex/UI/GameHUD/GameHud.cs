@@ -77,10 +77,10 @@ namespace DRARITEC.ElreVex.UI.GameHUD
             base.OnBlock(isBlocked);
             // Scene interaction and scene buttons follow the window's block state, so a blocked
             // HUD also stops input to the scene.
-            UserInputEnabled(!isBlocked);
+            SetUserInputEnabled(!isBlocked);
         }
 
-        private void UserInputEnabled(bool isEnable)
+        private void SetUserInputEnabled(bool isEnable)
         {
             UserInputController.SetInputTypeEnabled(Models.UserInputType.PlayerSceneInteraction, isEnable);
             UserInputController.SetInputTypeEnabled(Models.UserInputType.SceneButtons, isEnable);
