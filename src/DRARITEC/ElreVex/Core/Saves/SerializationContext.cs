@@ -73,6 +73,12 @@ namespace DRARITEC.ElreVex.Core.Saves
             StringBuilder.Append(key);
             StringBuilder.Append('\"');
             StringBuilder.Append(':');
+            WriteValue(value);
+        }
+
+        // Writes the {"x":..} shape that both a keyed value and a list element use.
+        private void WriteValue(Vector3 value)
+        {
                 StringBuilder.Append('{');
                 StringBuilder.Append("\"x\":");
                 StringBuilder.Append(value.x.ToString(CultureInfo.InvariantCulture));
@@ -89,6 +95,11 @@ namespace DRARITEC.ElreVex.Core.Saves
             StringBuilder.Append(key);
             StringBuilder.Append('\"');
             StringBuilder.Append(':');
+            WriteValue(value);
+        }
+
+        private void WriteValue(Quaternion value)
+        {
                 StringBuilder.Append('{');
                 StringBuilder.Append("\"x\":");
                 StringBuilder.Append(value.x.ToString(CultureInfo.InvariantCulture));
@@ -229,18 +240,11 @@ namespace DRARITEC.ElreVex.Core.Saves
                 {
                     // Vector3 and Quaternion elements are written in the {"x":..} shape that
                     // ReadList expects.
-                    var v = (Vector3)(object)obj;
-                    StringBuilder.Append("{\"x\":").Append(v.x.ToString(CultureInfo.InvariantCulture));
-                    StringBuilder.Append(",\"y\":").Append(v.y.ToString(CultureInfo.InvariantCulture));
-                    StringBuilder.Append(",\"z\":").Append(v.z.ToString(CultureInfo.InvariantCulture)).Append('}');
+                    WriteValue((Vector3)(object)obj);
                 }
                 else if (obj is Quaternion)
                 {
-                    var q = (Quaternion)(object)obj;
-                    StringBuilder.Append("{\"x\":").Append(q.x.ToString(CultureInfo.InvariantCulture));
-                    StringBuilder.Append(",\"y\":").Append(q.y.ToString(CultureInfo.InvariantCulture));
-                    StringBuilder.Append(",\"z\":").Append(q.z.ToString(CultureInfo.InvariantCulture));
-                    StringBuilder.Append(",\"w\":").Append(q.w.ToString(CultureInfo.InvariantCulture)).Append('}');
+                    WriteValue((Quaternion)(object)obj);
                 }
                 else
                 {
