@@ -6,6 +6,7 @@ using DRARITEC.ElreVex.UI.GameHUD;
 using DRARITEC.EntitySystem;
 using DRARITEC.EntitySystem.Controllers;
 using DRARITEC.EntitySystem.States;
+using DRARITEC.NodeQuestSystem.QuestActions.Actions;
 using DRARITEC.NodeQuestSystem.Quests;
 using DRARITEC.NodeQuestSystem.Quests.Model;
 using DRARITEC.ElreVex.Core.Saves;
@@ -94,6 +95,16 @@ namespace Game.Tests
             Commands.Execute("touch " + Npc);
             GamePlayer.Run(30);
             Assert.Contains("Have you seen the pebbles", string.Join("|", hud.GetComponentsInChildren<Text>().Select(t => t.text)));
+
+            // A second dialog asked for while this one shows, as a quest or a graph may, replaces it; its end is
+            // heard once.
+            var dialogs = Object.FindObjectOfType<GameMain>().Container.Resolve<IShowDialogWrapper>();
+            int ends = 0;
+            dialogs.DialogSeqEnds += () => ends++;
+            dialogs.ShowDialog(EntityIDs.NPCGeneric, "NPC_GENERIC_HELLO");
+            GamePlayer.RunUntil(() => ends > 0, 600);
+            GamePlayer.Run(30);
+            Assert.Equal(1, ends);
         }
 
         [Fact]

@@ -7,6 +7,7 @@ using DRARITEC.NodeQuestSystem.Canvas;
 using DRARITEC.NodeQuestSystem.Data.Conditions;
 using DRARITEC.NodeQuestSystem.Nodes;
 using DRARITEC.NodeQuestSystem.Nodes.Actions;
+using DRARITEC.NodeQuestSystem.Nodes.Adders;
 using DRARITEC.NodeQuestSystem.Nodes.Comparators;
 using DRARITEC.NodeQuestSystem.QuestActions.States;
 using DRARITEC.NodeQuestSystem.Quests;
@@ -127,6 +128,51 @@ namespace Game.Tests
             Run(10);
             Assert.Contains(QuestStages.QUEST5_Stage1, _stages);
             Assert.DoesNotContain(QuestStages.QUEST5_Stage2, _stages);
+        }
+
+        [Fact]
+        public void AComparatorMetOnEntryWaitsAgainWhenALoopBringsItBack()
+        {
+            var canvas = Setup();
+            var start = State<StartQuestNode>(canvas, canvas.StartQuestStage);
+            var adder = Node.Create<AdderNode>(canvas);
+            var met = Node.Create<ComparatorNode>(canvas);
+            var s1 = State<SaveStateQuestNode>(canvas, QuestStages.QUEST5_Stage1);
+            var wait = Node.Create<ComparatorNode>(canvas);
+            var s2 = State<SaveStateQuestNode>(canvas, QuestStages.QUEST5_Stage2);
+            start.outputKnob.ApplyConnection(adder.inputKnob1);
+            adder.outputKnob.ApplyConnection(met.InputKnob);
+            WaitForQuest9(met, QuestStages.QUEST1_Stage1, s1.inputKnob);
+            s1.outputKnob.ApplyConnection(wait.InputKnob);
+            WaitForQuest9(wait, QuestStages.QUEST1_Stage2, s2.inputKnob);
+            s2.outputKnob.ApplyConnection(adder.inputKnob2);
+            _qs.InitQuests(new List<QuestData>(), null);
+            _qs.Quests.Add(new Quest { QuestData = new QuestData { QuestId = QuestIDs.QUEST9, QuestStage = QuestStages.QUEST1_Stage1 }, QuestActions = new List<DRARITEC.NodeQuestSystem.QuestActions.BaseQuestAction>() });
+            Run(2);
+            _qs.StartQuest(null, QuestIDs.QUEST5);
+            Run(10);
+            Assert.Single(_stages, QuestStages.QUEST5_Stage1);
+
+            // Back through the adder, the comparator is no longer met and waits for its stage again.
+            _qs.SetQuestStage(QuestIDs.QUEST9, QuestStages.QUEST1_Stage2);
+            Run(10);
+            Assert.Contains(QuestStages.QUEST5_Stage2, _stages);
+            Assert.Single(_stages, QuestStages.QUEST5_Stage1);
+            _qs.SetQuestStage(QuestIDs.QUEST9, QuestStages.QUEST1_Stage1);
+            Run(10);
+            Assert.Equal(2, _stages.Count(s => s == QuestStages.QUEST5_Stage1));
+        }
+
+        private static void WaitForQuest9(ComparatorNode comparator, QuestStages stage, ValueConnectionKnob next)
+        {
+            var knob = (ValueConnectionKnob)comparator.CreateConnectionKnob(new ValueConnectionKnobAttribute("", Direction.Out, "QuestData", NodeSide.Right));
+            var container = new ConditionContainer(0, knob);
+            var condition = ScriptableObject.CreateInstance<QuestChangeStageCondition>();
+            condition.QuestId = QuestIDs.QUEST9;
+            condition.QuestStage = stage;
+            container.AddCondition(condition);
+            comparator.QuestData.ConditionContainers.Add(container);
+            knob.ApplyConnection(next);
         }
 
         [Fact]

@@ -5,6 +5,7 @@ using DRARITEC.ElreVex.Controllers;
 using DRARITEC.ElreVex.Core;
 using DRARITEC.ElreVex.Core.Saves;
 using DRARITEC.ElreVex.Models;
+using DRARITEC.ElreVex.MusicChange;
 using DRARITEC.EntitySystem;
 using DRARITEC.EntitySystem.Controllers;
 using DRARITEC.EntitySystem.Models;
@@ -62,7 +63,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void APositionSavedUnderACommaDecimalCultureIsReadBack()
+        public void APositionSavedUnderACommaDecimalCultureAndAPlaylistNameWithQuotesAreReadBack()
         {
             CultureInfo culture = CultureInfo.CurrentCulture;
             CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = new CultureInfo("de-DE");
@@ -72,12 +73,15 @@ namespace Game.Tests
                 var feofanInHub = GameObject.Find("SCENE/Entities/Feofan(Clone)").GetComponent<BaseEntityController>();
                 feofanInHub.transform.localPosition = new Vector3(1.5f, 0f, 2.25f);
                 feofanInHub.UpdatePositionInfo();
+                const string playlist = "Swamp \"Night\" \\ Rain";
+                container.Resolve<IGameCacheController>().PlaylistLocationPairs.Add(new PlaylistLocationPair { SceneId = SceneId.LOC_Swamp, PlaylistName = playlist });
                 Save(container.Resolve<GameSaveController>());
                 GamePlayer.Stop();
 
                 GameState save = StartUntilSavesLoaded().LastSave;
                 EntityFullModel feofan = save.LocationsState.SelectMany(l => l.EntitiesOnLocation).Single(e => e.EntitiyGuid == "HUB_Feofan");
                 Assert.Equal(new Vector3(1.5f, 0f, 2.25f), feofan.LocalPosition);
+                Assert.Equal(playlist, save.PlaylistLocationPairs.Single(p => p.SceneId == SceneId.LOC_Swamp).PlaylistName);
             }
             finally
             {

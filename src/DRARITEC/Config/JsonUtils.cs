@@ -15,7 +15,8 @@ namespace DRARITEC.Config {
         public static T GetObjectFromJson<T>(string input, TypeNameHandling typeNameHandling = TypeNameHandling.All, IContractResolver contractResolver = null) {
             var serializerSettings = new JsonSerializerSettings {
                 TypeNameHandling = typeNameHandling,
-                ContractResolver = contractResolver
+                ContractResolver = contractResolver,
+                SerializationBinder = new GameTypesBinder()
             };
 
             return JsonConvert.DeserializeObject<T>(input, serializerSettings);

@@ -7,10 +7,10 @@ namespace DRARITEC.Generic {
 		/// Cases are tried in order and only the first match runs. A Default placed early hides
 		/// every case after it, and nothing runs when no case matches.
 		/// </summary>
-		public static void Do(Type source, params CaseInfo[] cases) {
+		public static void Do(object source, params CaseInfo[] cases) {
 			foreach (var entry in cases) {
-				// IsAssignableFrom also matches base classes and interfaces of source.
-				if (entry.IsDefault || entry.Target.IsAssignableFrom(source)) {
+				// IsAssignableFrom also matches base classes and interfaces of the source's type.
+				if (entry.IsDefault || entry.Target.IsAssignableFrom(source.GetType())) {
 					entry.Action(source);
 					break;
 				}

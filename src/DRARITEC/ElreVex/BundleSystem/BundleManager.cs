@@ -408,10 +408,15 @@ namespace DRARITEC.ElreVex.BundleSystem
             }
 
             var assetBundle = BundleDownloader.LoadFromCache(bundle);
+            if (assetBundle == null)
+            {
+                Debug.LogError($"[BundleManager] Bundle '{ bundle.BundleName }' is null");
+                return null;
+            }
 
             var prefab = (GameObject)GetAssetFromBundle(assetBundle, "PopupFader");
 
-            var result = prefab.GetComponent<PopupFader>();
+            var result = prefab != null ? prefab.GetComponent<PopupFader>() : null;
 
             return result;
         }
@@ -435,10 +440,15 @@ namespace DRARITEC.ElreVex.BundleSystem
             }
 
             var assetBundle = BundleDownloader.LoadFromCache(bundle);
+            if (assetBundle == null)
+            {
+                Debug.LogError($"[BundleManager] Bundle '{ bundle.BundleName }' is null");
+                return null;
+            }
 
             var prefab = (GameObject)GetAssetFromBundle(assetBundle, model.WindowPrefabPath);
 
-            var result = prefab.GetComponent<BaseWindow>();
+            var result = prefab != null ? prefab.GetComponent<BaseWindow>() : null;
 
             return result;
         }

@@ -240,7 +240,9 @@ namespace DRARITEC.ElreVex.Wrappers
             _dialogView.SetShowDialogActive(true);
             _dialogView.SetSkipDialogActive(true);
 
-            // Subscribed once per dialog and removed in OnDialogEnd, so each end is handled once.
+            // Removed first, as a dialog still showing has subscribed already, and removed again in
+            // OnDialogEnd, so each end is handled once.
+            _dialogView.DialogEnd -= OnDialogEnd;
             _dialogView.DialogEnd += OnDialogEnd;
 
             _dialogView.ShowDialog(true,

@@ -108,15 +108,16 @@ namespace DRARITEC.ElreVex.Core.Saves
         
         public string ReadString(string key)
         {
+            // A quote or backslash that the writer escaped is read past and unescaped.
             var regex = string.IsNullOrEmpty(key) ? 
-                new Regex("\\G\"([^\"]*)\",?") : new Regex($"\\G\"{key}\":\"([^\"]*)\",?");
+                new Regex("\\G\"((?:[^\"\\\\]|\\\\.)*)\",?") : new Regex($"\\G\"{key}\":\"((?:[^\"\\\\]|\\\\.)*)\",?");
             var match = regex.Match(Json, Index);
             if (!match.Success)
                 throw new Exception("Can't parse json");
 
             Move(match.Length);
 
-            return match.Groups[1].Value;
+            return Regex.Replace(match.Groups[1].Value, "\\\\([\"\\\\])", "$1");
         }
 
         public int ReadInt(string key)

@@ -53,8 +53,8 @@ namespace DRARITEC.ElreVex.Core.Saves
         }
 
         /// <summary>
-        /// The value is not escaped. A quote or backslash inside it corrupts the output, and the
-        /// reader stops a string at the first quote.
+        /// A quote or backslash inside the value is escaped with a backslash, which the reader
+        /// takes off again.
         /// </summary>
         public void Write(string key, string value)
         {
@@ -63,8 +63,13 @@ namespace DRARITEC.ElreVex.Core.Saves
             StringBuilder.Append('\"');
             StringBuilder.Append(':');
             StringBuilder.Append('\"');
-            StringBuilder.Append(value);
+            StringBuilder.Append(Escape(value));
             StringBuilder.Append('\"');
+        }
+
+        private static string Escape(string value)
+        {
+            return value?.Replace("\\", "\\\\").Replace("\"", "\\\"");
         }
         
         public void Write(string key, Vector3 value)
@@ -233,7 +238,7 @@ namespace DRARITEC.ElreVex.Core.Saves
                 else if (obj is string)
                 {
                     StringBuilder.Append('\"');
-                    StringBuilder.Append(Convert.ToString(obj));
+                    StringBuilder.Append(Escape(Convert.ToString(obj)));
                     StringBuilder.Append('\"');
                 }
                 else if (obj is Vector3)

@@ -141,6 +141,9 @@ namespace DRARITEC.NodeQuestSystem.QuestActions.Comparators
             {
                 return;
             }
+            // Set before any check can fire, so a container fulfilled during this call clears it
+            // again and a later Execute subscribes anew.
+            _containersInitiated = true;
             foreach (var controller in _containerControllers)
             {
                 controller.ConditionFullfilled += OnContainerControllerConditionFullfilled;
@@ -156,8 +159,6 @@ namespace DRARITEC.NodeQuestSystem.QuestActions.Comparators
             {
                 CheckFirstPassContainerControllers();
             }
-            
-            _containersInitiated = true;
         }
 
         

@@ -34,12 +34,22 @@ namespace DRARITEC.NodeQuestSystem.QuestActions.Comparators.Conditions
             if (ConditionData == null)
                 throw new System.NullReferenceException();
             _currentAmountOfTriggering = ConditionData.TriggeringAmount;
-            // Handlers are attached in Init, not Subscribe, so they live from initialisation until
-            // the count is reached.
+        }
+
+        public override void Subscribe()
+        {
+            base.Subscribe();
             if (ConditionData.Enter)
                 EntitiesController.TriggerEntityEnter += OnTrigger;
             if (ConditionData.Exit)
                 EntitiesController.TriggerEntityExit += OnTrigger;
+        }
+
+        public override void Unsubscribe()
+        {
+            base.Unsubscribe();
+            EntitiesController.TriggerEntityEnter -= OnTrigger;
+            EntitiesController.TriggerEntityExit -= OnTrigger;
         }
 
         private void OnTrigger(EntityFullModel trigger, List<EntityFullModel> entitiesInTrigger)
@@ -81,7 +91,7 @@ namespace DRARITEC.NodeQuestSystem.QuestActions.Comparators.Conditions
         {
             if (_currentAmountOfTriggering <= 0)
             {
-                // Detaches exactly the handlers Init attached, using the same Enter and Exit
+                // Detaches exactly the handlers Subscribe attached, using the same Enter and Exit
                 // flags.
                 if (ConditionData.Enter)
                     EntitiesController.TriggerEntityEnter -= OnTrigger;
