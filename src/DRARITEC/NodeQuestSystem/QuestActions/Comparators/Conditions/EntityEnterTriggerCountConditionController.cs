@@ -91,12 +91,8 @@ namespace DRARITEC.NodeQuestSystem.QuestActions.Comparators.Conditions
         {
             if (_currentAmountOfTriggering <= 0)
             {
-                // Detaches exactly the handlers Subscribe attached, using the same Enter and Exit
-                // flags.
-                if (ConditionData.Enter)
-                    EntitiesController.TriggerEntityEnter -= OnTrigger;
-                if (ConditionData.Exit)
-                    EntitiesController.TriggerEntityExit -= OnTrigger;
+                // Unsubscribe first so no further trigger event re-fires fulfilment.
+                Unsubscribe();
 
                 IsConditionFullfilled = true;
                 OnConditionFullfilled();
